@@ -1,0 +1,83 @@
+using UnityEngine;
+using UnityEngine.EventSystems;
+
+public class EventTriggerListener : EventTrigger
+{
+    public delegate void PointerDelegate(GameObject go, PointerEventData eventData);
+    public delegate void VoidDelegate(GameObject go);
+
+    public PointerDelegate onClick;
+    public PointerDelegate onDown;
+    public VoidDelegate onEnter;
+    public VoidDelegate onExit;
+    public PointerDelegate onUp;
+    public VoidDelegate onSelect;
+    public VoidDelegate onUpdateSelect;
+    public PointerDelegate onDrag;
+
+    public static EventTriggerListener Get(GameObject go)
+    {
+        var listener = go.GetComponent<EventTriggerListener>();
+        if (listener == null)
+        {
+            listener = go.AddComponent<EventTriggerListener>();
+        }
+        return listener;
+    }
+    public override void OnPointerClick(PointerEventData eventData)
+    {
+        if (onClick != null)
+        {
+            onClick(gameObject, eventData);
+        }
+    }
+    public override void OnPointerDown(PointerEventData eventData)
+    {
+        if (onDown != null)
+        {
+            onDown(gameObject, eventData);
+        }
+    }
+    public override void OnPointerEnter(PointerEventData eventData)
+    {
+        if (onEnter != null)
+        {
+            onEnter(gameObject);
+        }
+    }
+    public override void OnPointerExit(PointerEventData eventData)
+    {
+        if (onExit != null)
+        {
+            onExit(gameObject);
+        }
+    }
+    public override void OnPointerUp(PointerEventData eventData)
+    {
+        if (onUp != null)
+        {
+            onUp(gameObject, eventData);
+        }
+    }
+    public override void OnSelect(BaseEventData eventData)
+    {
+        if (onSelect != null)
+        {
+            onSelect(gameObject);
+        }
+    }
+    public override void OnUpdateSelected(BaseEventData eventData)
+    {
+        if (onUpdateSelect != null)
+        {
+            onUpdateSelect(gameObject);
+        }
+    }
+    public override void OnDrag(PointerEventData eventData)
+    {
+        if (onDrag != null)
+        {
+            onDrag(gameObject, eventData);
+        }
+    }
+}

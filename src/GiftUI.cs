@@ -1,0 +1,144 @@
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+
+public class GiftUI : MonoBehaviour
+{
+    public GameObject giftText;
+    public GameObject closeBT;
+    public GameObject mask;
+    public GameObject infoText;
+    public GameObject payBT;
+    public GameObject parent;
+    public GameObject priceText;
+    public GameObject shopUI;
+    public bool build = false;
+
+    private IAPInfo data;
+    private List<IAPInfo> datas = new List<IAPInfo>();
+    
+    void Start ()
+    {
+        mask.GetComponent<Button>().onClick.AddListener(delegate()
+        {
+            this.gameObject.SetActive(false);
+        });
+        closeBT.GetComponent<Button>().onClick.AddListener(delegate()
+        {
+            this.gameObject.SetActive(false);
+        });
+        payBT.GetComponent<Button>().onClick.AddListener(delegate()
+        {
+            if (this.data == null)
+            {
+                return;
+            }
+            
+            if (Application.platform == RuntimePlatform.Android)
+            {
+                GlobalPay.ShowPay(data.product, (bool success) => {
+
+                    if (success)
+                    {
+                        this.PayEnd();
+                    }
+                    else
+                    {
+                        GlobalTips.addTipLite(GlobalCSV.Translate("PayError"));
+                    }
+                });
+                return;
+            }
+            else if (GlobalTransport.IsReachability())
+            {
+                //IAP
+                GlobalTips.maskActive(true);
+                GlobalTips.showTipLite(GlobalCSV.Translate("IAPTipLite"));
+                GlobalIAP.doIAP(this.data, (bool success) => {
+                    
+                    GlobalTips.maskActive(false);
+                    GlobalTips.hideTipLite();
+                    if (success)
+                    {
+                        this.PayEnd();
+                    }
+                    else
+                    {
+                        GlobalTips.addTipLite(GlobalCSV.Translate("PayError"));
+                    }
+
+                });
+            }
+            else
+            {
+                GlobalTips.addTip(GlobalCSV.Translate("IAPTip"), GlobalCSV.Translate("OK"));
+            }
+            
+        });
+    }
+
+    public void PayEnd()
+    {
+        int price = 0;
+        int diamond = 0;
+        string tipStr = "\n";
+        for (int ii = 0; ii < this.datas.Count; ii++)
+        {
+            IAPInfo val = this.datas[ii];
+            if (val.type == GlobalConfig.IAPType.Diamond)
+            {
+                GlobalData.UserAddDoubleDiamond();
+                GlobalData.UserAddDiamond(val.value);
+                GlobalController.goldUI.UpdateDiamond(val.value);
+                GlobalController.animationUI.animationCountText(new ValuePower(val.value),
+                    GlobalStatic.positionBase(GlobalController.goldUI.diamondIcon.GetComponent<RectTransform>())
+                    ,false,true);
+                tipStr += string.Format(GlobalCSV.Translate("BuyTip"), val.value) + "\n";
+            }
+            else
+            {
+                GlobalData.user.CoreCount += val.value;
+                GlobalData.UpdateUser();
+                tipStr += string.Format(GlobalCSV.Translate("BuyCoreTip"), val.value) + "\n";
+                GlobalController.eventsUI.RefreshCore(true);
+            }
+            price += val.priceInt;
+            diamond += val.value;
+        }
+        GlobalTips.addTip(tipStr, GlobalCSV.Translate("OK"));
+        Umeng.GA.Pay(price, 1, diamond);
+        //一次性操作
+        GlobalData.user.Gift = 3;
+        GlobalData.UpdateUser();
+        GlobalController.eventsUI.UpdateGiftAndCore(false);
+        this.closeBT.GetComponent<Button>().onClick.Invoke();
+        GlobalController.mainUI.UpdateAutoBattle(GlobalGame.isBoss == GlobalGame.BossStatusType.Not);
+    }
+
+
+    public void Build(IAPInfo _data)
+    {
+        this.build = true;
+        this.data = _data;
+        this.datas = new List<IAPInfo>();
+        giftText.GetComponent<Text>().text = this.data.name + GlobalCSV.Translate("OnlyOnce");
+        infoText.GetComponent<Text>().text = GlobalCSV.Translate("GiftInfo");
+        priceText.GetComponent<Text>().text = this.data.price;
+        for (int ii = 0; ii < GlobalIAP.productInfo.Count; ii++)
+        {
+            IAPInfo val = GlobalIAP.productInfo[ii];
+            if (val.product == GlobalPay.PayProduct.CoreOne || val.product == GlobalPay.PayProduct.DiamondBag)
+            {
+                this.datas.Add(val);
+                GameObject go = GameObject.Instantiate(shopUI);
+                go.GetComponent<ShopUI>().Build(val);
+                go.transform.SetParent(this.parent.transform);
+                go.GetComponent<RectTransform>().anchoredPosition3D = new Vector3(go.GetComponent<RectTransform>().anchoredPosition3D.x,
+                    go.GetComponent<RectTransform>().anchoredPosition3D.y,0);
+                go.transform.localScale = Vector3.one;
+                go.GetComponent<Button>().enabled = false;
+            }
+        }
+    }
+    
+}
