@@ -112,8 +112,7 @@ namespace Proto
 
         public static bool ContainProtoId(int protoId)
         {
-            ProtoType sss = (ProtoType)protoId; 
-            return true; 
+            return Enum.IsDefined(typeof(ProtoType), protoId);
         }
 
         public static bool ContainProtoType(Type type)

@@ -632,7 +632,7 @@ namespace Protocol {
     public const int SkillTypeFieldNumber = 1;
 
     private static readonly gpb::MessageParser<UseSkillReq> __ParserImpl = new gpb::MessageParser<UseSkillReq>(() => new UseSkillReq());
-    private global::Protocol.SkillType skillType_ = global::Protocol.SkillType.ClearCd;
+    private global::Protocol.SkillType skillType_ = global::Protocol.SkillType.Dig;
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     public UseSkillReq() {
@@ -689,7 +689,7 @@ namespace Protocol {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     public override int GetHashCode() {
       int hash = 1;
-      if (SkillType != global::Protocol.SkillType.ClearCd) hash ^= SkillType.GetHashCode();
+      if (SkillType != global::Protocol.SkillType.Dig) hash ^= SkillType.GetHashCode();
       return hash;
     }
 
@@ -700,7 +700,7 @@ namespace Protocol {
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     public void WriteTo(pb::CodedOutputStream output) {
-      if (SkillType != global::Protocol.SkillType.ClearCd) {
+      if (SkillType != global::Protocol.SkillType.Dig) {
         output.WriteRawTag(8);
         output.WriteEnum((int) SkillType);
       }
@@ -709,7 +709,7 @@ namespace Protocol {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     public int CalculateSize() {
       int size = 0;
-      if (SkillType != global::Protocol.SkillType.ClearCd) {
+      if (SkillType != global::Protocol.SkillType.Dig) {
         size += 1 + pb::CodedOutputStream.ComputeEnumSize((int) SkillType);
       }
       return size;
@@ -720,7 +720,7 @@ namespace Protocol {
       if (other == null) {
         return;
       }
-      if (other.SkillType != global::Protocol.SkillType.ClearCd) {
+      if (other.SkillType != global::Protocol.SkillType.Dig) {
         SkillType = other.SkillType;
       }
     }

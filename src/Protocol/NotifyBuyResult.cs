@@ -62,7 +62,7 @@ namespace Protocol {
             return new NotifyBuyResult(this);
         }
 
-        public SharedDto.NotifyBuyResultType Type {
+        public Protocol.NotifyBuyResultType Type {
             get { return type_; }
             set {
                 type_ = value;
@@ -87,7 +87,7 @@ namespace Protocol {
         private AttachOneofCase attachCase_ = AttachOneofCase.None;
 
         public const int TypeFieldNumber = 15;
-        private SharedDto.NotifyBuyResultType type_ = 0;
+        private Protocol.NotifyBuyResultType type_ = 0;
 
         public const int IsGmFieldNumber = 14;
         private bool isGm_;
@@ -105,12 +105,12 @@ namespace Protocol {
         ///应答数据
         /// </summary>
 
-        private global::SharedDto.BaseResponse br_;
+        private global::Protocol.BaseResponse br_;
         /// <summary>
         ///应答数据
         /// </summary>
 
-        public global::SharedDto.BaseResponse Br {
+        public global::Protocol.BaseResponse Br {
             get { return br_; }
             set {
                 br_ = value;
@@ -168,8 +168,8 @@ namespace Protocol {
         ///钻石购买返回额外信息
         /// </summary>
 
-        public global::SharedDto.BuyDiamondResult BuyDiamondResult {
-            get { return attachCase_ == AttachOneofCase.BuyDiamondResult ? (global::SharedDto.BuyDiamondResult) attach_ : null; }
+        public global::Protocol.BuyDiamondResult BuyDiamondResult {
+            get { return attachCase_ == AttachOneofCase.BuyDiamondResult ? (global::Protocol.BuyDiamondResult) attach_ : null; }
             set {
                 attach_ = value;
                 attachCase_ = value == null ? AttachOneofCase.None : AttachOneofCase.BuyDiamondResult;
@@ -182,8 +182,8 @@ namespace Protocol {
         ///核心购买
         /// </summary>
 
-        public global::SharedDto.BuyCoreResult BuyCoreResult {
-            get { return attachCase_ == AttachOneofCase.BuyCoreResult ? (global::SharedDto.BuyCoreResult) attach_ : null; }
+        public global::Protocol.BuyCoreResult BuyCoreResult {
+            get { return attachCase_ == AttachOneofCase.BuyCoreResult ? (global::Protocol.BuyCoreResult) attach_ : null; }
             set {
                 attach_ = value;
                 attachCase_ = value == null ? AttachOneofCase.None : AttachOneofCase.BuyCoreResult;
@@ -196,8 +196,8 @@ namespace Protocol {
         ///boss复活
         /// </summary>
 
-        public global::SharedDto.BossReliveResp BossReliveResp {
-            get { return attachCase_ == AttachOneofCase.BossReliveResp ? (global::SharedDto.BossReliveResp) attach_ : null; }
+        public global::Protocol.BossReliveResp BossReliveResp {
+            get { return attachCase_ == AttachOneofCase.BossReliveResp ? (global::Protocol.BossReliveResp) attach_ : null; }
             set {
                 attach_ = value;
                 attachCase_ = value == null ? AttachOneofCase.None : AttachOneofCase.BossReliveResp;
@@ -210,8 +210,8 @@ namespace Protocol {
         ///离线收益
         /// </summary>
 
-        public global::SharedDto.OfflineRewardResp OfflineRewardResp {
-            get { return attachCase_ == AttachOneofCase.OfflineRewardResp ? (global::SharedDto.OfflineRewardResp) attach_ : null; }
+        public global::Protocol.OfflineRewardResp OfflineRewardResp {
+            get { return attachCase_ == AttachOneofCase.OfflineRewardResp ? (global::Protocol.OfflineRewardResp) attach_ : null; }
             set {
                 attach_ = value;
                 attachCase_ = value == null ? AttachOneofCase.None : AttachOneofCase.OfflineRewardResp;
@@ -224,8 +224,8 @@ namespace Protocol {
         ///矿工升星
         /// </summary>
 
-        public global::SharedDto.UpgradeMinerStarResp UpgradeMinerStarResp {
-            get { return attachCase_ == AttachOneofCase.UpgradeMinerStarResp ? (global::SharedDto.UpgradeMinerStarResp) attach_ : null; }
+        public global::Protocol.UpgradeMinerStarResp UpgradeMinerStarResp {
+            get { return attachCase_ == AttachOneofCase.UpgradeMinerStarResp ? (global::Protocol.UpgradeMinerStarResp) attach_ : null; }
             set {
                 attach_ = value;
                 attachCase_ = value == null ? AttachOneofCase.None : AttachOneofCase.UpgradeMinerStarResp;
@@ -238,8 +238,8 @@ namespace Protocol {
         ///购买宝箱
         /// </summary>
 
-        public global::SharedDto.OpenChestResp OpenChestResp {
-            get { return attachCase_ == AttachOneofCase.OpenChestResp ? (global::SharedDto.OpenChestResp) attach_ : null; }
+        public global::Protocol.OpenChestResp OpenChestResp {
+            get { return attachCase_ == AttachOneofCase.OpenChestResp ? (global::Protocol.OpenChestResp) attach_ : null; }
             set {
                 attach_ = value;
                 attachCase_ = value == null ? AttachOneofCase.None : AttachOneofCase.OpenChestResp;
@@ -252,8 +252,8 @@ namespace Protocol {
         ///雇用矿工
         /// </summary>
 
-        public global::SharedDto.HireMinerResp HireMinerResp {
-            get { return attachCase_ == AttachOneofCase.HireMinerResp ? (global::SharedDto.HireMinerResp) attach_ : null; }
+        public global::Protocol.HireMinerResp HireMinerResp {
+            get { return attachCase_ == AttachOneofCase.HireMinerResp ? (global::Protocol.HireMinerResp) attach_ : null; }
             set {
                 attach_ = value;
                 attachCase_ = value == null ? AttachOneofCase.None : AttachOneofCase.HireMinerResp;
@@ -266,8 +266,8 @@ namespace Protocol {
         ///购买死亡挑战
         /// </summary>
 
-        public global::SharedDto.BuyDeathResult BuyDeathResult {
-            get { return attachCase_ == AttachOneofCase.BuyDeathResult ? (global::SharedDto.BuyDeathResult) attach_ : null; }
+        public global::Protocol.BuyDeathResult BuyDeathResult {
+            get { return attachCase_ == AttachOneofCase.BuyDeathResult ? (global::Protocol.BuyDeathResult) attach_ : null; }
             set {
                 attach_ = value;
                 attachCase_ = value == null ? AttachOneofCase.None : AttachOneofCase.BuyDeathResult;
@@ -280,8 +280,8 @@ namespace Protocol {
         ///购买礼包
         /// </summary>
 
-        public global::SharedDto.BuyGiftBagResult BuyGitBagResult {
-            get { return attachCase_ == AttachOneofCase.BuyGitBagResult ? (global::SharedDto.BuyGiftBagResult) attach_ : null; }
+        public global::Protocol.BuyGiftBagResult BuyGitBagResult {
+            get { return attachCase_ == AttachOneofCase.BuyGitBagResult ? (global::Protocol.BuyGiftBagResult) attach_ : null; }
             set {
                 attach_ = value;
                 attachCase_ = value == null ? AttachOneofCase.None : AttachOneofCase.BuyGitBagResult;
@@ -291,8 +291,8 @@ namespace Protocol {
         /// <summary>Field number for the "buy_buff_item_result" field.</summary>
         public const int BuyBuffItemResultFieldNumber = 16;
 
-        public SharedDto.BuyBuffItemResult BuyBuffItemResult {
-            get { return attachCase_ == AttachOneofCase.BuyBuffItemResult ? (global::SharedDto.BuyBuffItemResult)attach_ : null; }
+        public Protocol.BuyBuffItemResult BuyBuffItemResult {
+            get { return attachCase_ == AttachOneofCase.BuyBuffItemResult ? (global::Protocol.BuyBuffItemResult)attach_ : null; }
             set {
                 attach_ = value;
                 attachCase_ = value == null ? AttachOneofCase.None : AttachOneofCase.BuyBuffItemResult;
@@ -487,7 +487,7 @@ namespace Protocol {
             }
             if (other.br_ != null) {
                 if (br_ == null) {
-                    br_ = new global::SharedDto.BaseResponse();
+                    br_ = new global::Protocol.BaseResponse();
                 }
                 Br.MergeFrom(other.Br);
             }
@@ -550,7 +550,7 @@ namespace Protocol {
                         break;
                     case 10: {
                             if (br_ == null) {
-                                br_ = new global::SharedDto.BaseResponse();
+                                br_ = new global::Protocol.BaseResponse();
                             }
                             input.ReadMessage(br_);
                             break;
@@ -568,7 +568,7 @@ namespace Protocol {
                             break;
                         }
                     case 42: {
-                            global::SharedDto.BuyDiamondResult subBuilder = new global::SharedDto.BuyDiamondResult();
+                            global::Protocol.BuyDiamondResult subBuilder = new global::Protocol.BuyDiamondResult();
                             if (attachCase_ == AttachOneofCase.BuyDiamondResult) {
                                 subBuilder.MergeFrom(BuyDiamondResult);
                             }
@@ -577,7 +577,7 @@ namespace Protocol {
                             break;
                         }
                     case 50: {
-                            global::SharedDto.BuyCoreResult subBuilder = new global::SharedDto.BuyCoreResult();
+                            global::Protocol.BuyCoreResult subBuilder = new global::Protocol.BuyCoreResult();
                             if (attachCase_ == AttachOneofCase.BuyCoreResult) {
                                 subBuilder.MergeFrom(BuyCoreResult);
                             }
@@ -586,7 +586,7 @@ namespace Protocol {
                             break;
                         }
                     case 58: {
-                            global::SharedDto.BossReliveResp subBuilder = new global::SharedDto.BossReliveResp();
+                            global::Protocol.BossReliveResp subBuilder = new global::Protocol.BossReliveResp();
                             if (attachCase_ == AttachOneofCase.BossReliveResp) {
                                 subBuilder.MergeFrom(BossReliveResp);
                             }
@@ -595,7 +595,7 @@ namespace Protocol {
                             break;
                         }
                     case 66: {
-                            global::SharedDto.OfflineRewardResp subBuilder = new global::SharedDto.OfflineRewardResp();
+                            global::Protocol.OfflineRewardResp subBuilder = new global::Protocol.OfflineRewardResp();
                             if (attachCase_ == AttachOneofCase.OfflineRewardResp) {
                                 subBuilder.MergeFrom(OfflineRewardResp);
                             }
@@ -604,7 +604,7 @@ namespace Protocol {
                             break;
                         }
                     case 74: {
-                            global::SharedDto.UpgradeMinerStarResp subBuilder = new global::SharedDto.UpgradeMinerStarResp();
+                            global::Protocol.UpgradeMinerStarResp subBuilder = new global::Protocol.UpgradeMinerStarResp();
                             if (attachCase_ == AttachOneofCase.UpgradeMinerStarResp) {
                                 subBuilder.MergeFrom(UpgradeMinerStarResp);
                             }
@@ -613,7 +613,7 @@ namespace Protocol {
                             break;
                         }
                     case 82: {
-                            global::SharedDto.OpenChestResp subBuilder = new global::SharedDto.OpenChestResp();
+                            global::Protocol.OpenChestResp subBuilder = new global::Protocol.OpenChestResp();
                             if (attachCase_ == AttachOneofCase.OpenChestResp) {
                                 subBuilder.MergeFrom(OpenChestResp);
                             }
@@ -622,7 +622,7 @@ namespace Protocol {
                             break;
                         }
                     case 90: {
-                            global::SharedDto.HireMinerResp subBuilder = new global::SharedDto.HireMinerResp();
+                            global::Protocol.HireMinerResp subBuilder = new global::Protocol.HireMinerResp();
                             if (attachCase_ == AttachOneofCase.HireMinerResp) {
                                 subBuilder.MergeFrom(HireMinerResp);
                             }
@@ -631,7 +631,7 @@ namespace Protocol {
                             break;
                         }
                     case 98: {
-                            global::SharedDto.BuyDeathResult subBuilder = new global::SharedDto.BuyDeathResult();
+                            global::Protocol.BuyDeathResult subBuilder = new global::Protocol.BuyDeathResult();
                             if (attachCase_ == AttachOneofCase.BuyDeathResult) {
                                 subBuilder.MergeFrom(BuyDeathResult);
                             }
@@ -640,7 +640,7 @@ namespace Protocol {
                             break;
                         }
                     case 106: {
-                            global::SharedDto.BuyGiftBagResult subBuilder = new global::SharedDto.BuyGiftBagResult();
+                            global::Protocol.BuyGiftBagResult subBuilder = new global::Protocol.BuyGiftBagResult();
                             if (attachCase_ == AttachOneofCase.BuyGitBagResult) {
                                 subBuilder.MergeFrom(BuyGitBagResult);
                             }
@@ -653,11 +653,11 @@ namespace Protocol {
                             break;
                         }
                     case 120: {
-                            type_ = (global::SharedDto.NotifyBuyResultType) input.ReadEnum();
+                            type_ = (global::Protocol.NotifyBuyResultType) input.ReadEnum();
                             break;
                         }
                     case 130: {
-                            SharedDto.BuyBuffItemResult subBuilder = new SharedDto.BuyBuffItemResult();
+                            Protocol.BuyBuffItemResult subBuilder = new Protocol.BuyBuffItemResult();
                             if (attachCase_ == AttachOneofCase.BuyBuffItemResult) {
                                 subBuilder.MergeFrom(BuyBuffItemResult);
                             }

@@ -15,7 +15,7 @@ namespace Protocol {
     public static pb::MessageParser<SellMinerResp> Parser { get { return _parser; } }
 
     public static pbr::MessageDescriptor Descriptor {
-      get { return global::GsReflection.Descriptor.MessageTypes[57]; }
+      get { return global::Protocol.GsReflection.Descriptor.MessageTypes[57]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
