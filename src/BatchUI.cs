@@ -62,7 +62,7 @@ public class BatchUI : MonoBehaviour {
                     GlobalTips.addTipLite(GlobalCSV.Translate("MinerHiredMaxTipLite"));
                     return;
                 }
-                GlobalGame.hireMiners(l, l.Count * buyDiamond, () => {
+                GlobalGame.hireMiners(l, isFree ? 0 : l.Count * buyDiamond, () => {
                     GlobalController.eventsUI.minerEvent.GetComponent<Button>().onClick.Invoke();
                 });
                 gameObject.SetActive(false);
@@ -71,7 +71,7 @@ public class BatchUI : MonoBehaviour {
             else if (chest != null) {
                 var list = new List<ChestDataNew>(GlobalData.chestsDic[chest.Quality]);
                 if (list.Count > (int)countSlider.value) list.RemoveRange(0, list.Count - (int)countSlider.value);
-                GlobalGame.openChests(list, list.Count * buyDiamond, true);
+                GlobalGame.openChests(list, isFree ? 0 : list.Count * buyDiamond, true);
                 gameObject.SetActive(false);
                 GlobalController.chestInfoUI.closeBT.GetComponent<Button>().onClick.Invoke();
             }

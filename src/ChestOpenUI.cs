@@ -98,7 +98,6 @@ public class ChestOpenUI : MonoBehaviour
         nameText.GetComponent<Text>().text = GlobalCSV.Translate(item.Type.ToString()) + "\n+" +
            itemConfig.valueDic[item.Quality] + "%  " + GlobalCSV.Translate(itemConfig.buff.ToString());
 
-        GlobalController.bagsUI.InsertItem(item);
 
         nameText.GetComponent<Text>().color = GlobalGame.colorWithQuality(item.Quality);
 
@@ -225,9 +224,9 @@ public class ChestOpenUI : MonoBehaviour
                 nameText.GetComponent<Text>().text = GlobalCSV.Translate(item.Type.ToString()) + "\n+" +
                 GameConfig.itemConfigDic[item.Type].valueDic[item.Quality] + "%  " + GlobalCSV.Translate(GameConfig.itemConfigDic[item.Type].buff.ToString());
                 isDrop = true;
+                isOpen = !isBatch;
                 gotText.SetActive(true);
                 itemImage.GetComponent<Image>().sprite = (GlobalResources.resourceForKey("Prefabs/item_" + (int)item.Type) as GameObject).GetComponent<SpriteRenderer>().sprite;
-                GlobalController.bagsUI.InsertItem(item);
 
                 if(isBatch)
                 {

@@ -463,7 +463,7 @@ public class GameConfig
             _payConfig.InitName();
             payConfigList.Add(_payConfig);
             if (_payConfig.productType != GlobalConfig.PayProductType.None)
-                payConfigDic.Add(_payConfig.productType, _payConfig);
+                payConfigDic[_payConfig.productType] = _payConfig;
         }
         #endregion
     }

@@ -1127,7 +1127,7 @@ public partial class GlobalGame : MonoBehaviour
             GlobalTimers.AddTimer(() =>
             {
                 GlobalController.main.Exchange(null, GlobalConfig.ExchangeLayerType.Normal);
-            }, 1500, -1);
+            }, 1500, -1, 1);
         } else {
             GlobalController.main.Exchange(null, GlobalConfig.ExchangeLayerType.Normal);
         }
@@ -1185,7 +1185,7 @@ public partial class GlobalGame : MonoBehaviour
             GlobalTimers.AddTimer(() =>
             {
                 waitTime = false;
-            }, 1500, -1);
+            }, 1500, -1, 1);
         }
 
         GlobalLoading.Loading(GlobalLoading.LoadingType.WaitThenAnimate, "进入BOSS房间");
@@ -1345,7 +1345,7 @@ public partial class GlobalGame : MonoBehaviour
         GlobalTimers.AddTimer(() =>
         {
             GlobalController.bannerUI.BuildShow(false, null, null);
-        }, 700, -1);
+        }, 700, -1, 1);
         GlobalTimers.AddTimer(() =>
         {
             GlobalController.main.stoneMiners(0, false, MinerInfo.StoneType.Force);
@@ -1353,7 +1353,7 @@ public partial class GlobalGame : MonoBehaviour
             GotoNextLayer(false, false);
             loading = LoadType.Normal;
             GlobalController.mainUI.battleHP.SetActive(false);
-        }, 1400, -1);
+        }, 1400, -1, 1);
     }
 
     public static void GoInToStair()
@@ -1657,7 +1657,7 @@ public partial class GlobalGame : MonoBehaviour
         int randomCount = GlobalMath.randomToInt(k) + 1;
         int x = 0;
         for (int i = 0; i < randomCount; i++) {
-            int randomIndex = 0;
+            int randomIndex = (int)GlobalMath.randomWeight(GlobalConfig.randomQualityNoNoneList).quality - 1;
             if (randomIndex > x) {
                 x = randomIndex;
             }
@@ -2363,6 +2363,7 @@ public partial class GlobalGame : MonoBehaviour
     {
         if (GlobalData.user.Diamond < diamondCount) {
             GlobalTips.addTipLite(GlobalCSV.Translate("DiamondNotEnoughTipLite"));
+            return;
         }
         List<int> _ids = new List<int>();
         foreach (ChestDataNew cd in dataList) {

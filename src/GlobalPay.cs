@@ -148,6 +148,7 @@ public partial class GlobalPay : MonoBehaviour {
 
             case PayPlatform.PAYPLE:
                 GlobalTransport.Pay(PayPlatform.PAYPLE, product, GlobalPrefs.Account(), GameConfig.ModuleName, userData, null);
+                isPaying = false;
                 break;
         }
        

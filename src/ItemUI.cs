@@ -57,7 +57,7 @@ public class ItemUI : HDTableViewCell
 		valueText.GetComponent<Text>().color = color;
 		countText.GetComponent<Text>().text = GlobalCSV.Translate(itemConfig.buff.ToString());
 		countText.GetComponent<Text>().color = color;
-		itemIconUI.GetComponent<IconUI>().BuildItem(data.Type, data.Quality, true);
+		itemIconUI.GetComponent<IconUI>().BuildItem(data.Type, quality, true);
 		lockImage.SetActive(!unLock);
 		infoText.SetActive(unLock);
 		if (!unLock)

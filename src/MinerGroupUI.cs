@@ -70,7 +70,7 @@ public class MinerGroupUI : HDTableViewCell
 		}
 		else
 		{
-			lockText.GetComponent<Text>().text = String.Format(GlobalCSV.Translate("MinerUnlock"), GlobalGame.difficulityNameWithLayerAll(layer) + (layer % GameConfig.difficultyLayerOffset));
+			lockText.GetComponent<Text>().text = String.Format(GlobalCSV.Translate("MinerUnlock"), GlobalGame.difficulityNameWithLayerAll(layer) + (layer - (layer - 1) / GameConfig.difficultyLayerOffset * GameConfig.difficultyLayerOffset));
 		}
 		UpdateUI();
     }

@@ -13,7 +13,7 @@ public class MinerTypeTableView : MonoBehaviour,HDTableViewDelegate
         this.dataList = new List<MinerGroupInfo>();
         this.dataDic = new Dictionary<GlobalConfig.MinerType, MinerGroupInfo>();
 
-        for (int ii = 1; ii < 7; ii++)
+        for (int ii = 1; ii < 6; ii++)
         {
             MinerGroupInfo val = new MinerGroupInfo((GlobalConfig.MinerType)ii);
             this.dataList.Add(val);

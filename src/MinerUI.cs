@@ -185,7 +185,7 @@ public class MinerStarTableView : MonoBehaviour, HDTableViewDelegate
                 }
                 else if (consumeList.Contains(item) && !consumeList.Contains(data) && item.Star == data.Star)
                 {
-                    dataList.Insert(i, item);
+                    dataListNew.Insert(i, item);
                     insert = true;
                     break;
                 }

@@ -397,7 +397,7 @@ public class RandomRoom2 {
 		for (int i = Random.Range(1,3); i < 6; i++) {
 			GlobalConfig.DirectType dir = pType != GlobalConfig.PointType.Greedy ? (GlobalConfig.DirectType)Random.Range(0,4) : GlobalConfig.DirectType.Left;
 			List<Vector2> p = new List<Vector2>(posListMax[(int)dir]);
-			RoomInfo passRoom = new RoomInfo((int)dir == (int)GlobalConfig.DirectType.Down || dir == GlobalConfig.DirectType.Right ? i : 1,(int)dir == (int)GlobalConfig.DirectType.Down || dir == GlobalConfig.DirectType.Right ? 1 : i);
+			RoomInfo passRoom = new RoomInfo((int)dir == (int)GlobalConfig.DirectType.Left || dir == GlobalConfig.DirectType.Right ? i : 1,(int)dir == (int)GlobalConfig.DirectType.Left || dir == GlobalConfig.DirectType.Right ? 1 : i);
 			passRoom.typeRoom = GlobalConfig.RoomType.Pass;
 			passRoom.typeDoor = pType != GlobalConfig.PointType.Greedy ? GlobalConfig.DoorType.Light : GlobalConfig.DoorType.Greedy;
 			passRoom.dirDoor = dir;

@@ -267,11 +267,12 @@ public class SettingUI : MonoBehaviour
     			    GlobalLoading.Loading(GlobalLoading.LoadingType.WaitThenAnimate, "分享奖励");
     			    StartCoroutine(ShareRewardModel.Request((ShareRewardResp resp) => {
     			        GlobalLoading.LoadingHide();
-    			        if (resp.Br.Code == BaseResp.Types.ECode.Ok) {
+    			        if (resp.Br.Code == 0) {
     			            Debug.Log("分享奖励成功");
     			        }
     			        else {
     			            Debug.LogError("分享奖励失败");
+    			            return;
     			        }
     			        
     			        GlobalData.shareDate = resp.NextValidTime;
