@@ -1,6 +1,4 @@
 using DG.Tweening;
-using Over;
-using Belredor;
 using System;
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,9 +1,7 @@
 using System;
 using UnityEngine;
 using DG.Tweening;
-using UnityEngine.UIElements;
 using Ad;
-using Debuger;
 using UnityEngine.UI;
 using Spine.Unity;
 
