@@ -1787,7 +1787,7 @@ public partial class GlobalGame : MonoBehaviour
     {
         Protocol.ExploreMapResp resp = null;
 
-        yield return PickedMinerModel.Request(_point.id, (Protocol.ExploreMapResp r) =>
+        yield return ExploreMapModel.Request(_point.x, _point.y, (Protocol.ExploreMapResp r) =>
         {
             if (r.Br.Code == 0) {
                 UnityEngine.Debug.Log("成功拾取矿工ID:" + r.MinerData.Id);
@@ -2271,7 +2271,7 @@ public partial class GlobalGame : MonoBehaviour
     {
         Protocol.ExploreMapResp resp = null;
 
-        yield return PickedMineChestModel.Request(_point.id, (Protocol.ExploreMapResp r) =>
+        yield return ExploreMapModel.Request(_point.x, _point.y, (Protocol.ExploreMapResp r) =>
         {
             if (r.Br.Code == 0) {
                 UnityEngine.Debug.Log("成功获取宝箱");
