@@ -64,10 +64,9 @@ public partial class GameServer
         c.SkillConfig["Dig"] = new Protocol.SkillConfig { Cd = 60, UnlockLevel = 1, Value = 10 };
         c.SkillConfig["Craze"] = new Protocol.SkillConfig { Cd = 120, UnlockLevel = 5, Value = 3 };
         c.SkillConfig["FastTime"] = new Protocol.SkillConfig { Cd = 600, UnlockLevel = 10, Value = 60 };
-        // Items: GlobalGame.activeItemListWithLayer unlocks two types per itemLayerOffset floors.
-        foreach (GlobalConfig.ItemType t in Enum.GetValues(typeof(GlobalConfig.ItemType)))
+        // Items 0..35: GlobalGame.activeItemListWithLayer unlocks two types per itemLayerOffset floors.
+        for (int i = 0; i < 36; i++)
         {
-            int i = (int)t;
             ItemConfg item = new ItemConfg { Type = i, BuffType = i % 4, Layer = Math.Max(0, ((i - 1) / 2 - 2) * GameConfig.itemLayerOffset) };
             foreach (var kv in GameConfig.countScaleOfItemByQuality)
             {
