@@ -107,7 +107,7 @@ public partial class GameServer
         d.Miners.Add(new MinerData { Id = 1, Type = 0, Quality = (int)Q.Common, Level = 1, Name = "", Status = true, Value = (int)GameConfig.minerValueWithQualityDic[Q.Common].y });
         for (int i = 0; i < 3; i++)
         {
-            d.Teams.Add(new TeamData { Id = i });
+            d.Teams.Add(new Protocol.TeamData { Id = i });
         }
         foreach (GlobalConfig.CoreType t in Enum.GetValues(typeof(GlobalConfig.CoreType)))
         {

@@ -54,6 +54,7 @@ public partial class GameServer
     readonly Random random = new Random();
     readonly Config config;
     TcpListener listener;
+    static bool ownsGameData;
 
     public GameServer(Users users, int port)
     {

@@ -109,7 +109,7 @@ public partial class GameServer
             {
                 AddMinerToTeamReq req = (AddMinerToTeamReq)m;
                 MinerData miner = Miner(s.Player, req.MinerId);
-                TeamData team = s.Player.Data.Teams.FirstOrDefault(t => t.Id == req.TeamId);
+                Protocol.TeamData team = s.Player.Data.Teams.FirstOrDefault(t => t.Id == req.TeamId);
                 if (miner == null || !miner.Status || miner.Type == 0 || team == null || team.MinerIds.Contains(miner.Id) || team.MinerIds.Count >= TeamMax(s.Player))
                 {
                     return Fail(m, Unknown);
@@ -120,7 +120,7 @@ public partial class GameServer
             [typeof(RemoveMinerFromTeamReq)] = (s, m) =>
             {
                 RemoveMinerFromTeamReq req = (RemoveMinerFromTeamReq)m;
-                TeamData team = s.Player.Data.Teams.FirstOrDefault(t => t.Id == req.TeamId);
+                Protocol.TeamData team = s.Player.Data.Teams.FirstOrDefault(t => t.Id == req.TeamId);
                 return team != null && team.MinerIds.Remove(req.MinerId) ? new RemoveMinerFromTeamResp { Br = Code(Ok) } : Fail(m, Unknown);
             },
             [typeof(SellMinerReq)] = (s, m) =>
@@ -305,6 +305,12 @@ public partial class GameServer
         global::RandomRoom g;
         lock (typeof(global::RandomRoom))
         {
+            // The generator reads the game's GlobalData: a server with no game in its process fills it from the player.
+            if (GlobalData.user == null || ownsGameData)
+            {
+                ownsGameData = true;
+                GlobalData.Init(p.Data);
+            }
             g = new global::RandomRoom((GlobalConfig.MapType)mapType);
         }
         Protocol.RandomRoom r = new Protocol.RandomRoom { X = g.x, Y = g.y, Type = mapType, RoomDataMineCount = g.roomDataMineCount };
@@ -499,7 +505,7 @@ public partial class GameServer
                 return Fail(req, NoDiamond);
             }
             MinerData death = NewMiner(p, GlobalConfig.MinerType.Death, Q.Legendary, true);
-            resp.Death = new HiredMinerData { Miner = death, TeamId = JoinTeam(p, death), Diamond = Pow(5, q + 1) };
+            resp.Death = new HiredMinerData { Miner = death, TeamId = JoinTeam(p, death), Diamond = (int)Pow(5, q + 1) };
         }
         else if (req.SelectIndex != 0)
         {
@@ -646,7 +652,7 @@ public partial class GameServer
         {
             NewChest(p, c.Quality).Layer = c.Layer;
         }
-        foreach (ItemInfo i in req.Items)
+        foreach (Protocol.ItemInfo i in req.Items)
         {
             AddItem(d, (GlobalConfig.ItemType)i.ItemType, i.Quality, i.Num);
         }
@@ -683,7 +689,7 @@ public partial class GameServer
     static void RemoveMiner(PlayerData d, MinerData m)
     {
         d.Miners.Remove(m);
-        foreach (TeamData t in d.Teams)
+        foreach (Protocol.TeamData t in d.Teams)
         {
             t.MinerIds.Remove(m.Id);
         }
@@ -716,16 +722,16 @@ public partial class GameServer
         d.GoldPower = sum.power;
     }
 
-    static ItemInfo AddItem(PlayerData d, GlobalConfig.ItemType type, int quality, int num)
+    static Protocol.ItemInfo AddItem(PlayerData d, GlobalConfig.ItemType type, int quality, int num)
     {
-        ItemInfo own = d.Items.FirstOrDefault(i => i.ItemType == (int)type && i.Quality == quality);
+        Protocol.ItemInfo own = d.Items.FirstOrDefault(i => i.ItemType == (int)type && i.Quality == quality);
         if (own == null)
         {
-            own = new ItemInfo { ItemType = (int)type, Quality = quality };
+            own = new Protocol.ItemInfo { ItemType = (int)type, Quality = quality };
             d.Items.Add(own);
         }
         own.Num += num;
-        return new ItemInfo { ItemType = (int)type, Quality = quality, Num = num };
+        return new Protocol.ItemInfo { ItemType = (int)type, Quality = quality, Num = num };
     }
 
     static int CoreQuality(Player p, GlobalConfig.CoreType type)
@@ -744,7 +750,7 @@ public partial class GameServer
     // Puts a hired miner into the active team when it has room; -1 otherwise.
     int JoinTeam(Player p, MinerData m)
     {
-        TeamData team = p.Data.Teams.First(t => t.Id == p.Data.ActiveTeam);
+        Protocol.TeamData team = p.Data.Teams.First(t => t.Id == p.Data.ActiveTeam);
         if (team.MinerIds.Count >= TeamMax(p))
         {
             return -1;
