@@ -20,7 +20,7 @@ namespace DG.Tweening
         internal int loops = 1, loopsDone;
         internal LoopType loopType;
         internal bool killed, playing = true, started, from;
-        internal TweenCallback onComplete, onUpdate, onStart, onKill, onStepComplete;
+        public TweenCallback onComplete, onUpdate, onStart, onKill, onStepComplete;
         internal object target;
         public float timeScale = 1f;
         public object id;
