@@ -118,7 +118,12 @@ namespace EngineHost
                     return false;
                 }
                 Step();
-                if (PendingIo > 0 || !posted.IsEmpty || ++frame % 4 == 0)
+                // While an HTTP request is out, game time runs at most about 8 times faster than real time, so replies beat game-time time-outs.
+                if (PendingIo > 0)
+                {
+                    Thread.Sleep(4);
+                }
+                else if (!posted.IsEmpty || ++frame % 4 == 0)
                 {
                     Thread.Sleep(1);
                 }

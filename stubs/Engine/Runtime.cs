@@ -70,7 +70,8 @@ namespace EngineHost
 
         internal static bool Matches(GameObject g, string name)
         {
-            if (g.name == name)
+            // A placeholder is named Class.field: the field's name alone finds it too.
+            if (g.name == name || g.name.EndsWith("." + name, StringComparison.Ordinal))
             {
                 return true;
             }
@@ -656,12 +657,10 @@ namespace EngineHost
         const BindingFlags Declared = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
         const int MaxDepth = 4;
 
+        // Parts of the engine are always filled; the game's own behaviours only down to MaxDepth (a field may name its own class).
         internal static void Fill(MonoBehaviour mb)
         {
-            if (mb.gameObject.placeholderDepth >= MaxDepth)
-            {
-                return;
-            }
+            bool deep = mb.gameObject.placeholderDepth >= MaxDepth;
             for (Type t = mb.GetType(); t != null && t != typeof(MonoBehaviour); t = t.BaseType)
             {
                 foreach (FieldInfo f in t.GetFields(Declared))
@@ -671,6 +670,10 @@ namespace EngineHost
                         continue;
                     }
                     if (!typeof(Object).IsAssignableFrom(f.FieldType) || (Object)f.GetValue(mb) != null)
+                    {
+                        continue;
+                    }
+                    if (deep && typeof(MonoBehaviour).IsAssignableFrom(f.FieldType) && f.FieldType.Assembly != typeof(Placeholders).Assembly)
                     {
                         continue;
                     }
