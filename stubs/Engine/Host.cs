@@ -253,11 +253,15 @@ namespace EngineHost
                             RunUntil(() => false, s);
                         }
                         break;
+                    case "pause":
+                    case "resume":
+                        World.PauseAll(cmd == "pause");
+                        break;
                     case "quit":
                         quit = true;
                         break;
                     default:
-                        o.AppendLine("commands: list | click NAME | type NAME TEXT | text NAME | wait SECONDS | quit");
+                        o.AppendLine("commands: list | click NAME | type NAME TEXT | text NAME | wait SECONDS | pause | resume | quit");
                         break;
                 }
             }

@@ -257,6 +257,18 @@ namespace EngineHost
             }
         }
 
+        internal static void ActivateOrDefer(GameObject g)
+        {
+            if (Building > 0)
+            {
+                deferred.Add(g);
+            }
+            else
+            {
+                Activate(g);
+            }
+        }
+
         // Awake and OnEnable for every behaviour of an active subtree that has not had them.
         internal static void Activate(GameObject g)
         {
@@ -540,7 +552,7 @@ namespace EngineHost
             {
                 World.Suspended--;
             }
-            World.Activate(newRoot);
+            World.ActivateOrDefer(newRoot);
             return (Object)map[original];
         }
 
