@@ -542,6 +542,11 @@ namespace EngineHost
                 {
                     newRoot.transform.SetParent(parent, worldStays);
                 }
+                else if (!at.HasValue)
+                {
+                    newRoot.transform.position = root.transform.position;
+                    newRoot.transform.rotation = root.transform.rotation;
+                }
                 if (at.HasValue)
                 {
                     newRoot.transform.position = at.Value.pos;
