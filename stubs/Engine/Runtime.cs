@@ -538,14 +538,14 @@ namespace EngineHost
                         CopyFields(c, (Component)pair.Value, map, 0);
                     }
                 }
-                if (parent != null)
-                {
-                    newRoot.transform.SetParent(parent, worldStays);
-                }
-                else if (!at.HasValue)
+                if (parent == null || worldStays)
                 {
                     newRoot.transform.position = root.transform.position;
                     newRoot.transform.rotation = root.transform.rotation;
+                }
+                if (parent != null)
+                {
+                    newRoot.transform.SetParent(parent, worldStays);
                 }
                 if (at.HasValue)
                 {
