@@ -686,7 +686,17 @@ namespace EngineHost
                     {
                         continue;
                     }
-                    if (!typeof(Object).IsAssignableFrom(f.FieldType) || (Object)f.GetValue(mb) != null)
+                    Type ft = f.FieldType;
+                    if (!typeof(Object).IsAssignableFrom(ft))
+                    {
+                        // Unity's serializer leaves no null string, array or list behind.
+                        if (f.GetValue(mb) == null && (ft == typeof(string) || ft.IsArray || (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>))))
+                        {
+                            f.SetValue(mb, ft == typeof(string) ? "" : ft.IsArray ? Array.CreateInstance(ft.GetElementType(), 0) : Activator.CreateInstance(ft));
+                        }
+                        continue;
+                    }
+                    if ((Object)f.GetValue(mb) != null)
                     {
                         continue;
                     }
