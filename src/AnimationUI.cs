@@ -19,13 +19,13 @@ public class AnimationUI : MonoBehaviour
 
     public void animationDiamond(Vector3 posUI,int count)
     {
-        if (GlobalConfig.effect != GlobalConfig.OpenType.Close)
+        if (GlobalPrefs.Effect())
         {
             if (count > 0)
             {
                 GlobalTimers.AddTimer(()=> {
                     
-                    if (GlobalConfig.usePool)
+                    if (GameConfig.usePool)
                     {
                         GameObject gold = GlobalPool.objectWithType(GlobalPool.PrefabPoolType.goldImage);
                         Vector2 size = gold.GetComponent<RectTransform>().sizeDelta;

@@ -70,7 +70,7 @@ public class ArrowInfo
                     each.AttackMine(attacker, true);
                 }
             }
-            if (GlobalConfig.effect == GlobalConfig.FrameType._15fps30fps)
+            if (!GlobalPrefs.Effect())
             {
                 Clear();
             }else

@@ -2,10 +2,11 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using DG.Tweening;
-using GlobalConfig;
+using static GlobalConfig;
 using Protocol;
 using System;
 using EventType = GlobalConfig.EventType;
+using Vector2 = UnityEngine.Vector2;
 
 public class CaveEnterUI : MonoBehaviour {
 
@@ -211,7 +212,7 @@ public class CaveEnterUI : MonoBehaviour {
 			break;
 		case MagicCaveSelectResp.DataOneofCase.Items: 
 			iconParent.SetActive(true);
-			foreach(ItemInfo items in result.Items.Items_) {
+			foreach(Protocol.ItemInfo items in result.Items.Items_) {
 				GameObject icon = GameObject.Instantiate(iconUI) as GameObject;
 				icon.GetComponent<IconUI>().BuildItem((ItemType)items.ItemType, (QualityType)items.Quality, true);
 				icon.transform.SetParent(iconParent.transform);

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using GlobalConfig;
+using static GlobalConfig;
 using System;
 
 public class ChestInfoUI : MonoBehaviour {

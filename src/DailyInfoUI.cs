@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.Events;
+using Vector2 = UnityEngine.Vector2;
 
 public class DailyInfoUI : MonoBehaviour
 {
@@ -59,7 +60,7 @@ public class DailyInfoUI : MonoBehaviour
                             });
                             break;
                         case GlobalConfig.DailyType.Chest:
-                            ItemInfo itemInfo = resp.Item;
+                            Protocol.ItemInfo itemInfo = resp.Item;
                             ItemDataNew item = new ItemDataNew();
                             item.Count = itemInfo.Num;
                             item.Quality = (GlobalConfig.QualityType)itemInfo.Quality;

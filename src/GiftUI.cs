@@ -85,7 +85,7 @@ public class GiftUI : MonoBehaviour
         for (int ii = 0; ii < this.datas.Count; ii++)
         {
             IAPInfo val = this.datas[ii];
-            if (val.type == GlobalConfig.IAPType.Diamond)
+            if (val.type == IAPInfo.IAPInfoType.Diamond)
             {
                 GlobalData.UserAddDoubleDiamond();
                 GlobalData.UserAddDiamond(val.value);

@@ -9,6 +9,7 @@ using System.Linq;
 using System.Net.Sockets;
 using UnityEngine;
 using UnityEngine.SceneManagement;
+using Vector2 = UnityEngine.Vector2;
 
 public partial class GlobalGame : MonoBehaviour
 {
@@ -2392,7 +2393,7 @@ public partial class GlobalGame : MonoBehaviour
         }
 
         List<ItemDataNew> itemList = new List<ItemDataNew>();
-        foreach (ItemInfo i in resp.Items) {
+        foreach (Protocol.ItemInfo i in resp.Items) {
             ItemDataNew _item = new ItemDataNew
             {
                 Count = i.Num,
@@ -2973,7 +2974,7 @@ public partial class GlobalGame : MonoBehaviour
                 }
                 break;
             case MagicCaveSelectResp.DataOneofCase.Items:
-                foreach (ItemInfo i in result.Items.Items_) {
+                foreach (Protocol.ItemInfo i in result.Items.Items_) {
                     ItemDataNew _item = new ItemDataNew((GlobalConfig.ItemType)i.ItemType, i.Num, (GlobalConfig.QualityType)i.Quality);
                     collectItem(_item);
                 }

@@ -80,7 +80,7 @@ public class MinerTypeUI : HDTableViewCell
         else
         {
             this.lockText.GetComponent<Text>().text = string.Format(GlobalCSV.Translate("MinerUnlock"),
-                (GlobalGame.difficulityNameWithLayerAll(layer) + (layer % GlobalConfig.difficultyLayerOffset))        
+                (GlobalGame.difficulityNameWithLayerAll(layer) + (layer % GameConfig.difficultyLayerOffset))        
                 );
         }
 

@@ -333,7 +333,7 @@ public class MinerInfoUI : MonoBehaviour {
         }
 
         bool starLimit = data.Star >= GameConfig.minerStarMax;
-        bool qualityLimit = data.Quality >= GlobalConfig.MinerQuality.Mythic;
+        bool qualityLimit = data.Quality >= GlobalConfig.QualityType.Legendary;
         if (starLimit) {
             starName.GetComponent<Text>().text = qualityLimit ? GlobalCSV.Translate("MaxStar") : GlobalCSV.Translate("IncreaseQuality");
         } else {

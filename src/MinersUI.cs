@@ -159,7 +159,7 @@ public partial class MinersUI : MonoBehaviour
                         return;
                     }
 
-                    if (GlobalGame.loading != GlobalGame.LoadType.Run || GlobalGame.isBoss == GlobalGame.IsBoss.Boss)
+                    if (GlobalGame.loading != GlobalGame.LoadType.Not || GlobalGame.isBoss == GlobalGame.BossStatusType.Boss)
                     {
                         GlobalTips.addTipLite(GlobalCSV.Translate("TeamChangeTipLite"));
 
@@ -362,10 +362,10 @@ public partial class MinersUI : MonoBehaviour
 
             shopBTs.SetActive(page == PageType.Shop);
 
-            shopRebuyImage.SetActive(page == PageType.Shop && GlobalConfig.language == GlobalConfig.LanguageType.Zh_Hans
-                && (GlobalConfig.IsForSale || Application.platform == RuntimePlatform.Android));
+            shopRebuyImage.SetActive(page == PageType.Shop && GameConfig.language == GlobalConfig.LanguageType.Zh_Hans
+                && (GlobalGame.IsForSale || Application.platform == RuntimePlatform.Android));
 
-            qqText.SetActive(page == PageType.Setting && GlobalConfig.language == GlobalConfig.LanguageType.Zh_Hans);
+            qqText.SetActive(page == PageType.Setting && GameConfig.language == GlobalConfig.LanguageType.Zh_Hans);
 
             //-----------------------------
 
@@ -579,7 +579,7 @@ public partial class MinersUI : MonoBehaviour
 
         //---------------进度BUFF
 
-        leaderContent.GetComponent<GridLayoutGroup>().cellSize = new Vector2(GlobalConfig.width, leaderContent.GetComponent<GridLayoutGroup>().cellSize.y);
+        leaderContent.GetComponent<GridLayoutGroup>().cellSize = new Vector2(GameConfig.width, leaderContent.GetComponent<GridLayoutGroup>().cellSize.y);
         for (int i =0; i<4; i++)
         {
             GameObject bl = Instantiate(buffUI);

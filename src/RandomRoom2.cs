@@ -696,13 +696,13 @@ public class RandomRoom2 {
 				break;
 			case GlobalConfig.PointType.Greedy:
 				if(GlobalMath.isRandomDone(0.35f)) {
-					float scalec = GlobalGame.countScaleOfCoreByQuality[GlobalData.trinketList[GlobalConfig.TrinketType.CoreTreasureMap].Quality];
+					float scalec = GameConfig.countScaleOfCoreByQuality[GlobalData.coreDic[GlobalConfig.CoreType.CoreTreasureMap].Quality];
 					GlobalConfig.QualityType qc = GlobalGame.randomQuality(scalec);
 					qc = qc != GlobalConfig.QualityType.Common ? GlobalConfig.QualityType.Legendary : GlobalConfig.QualityType.Epic;
 					nowD.chestData = GlobalGame.randomChestData(qc);
 					nowD.type = GlobalConfig.PointType.Chest;
 				} else {
-					float scalem = GlobalGame.countScaleOfCoreByQuality[GlobalData.trinketList[GlobalConfig.TrinketType.CoreDiary].Quality];
+					float scalem = GameConfig.countScaleOfCoreByQuality[GlobalData.coreDic[GlobalConfig.CoreType.CoreDiary].Quality];
 					GlobalConfig.QualityType qm = GlobalGame.randomQuality(scalem);
 					qm = qm != GlobalConfig.QualityType.Common ? GlobalConfig.QualityType.Legendary : GlobalConfig.QualityType.Epic;
 					nowD.minerData = GlobalGame.randomMinerData(qm,0.4f);
@@ -778,8 +778,8 @@ public class RandomRoom2 {
 			gameObjectGround = GameObject.Instantiate(GlobalResources.resourceForKey("Prefabs/ground_" + ((int)GlobalGame.styleWithLayer(0)).ToString())) as GameObject;
 			gameObjectGround.transform.SetParent(gameObject.transform);
 		}
-		gameObjectGround.transform.localPosition = new Vector3(x*GlobalConfig.roomWidth/200f,y * GlobalConfig.roomHeight/200f,10);
-		gameObjectGround.transform.localScale = new Vector3(x*GlobalConfig.roomWidth /100f,y * GlobalConfig.roomHeight/100f);
+		gameObjectGround.transform.localPosition = new Vector3(x*GameConfig.roomWidth/200f,y * GameConfig.roomHeight/200f,10);
+		gameObjectGround.transform.localScale = new Vector3(x*GameConfig.roomWidth /100f,y * GameConfig.roomHeight/100f);
 		gameObjectGround.GetComponent<MeshRenderer>().material.SetTextureScale("_MainTex",gameObjectGround.transform.localScale/5);
 		
 		for (int i = 0; i < x; i++) {
@@ -1094,8 +1094,8 @@ public class RandomRoom2 {
 	/// <returns>The with world position.</returns>
 	/// <param name="pos">Position.</param>
 	public PointInfo pointWithWorldPosition(Vector3 pos){
-		int xp = Mathf.FloorToInt(pos.x/(GlobalConfig.roomWidth/100f));
-		int yp = Mathf.FloorToInt(pos.y/(GlobalConfig.roomHeight/100f));
+		int xp = Mathf.FloorToInt(pos.x/(GameConfig.roomWidth/100f));
+		int yp = Mathf.FloorToInt(pos.y/(GameConfig.roomHeight/100f));
 		if(xp >= 0 && xp <= x - 1 && yp >= 0 && yp <= y - 1) return roomData[xp,yp];
 		return null;
 	}

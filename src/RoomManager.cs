@@ -18,7 +18,7 @@ public class RoomManager
     /// Tiles whose game objects are not built yet; CheckDynamic drains it as tiles come into view.
     /// </summary>
     private static List<PointInfo> pointDynamicList;
-    public static RandomRoom randomRoom;
+    public static Protocol.RandomRoom randomRoom;
     /// <summary>
     /// Indexed [x, y], with x from 0 to randomRoom.X - 1 and y from 0 to randomRoom.Y - 1.
     /// </summary>
@@ -60,7 +60,7 @@ public class RoomManager
     /// Replaces the whole static room state. Every grid cell gets a fresh PointInfo before the
     /// server data is applied, so tiles the server leaves out keep their default values.
     /// </summary>
-    public static void NewRoom2(RandomRoom r)
+    public static void NewRoom2(Protocol.RandomRoom r)
     {
 
         Debug.Log(r);

@@ -1,6 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 using Protocol;
+using Vector2 = UnityEngine.Vector2;
 
 public class ShopUI : MonoBehaviour
 {

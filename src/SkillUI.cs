@@ -3,6 +3,7 @@ using System.Collections;
 using UnityEngine.UI;
 using System.Collections.Generic;
 using Protocol;
+using Vector2 = UnityEngine.Vector2;
 
 public class SkillUI : MonoBehaviour
 {
@@ -62,8 +63,8 @@ public class SkillUI : MonoBehaviour
         if (!GlobalGame.isPlaying)
             return;
 
-        bool isDoSkillAble = (GlobalGame.loading == GlobalConfig.LoadingType.Finish || GlobalData.user.Progress == 5);
-        if (GlobalGame.isBoss != GlobalConfig.BossType.None)
+        bool isDoSkillAble = (GlobalGame.loading == GlobalGame.LoadType.Not || GlobalData.user.Progress == 5);
+        if (GlobalGame.isBoss != GlobalGame.BossStatusType.Not)
         {
             if (type == GlobalConfig.SkillType.FastTime)
             {
@@ -118,7 +119,7 @@ public class SkillUI : MonoBehaviour
 
     void TryDoSkill()
     {
-        if (GlobalGame.loading != GlobalConfig.LoadingType.Finish && GlobalData.user.Progress != 5)
+        if (GlobalGame.loading != GlobalGame.LoadType.Not && GlobalData.user.Progress != 5)
             return;
 
         if (cdCurrent != 0)
