@@ -24,7 +24,7 @@ public class ProtocolTests
         var p = new PlayerData { Layer = 12, Diamond = 5000000000L, GoldValue = 7, GoldPower = 3, ActiveTeam = 1 };
         p.Miners.Add(new MinerData { Id = 4, Type = 2, Quality = 3, Level = 9, Name = "m", Star = 2 });
         p.Chests.Add(new ChestData { Id = 8, Quality = 1, Layer = 12, ItemTypePool = { 1, 2 } });
-        p.Teams.Add(new TeamData { Id = 1, MinerIds = { 4 } });
+        p.Teams.Add(new Protocol.TeamData { Id = 1, MinerIds = { 4 } });
         var q = PlayerData.Parser.ParseFrom(p.ToByteArray());
         Assert.Equal(p, q);
         Assert.Equal(5000000000L, q.Diamond);
