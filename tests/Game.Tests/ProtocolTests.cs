@@ -42,7 +42,7 @@ public class ProtocolTests
             r => r.Gold = new Gold { GoldValue = 5, GoldPower = 2 },
             r => r.Death = new HiredMinerData { Miner = new MinerData { Id = 1 }, TeamId = 1 },
             r => r.Miners = new Miners { Miners_ = { new MinerData { Id = 2 } } },
-            r => r.Items = new Items { Items_ = { new ItemInfo { ItemType = 1, Num = 2 } } },
+            r => r.Items = new Items { Items_ = { new Protocol.ItemInfo { ItemType = 1, Num = 2 } } },
             r => r.Chests = new Chests(),
             r => r.ClearCd = new ClearCD(),
             r => r.Core = new Core { CoreNum = 3 },
