@@ -59,7 +59,7 @@ public class ShareUI : MonoBehaviour {
 		shareKeyEnterText.GetComponent<Text>().text = GlobalCSV.Translate("ShareKeyEnter");
 
 		shareKeyMe.GetComponent<Text>().text = GlobalConfig.shareKey;
-		shareKeyMeInfo.GetComponent<InfoUI>().Build(GlobalConfig.shareKey, new Vector2(GameConfig.width, 0), InfoUI.TextType.Default);
+		shareKeyMeInfo.GetComponent<InfoUI>().Build(GlobalConfig.shareKey, new Vector2(GlobalConfig.width, 0), InfoUI.TextType.Default);
 
 		Platform[] platforms;
 		if (Application.platform == RuntimePlatform.Android) {
