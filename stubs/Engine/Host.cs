@@ -118,10 +118,10 @@ namespace EngineHost
                     return false;
                 }
                 Step();
-                // While an HTTP request is out, game time runs at most about 8 times faster than real time, so replies beat game-time time-outs.
+                // While an HTTP request is out, game time runs at most about 4 times faster than real time, so replies beat game-time time-outs.
                 if (PendingIo > 0)
                 {
-                    Thread.Sleep(4);
+                    Thread.Sleep(8);
                 }
                 else if (!posted.IsEmpty || ++frame % 4 == 0)
                 {
