@@ -15,6 +15,33 @@ public class BannerUI : MonoBehaviour {
             s = null;
         }
     }
+    // 横幅: 显示一会儿后自动隐藏
+    public void Build(string str) {
+        BuildShow(true, null, str);
+        s.AppendInterval(2f);
+        s.AppendCallback(removeUI);
+        s.AppendInterval(0.2f);
+        s.AppendCallback(removeFinished);
+    }
+    // 横幅: 显示后一直保留 (show = false 时隐藏), 完成后回调
+    public void BuildShow(bool show, System.Action callback, string str) {
+        RefreshSequence();
+        s = DOTween.Sequence();
+        if (show) {
+            gameObject.SetActive(true);
+            BuildText(str);
+            text.GetComponent<Text>().color = Color.white;
+            content.transform.localScale = new Vector3(1, 0, 1);
+            s.Append(content.transform.DOScale(Vector3.one, 0.2f));
+        } else {
+            s.AppendCallback(removeUI);
+            s.AppendInterval(0.2f);
+            s.AppendCallback(removeFinished);
+        }
+        if (callback != null) {
+            s.AppendCallback(() => callback());
+        }
+    }
     public void BuildText(string str) {
         text.GetComponent<Text>().text = str;
     }

@@ -1103,6 +1103,17 @@ public partial class GlobalGame : MonoBehaviour
         });
     }
 
+    public static bool IsLoading()
+    {
+        return loading != LoadType.Not;
+    }
+
+    // 跳转至什么关卡: 0 = 不跳转
+    public static int FloorValue(int layer)
+    {
+        return 0;
+    }
+
     public static bool GotoNextLayer(bool next = true, bool showWin = true)
     {
         if (loading != LoadType.Not) {
@@ -3300,6 +3311,11 @@ public partial class GlobalGame : MonoBehaviour
         } else {
             return UnityEngine.Color.gray;
         }
+    }
+
+    public static float getAngleFrom(Vector2 from, Vector2 to)
+    {
+        return GlobalMath.getRotationBetweenPoint(from, to);
     }
 
     public static Vector3 pointPosition(float x, float y) {

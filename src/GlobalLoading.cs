@@ -39,7 +39,12 @@ public class GlobalLoading : MonoBehaviour {
         }
     }
 
-    public static void Loading(LoadingType _type, string _addStr) {
+    // 换层过场: 黑屏渐入后回调 (首次进入时立即黑屏)
+    public static void Loading(System.Action _callBack, GlobalConfig.ExchangeLayerType _type) {
+        GlobalController.loadUI.Loading(true, _type == GlobalConfig.ExchangeLayerType.First ? 0 : 1, _callBack);
+    }
+
+    public static void Loading(LoadingType _type, string _addStr = "") {
         loading.GetComponent<GlobalLoading>().loadingObj.SetActive(true);
         switch (_type)
         {

@@ -33,6 +33,7 @@ public class Init : MonoBehaviour
     }
 
     InitStatusType status;
+    bool firstLoad;     // 首次打开本场景 (RestartGame 回到这里时为 false)
 
     /// <summary>
     /// Fade unit in seconds: the fade-in lasts one unit and a full pulse of the prompt lasts four.
@@ -135,6 +136,7 @@ public class Init : MonoBehaviour
             Instantiate(loading);
             Instantiate(tips);
             GlobalGame.isLoad = true;
+            firstLoad = true;
         }
 
         // The prompt text needs the loaded tables, and status leaves None only once GameCheck
@@ -208,7 +210,9 @@ public class Init : MonoBehaviour
             loadDurationCurrent += Time.deltaTime;
             if (loadDurationCurrent >= loadDuration)
             {
-                if (GlobalPrefs.IsAccount() && !GlobalPrefs.IsGuest() && !GlobalGame.isLoad)
+                // A stored phone account connects by itself on the first start only; after
+                // RestartGame (kick, account switch) the title waits for a tap.
+                if (GlobalPrefs.IsAccount() && !GlobalPrefs.IsGuest() && firstLoad)
                 {
                     GameConnect();
                 }

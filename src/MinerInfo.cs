@@ -16,6 +16,8 @@ public partial class MinerInfo
         Dig,                // 挖掘
 
         Win,                // 胜利
+
+        Mining = Stand,     // 挖矿 (释放技能前的默认状态: 同站立, 重新寻找矿石)
     }
 
     public enum StoneType

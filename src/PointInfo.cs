@@ -960,6 +960,11 @@ public class PointInfo
 		});
 	}
 	
+	public void DOPunch(int stregth)
+	{
+		DOPunch(stregth, otherGameObject);
+	}
+
 	public void DOPunch(int stregth, GameObject g)
 	{
 		if (GlobalData.playerAttack.appearance == GlobalConfig.PlayerAttackType.Bow)
@@ -989,4 +994,112 @@ public class PointInfo
 	}
 	#endregion
 
+	#region 挖掘部分
+
+	/// <summary>
+	/// 被矿工攻击一次, 目标死亡时返回 true (_extra: 巨人连锁/炸弹波及的附带攻击, 不震动)
+	/// </summary>
+	public bool AttackMine(MinerInfo attacker, bool _extra)
+	{
+		PointInfo p = chestParent != null ? chestParent : this;		// 大崇拜石的一部分: 攻击的是父对象
+		if (!p.isAttack)
+		{
+			return true;
+		}
+
+		p.hpCurrent -= GlobalGame.minerAttackWithMinerData(attacker.data);
+		if (!_extra && GlobalPrefs.Effect())
+		{
+			DOPunch(1, p.otherGameObject);
+		}
+		if (p.hpCurrent > new ValuePower(0) || (p.needPlayer && GlobalGame.isPick))	// 未死亡, 或正在拾取上一个
+		{
+			return false;
+		}
+
+		switch (p.type)
+		{
+		case GlobalConfig.PointType.Mine:
+			GlobalGame.DestoryMine(p, attacker.data);
+			p.Clear(false);
+			return true;
+		case GlobalConfig.PointType.Piece:
+			GlobalGame.DestoryPieceDiamond(p);
+			p.Clear(false);
+			return true;
+		}
+
+		// 矿工/宝箱/BOSS: 整片区域不再可攻击, 等服务器结果
+		p.isAttack = false;
+		GlobalGame.removePointInfoActive(p);
+		if (p.chestList != null)
+		{
+			foreach (PointInfo c in p.chestList)
+			{
+				c.isAttack = false;
+			}
+			GlobalGame.removePointInfoActive(p.chestList);
+		}
+
+		GameObject g = p.otherGameObject;		// 拾取动画接管显示对象
+		switch (p.type)
+		{
+		case GlobalConfig.PointType.Miner:
+			p.otherGameObject = null;
+			GlobalGame.pickMiner(p.minerData, p, g);
+			break;
+		case GlobalConfig.PointType.Chest:
+			p.otherGameObject = null;
+			p.otherGameObject2 = null;
+			GlobalGame.pickChest(p.chestData, p, g);
+			break;
+		case GlobalConfig.PointType.BOSS:
+			GlobalGame.BossOver(true);
+			break;
+		}
+		return true;
+	}
+
+	/// <summary>
+	/// 拾取成功: 矿工所在区域变为空地
+	/// </summary>
+	public void RemoveMinerData(MinerDataNew data)
+	{
+		minerData = null;
+		ClearArea();
+	}
+
+	/// <summary>
+	/// 拾取成功: 宝箱所在区域变为空地
+	/// </summary>
+	public void RemoveChestData(ChestDataNew data)
+	{
+		chestData = null;
+		ClearArea();
+	}
+
+	private void ClearArea()
+	{
+		if (chestList != null)
+		{
+			foreach (PointInfo c in chestList)
+			{
+				c.minerData = null;
+				c.chestData = null;
+				c.Clear(false);
+			}
+		}
+		Clear(false);
+	}
+
+	/// <summary>
+	/// 掉落物: 从此点弹起落下后回调 (使用对象池时是金块)
+	/// </summary>
+	public void Drop(string _name, System.Action<GameObject> callback)
+	{
+		GameObject g = GameConfig.usePool ? GlobalPool.objectWithType(GlobalPool.PrefabPoolType.gold) : (GameObject)Object.Instantiate((GameObject)GlobalResources.resourceForKey(_name));
+		g.transform.position = position3D();
+		moveTweener(g, needPlayer, callback, 0.3f);
+	}
+	#endregion
 }

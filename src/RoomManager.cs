@@ -34,6 +34,16 @@ public class RoomManager
     };
 
     public static SettleStatus isSettle;
+    /// <summary>
+    /// Kind of the current room: only a Mine room keeps a picked miner or chest on its tiles.
+    /// </summary>
+    public enum RoomType
+    {
+        Normal,
+        Mine
+    }
+
+    public static RoomType type;
     public static List<Vector2> aimPointList;
     public static List<Vector2> passPointList;
     public static PointInfo bossPoint;
