@@ -70,7 +70,8 @@ namespace EngineHost
 
         internal static bool Matches(GameObject g, string name)
         {
-            if (g.name == name)
+            // A placeholder is named Class.field: the field's name alone finds it too.
+            if (g.name == name || g.name.EndsWith("." + name, StringComparison.Ordinal))
             {
                 return true;
             }
@@ -253,6 +254,18 @@ namespace EngineHost
                         }
                     }
                 }
+            }
+        }
+
+        internal static void ActivateOrDefer(GameObject g)
+        {
+            if (Building > 0)
+            {
+                deferred.Add(g);
+            }
+            else
+            {
+                Activate(g);
             }
         }
 
@@ -525,6 +538,11 @@ namespace EngineHost
                         CopyFields(c, (Component)pair.Value, map, 0);
                     }
                 }
+                if (parent == null || worldStays)
+                {
+                    newRoot.transform.position = root.transform.position;
+                    newRoot.transform.rotation = root.transform.rotation;
+                }
                 if (parent != null)
                 {
                     newRoot.transform.SetParent(parent, worldStays);
@@ -539,7 +557,7 @@ namespace EngineHost
             {
                 World.Suspended--;
             }
-            World.Activate(newRoot);
+            World.ActivateOrDefer(newRoot);
             return (Object)map[original];
         }
 
@@ -656,12 +674,10 @@ namespace EngineHost
         const BindingFlags Declared = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
         const int MaxDepth = 4;
 
+        // Parts of the engine are always filled; the game's own behaviours only down to MaxDepth (a field may name its own class).
         internal static void Fill(MonoBehaviour mb)
         {
-            if (mb.gameObject.placeholderDepth >= MaxDepth)
-            {
-                return;
-            }
+            bool deep = mb.gameObject.placeholderDepth >= MaxDepth;
             for (Type t = mb.GetType(); t != null && t != typeof(MonoBehaviour); t = t.BaseType)
             {
                 foreach (FieldInfo f in t.GetFields(Declared))
@@ -670,7 +686,21 @@ namespace EngineHost
                     {
                         continue;
                     }
-                    if (!typeof(Object).IsAssignableFrom(f.FieldType) || (Object)f.GetValue(mb) != null)
+                    Type ft = f.FieldType;
+                    if (!typeof(Object).IsAssignableFrom(ft))
+                    {
+                        // Unity's serializer leaves no null string, array or list behind.
+                        if (f.GetValue(mb) == null && (ft == typeof(string) || ft.IsArray || (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>))))
+                        {
+                            f.SetValue(mb, ft == typeof(string) ? "" : ft.IsArray ? Array.CreateInstance(ft.GetElementType(), 0) : Activator.CreateInstance(ft));
+                        }
+                        continue;
+                    }
+                    if ((Object)f.GetValue(mb) != null)
+                    {
+                        continue;
+                    }
+                    if (deep && typeof(MonoBehaviour).IsAssignableFrom(f.FieldType) && f.FieldType.Assembly != typeof(Placeholders).Assembly)
                     {
                         continue;
                     }
