@@ -17,7 +17,7 @@ public partial class MinerInfo
                 return;
             }
 
-            road = RoomManager.roadList(point, isPlayer ? 0 : 2);   // 主角挖最近的, 其他矿工在稍远处分散
+            road = RoomManager.roadList(point, isPlayer ? 0 : 2);   // 主角挖最近的, 其他矿工由远及近 (与主角分开)
             if (road == null)
             {
                 roadNull++;
