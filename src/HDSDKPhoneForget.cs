@@ -59,7 +59,7 @@ public class HDSDKPhoneForget : HDSDKBase
                     return;
                 }
                 HDSDKHttp.ErrorCode _ec = (HDSDKHttp.ErrorCode)(int)_json.GetField("code").n;
-                if (_ec != HDSDKHttp.ErrorCode.OK)
+                if (_ec != HDSDKHttp.ErrorCode.WCodeSuccess)
                 {
                     HDSDK.ShowTipLite(HDSDK.Translate(_ec.ToString()));
                     return;
@@ -81,7 +81,7 @@ public class HDSDKPhoneForget : HDSDKBase
                     return;
                 }
                 HDSDKHttp.ErrorCode _ec = (HDSDKHttp.ErrorCode)(int)_json.GetField("code").n;
-                if (_ec != HDSDKHttp.ErrorCode.OK)
+                if (_ec != HDSDKHttp.ErrorCode.WCodeSuccess)
                 {
                     HDSDK.ShowTipLite(HDSDK.Translate(_ec.ToString()));
                     return;

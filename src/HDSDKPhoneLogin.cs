@@ -43,7 +43,7 @@ public class HDSDKPhoneLogin : HDSDKBase
                     return;
                 }
                 HDSDKHttp.ErrorCode _ec = (HDSDKHttp.ErrorCode)(int)_json.GetField("code").n;
-                if (_ec != HDSDKHttp.ErrorCode.OK)
+                if (_ec != HDSDKHttp.ErrorCode.WCodeSuccess)
                 {
                     HDSDK.ShowTipLite(HDSDK.Translate(_ec.ToString()));
                     return;
