@@ -118,7 +118,12 @@ namespace EngineHost
                     return false;
                 }
                 Step();
-                if (PendingIo > 0 || !posted.IsEmpty || ++frame % 4 == 0)
+                // While an HTTP request is out, game time runs at most about 8 times faster than real time, so replies beat game-time time-outs.
+                if (PendingIo > 0)
+                {
+                    Thread.Sleep(4);
+                }
+                else if (!posted.IsEmpty || ++frame % 4 == 0)
                 {
                     Thread.Sleep(1);
                 }
@@ -248,11 +253,15 @@ namespace EngineHost
                             RunUntil(() => false, s);
                         }
                         break;
+                    case "pause":
+                    case "resume":
+                        World.PauseAll(cmd == "pause");
+                        break;
                     case "quit":
                         quit = true;
                         break;
                     default:
-                        o.AppendLine("commands: list | click NAME | type NAME TEXT | text NAME | wait SECONDS | quit");
+                        o.AppendLine("commands: list | click NAME | type NAME TEXT | text NAME | wait SECONDS | pause | resume | quit");
                         break;
                 }
             }
