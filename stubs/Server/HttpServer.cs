@@ -106,7 +106,7 @@ public class HttpServer
     JsonNode Answer(string path, NameValueCollection query, JsonObject b)
     {
         // order and receipt checks of every pay path: nothing bought with money is granted
-        if (path.StartsWith("pay/"))
+        if (path.StartsWith("api/pay/"))
         {
             return new JsonObject { ["code"] = "FAIL" };
         }
@@ -117,7 +117,7 @@ public class HttpServer
             case "api/serverinfo":
                 return Ok(new JsonObject { ["address"] = "127.0.0.1", ["port"] = _tcpPort });
             case "config/url/minelost":
-                return new JsonObject { ["forum"] = Base + "forum", ["recharge"] = Base + "pay/order", ["share"] = Base + "share" };
+                return new JsonObject { ["forum"] = Base + "forum", ["recharge"] = Base + "api/pay/order", ["share"] = Base + "share" };
             case "forum":
             case "share":
                 return new JsonObject { ["page"] = path };
