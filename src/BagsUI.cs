@@ -142,5 +142,5 @@ public partial class BagsUI : MonoBehaviour {
         gameObject.SetActive(false);
     }
 
-    public enum PageType { Leader, Miner, Item, Setting, All, }
+    public enum PageType { Leader, Miner, Item, Setting, All, Chest, }
 }

@@ -127,7 +127,7 @@ public class ChestInfoUI : MonoBehaviour {
 
 		JSONObject j = new JSONObject();
 		j.AddField("chest_id", _data.Id);
-		freeBT.Build(GameConfig.payConfigDic[PayProductType.Chest], (isFree) ? FreeBT.FreeStatusType.IsFreeFree : FreeBT.FreeStatusType.Start, delegate {
+		freeBT.Build(GameConfig.payConfigDic[PayProductType.Chest], (isFree) ? FreeBT.FreeStatusType.Hide : FreeBT.FreeStatusType.Normal, delegate {
 			freeBT.Do(delegate(bool success) {
 				
 			}, j);

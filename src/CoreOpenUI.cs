@@ -47,7 +47,7 @@ public class CoreOpenUI : MonoBehaviour
 
         openBT.onClick.AddListener(() =>
         {
-            GlobalGame.OpenCoreKey((core, item) =>
+            GlobalGame.openCore((core, item) =>
             {
                 Open(core, item);
             });
@@ -62,6 +62,21 @@ public class CoreOpenUI : MonoBehaviour
     {
         coreText.GetComponent<Text>().text = GlobalCSV.Translate("Core");
         coreText.GetComponent<Text>().text += "\n<size=70>" + string.Format(GlobalCSV.Translate("Info"), GlobalData.user.CoreCount) + "</size>";
+    }
+
+    public void Build()
+    {
+        if (gameObject.activeSelf)
+            return;
+        gameObject.SetActive(true);
+        core = Instantiate(coreSpine);
+        core.transform.SetParent(transform);
+        core.transform.SetAsFirstSibling();
+        core.transform.localScale = Vector3.one;
+        coreText.SetActive(true);
+        openText.gameObject.SetActive(true);
+        UpdateCoreText();
+        Show();
     }
 
     void Show()

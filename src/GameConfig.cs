@@ -394,7 +394,7 @@ public class GameConfig
         {
             GlobalConfig.MinerType minerType = (GlobalConfig.MinerType)System.Enum.Parse(typeof(GlobalConfig.MinerType), item);
             Protocol.MinerConfig minerConfig = config.MinerConfig[item];
-            minerConfigDic.Add(minerType, new MinerConfig(minerConfig.Attack, minerConfig.WalkSpeed, minerConfig.AttackSpeed, minerConfig.AttackRange, new List<int>(minerConfig.StarValue)));
+            minerConfigDic.Add(minerType, new MinerConfig((float)minerConfig.Attack, (float)minerConfig.WalkSpeed, (float)minerConfig.AttackSpeed, (float)minerConfig.AttackRange, new List<int>(minerConfig.StarValue)));
         }
         #endregion
 

@@ -2356,7 +2356,7 @@ public partial class GlobalGame : MonoBehaviour
     {
         openChests(dataList, _diamondCount, (_itemList) =>
         {
-            GlobalController.chestOpenUI.Build(dataList, _itemList, _returnBack);
+            GlobalController.chestOpenUI.Build(dataList, _itemList, _returnBack, true);
         });
     }
     public static void openChests(List<ChestDataNew> dataList, int diamondCount, Action<List<ItemDataNew>> _callback)

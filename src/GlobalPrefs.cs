@@ -105,6 +105,11 @@ public class GlobalPrefs
 			PlayerPrefs.DeleteKey(kGuest);
 	}
 
+	public static void TeamList(int index)
+	{
+		PlayerPrefs.SetInt(kTeamList, index);
+	}
+
 	public static bool ShowGiftPoint()
 	{
 		return !PlayerPrefs.HasKey(kShopGift);

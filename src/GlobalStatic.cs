@@ -47,7 +47,7 @@ public static class GlobalStatic
 
     
 
-    public static void startAnimation(this GameObject g, string n, float timeScale = 1)
+    public static void startAnimation(this GameObject g, string n, float timeScale = 1, System.Action callBack = null)
     {
         if (g.GetComponent<SkeletonAnimation>() != null)
         {
@@ -58,7 +58,11 @@ public static class GlobalStatic
         {
             g.GetComponent<SkeletonGraphic>().startingAnimation = n;
             g.GetComponent<SkeletonGraphic>().timeScale = timeScale;
-            g.GetComponent<SkeletonGraphic>().AnimationState.SetAnimation(0, n, g.GetComponent<SkeletonGraphic>().startingLoop);
+            TrackEntry entry = g.GetComponent<SkeletonGraphic>().AnimationState.SetAnimation(0, n, g.GetComponent<SkeletonGraphic>().startingLoop);
+            if (callBack != null)
+            {
+                entry.Complete += (t) => callBack();
+            }
         }
     }
 

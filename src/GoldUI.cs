@@ -72,7 +72,7 @@ public partial class GoldUI : MonoBehaviour
         Normal,
         Big,
     }
-    public void AddGoldOrDiamond(Get _isGold, Vector3 _posUI, ValuePower _value, TextSize _size, Parent _useAnimationUI, int _iconCount = 0)
+    public void AddGoldOrDiamond(Get _isGold, Vector3 _posUI, ValuePower _value, TextSize _size = TextSize.Normal, Parent _useAnimationUI = Parent.GoldUI, int _iconCount = 0)
     {
         animationCountText(_value, _posUI, _isGold, _size, _useAnimationUI);
         if (_iconCount == 0)

@@ -33,7 +33,7 @@ public class IAPIosUI: MonoBehaviour
         });
 		
         copyBT.GetComponent<Button>().onClick.AddListener(delegate() {
-            GlobalTransport.CopyToClipboard(GlobalConfig.udid
+            GlobalTransport.CopyToClipboard(GameConfig.udid
                 + "\n" + GlobalData.user.DoubleDiamond.ToString()
                 + "\n" + (GlobalData.user.CoreCount + GlobalData.user.CoreOpened).ToString()
                 + "\n" + GlobalData.user.Death

@@ -497,7 +497,7 @@ public class MinerUI : HDTableViewCell
         });
 
         selectBT.button.onClick.AddListener(delegate () {
-            if (GlobalGame.isBoss != GameConfig.OPEN_STATUES.NOMAL)
+            if (GlobalGame.isBoss != GlobalGame.BossStatusType.Not)
             {
                 GlobalTips.addTipLite(GlobalCSV.Translate("TeamChangeTipLite"));
                 return;

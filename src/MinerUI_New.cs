@@ -284,7 +284,7 @@ public class MinerInfoUI : MonoBehaviour {
         rightBT.SetActive(leftRight);
 
         isFree = GlobalData.coreDic[GlobalConfig.CoreType.CoreContract].Quality >= data.Quality;
-        freeBT.Build(GameConfig.payConfigDic[GlobalConfig.PayProductType.Miner], isFree ? FreeBT.FreeStatusType.Free : FreeBT.FreeStatusType.Regular, () => {
+        freeBT.Build(GameConfig.payConfigDic[GlobalConfig.PayProductType.Miner], isFree ? FreeBT.FreeStatusType.Hide : FreeBT.FreeStatusType.Normal, () => {
             if (GlobalData.miners.Count >= GameConfig.minerHiredCountMax) {
                 GlobalTips.addTipLite(GlobalCSV.Translate("MinerHiredMaxTipLite"));
                 return;
@@ -333,7 +333,7 @@ public class MinerInfoUI : MonoBehaviour {
         }
 
         bool starLimit = data.Star >= GameConfig.minerStarMax;
-        bool qualityLimit = data.Quality >= GlobalConfig.MinerQuality.Mythic;
+        bool qualityLimit = data.Quality >= GlobalConfig.QualityType.Legendary;
         if (starLimit) {
             starName.GetComponent<Text>().text = qualityLimit ? GlobalCSV.Translate("MaxStar") : GlobalCSV.Translate("IncreaseQuality");
         } else {

@@ -34,7 +34,7 @@ public class ShareUI : MonoBehaviour {
 		copyBT.GetComponent<Button>().onClick.AddListener(
 			delegate() {
 				GlobalTransport.CopyToClipboard(GlobalConfig.shareKey);
-				GlobalTips.addTip(GlobalCSV.Translate("CopyEnd"), GlobalCSV.Translate("OK"), null);
+				GlobalTips.addTip(GlobalCSV.Translate("CopyEnd"), GlobalCSV.Translate("OK"), (System.Action)null);
 			});
 
 		checkBT.GetComponent<Button>().onClick.AddListener(
@@ -59,7 +59,7 @@ public class ShareUI : MonoBehaviour {
 		shareKeyEnterText.GetComponent<Text>().text = GlobalCSV.Translate("ShareKeyEnter");
 
 		shareKeyMe.GetComponent<Text>().text = GlobalConfig.shareKey;
-		shareKeyMeInfo.GetComponent<InfoUI>().Build(GlobalConfig.shareKey, new Vector2(GlobalConfig.width, 0), InfoUI.TextType.Default);
+		shareKeyMeInfo.GetComponent<InfoUI>().Build(GlobalConfig.shareKey, new Vector2(GameConfig.width, 0));
 
 		Platform[] platforms;
 		if (Application.platform == RuntimePlatform.Android) {

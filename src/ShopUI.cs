@@ -36,12 +36,12 @@ public class ShopUI : MonoBehaviour
             {
                 if (GameConfig.cnCheck)
                 {
-                    GlobalTips.addTip("该功能暂未开通。", GlobalCSV.Translate("OK"), null).Close();
+                    GlobalTips.addTip("该功能暂未开通。", GlobalCSV.Translate("OK"), (System.Action)null).Close();
                     return;
                 }
                 if (!GameConfig.openPay)
                 {
-                    GlobalTips.addTip("该功能暂未开通。\n如有疑问请联系客服QQ：123456789", GlobalCSV.Translate("OK"), null).Close();
+                    GlobalTips.addTip("该功能暂未开通。\n如有疑问请联系客服QQ：123456789", GlobalCSV.Translate("OK"), (System.Action)null).Close();
                     return;
                 }
                 if (Application.platform == RuntimePlatform.Android)
@@ -52,7 +52,7 @@ public class ShopUI : MonoBehaviour
                 }
                 else
                 {
-                    GlobalTips.addTip("该功能暂未开通。", GlobalCSV.Translate("OK"), null).Close();
+                    GlobalTips.addTip("该功能暂未开通。", GlobalCSV.Translate("OK"), (System.Action)null).Close();
                     return;
                 }
             }

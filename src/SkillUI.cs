@@ -62,8 +62,8 @@ public class SkillUI : MonoBehaviour
         if (!GlobalGame.isPlaying)
             return;
 
-        bool isDoSkillAble = (GlobalGame.loading == GlobalConfig.LoadingType.Finish || GlobalData.user.Progress == 5);
-        if (GlobalGame.isBoss != GlobalConfig.BossType.None)
+        bool isDoSkillAble = (GlobalGame.loading == GlobalGame.LoadType.Not || GlobalData.user.Progress == 5);
+        if (GlobalGame.isBoss != GlobalGame.BossStatusType.Not)
         {
             if (type == GlobalConfig.SkillType.FastTime)
             {
@@ -118,7 +118,7 @@ public class SkillUI : MonoBehaviour
 
     void TryDoSkill()
     {
-        if (GlobalGame.loading != GlobalConfig.LoadingType.Finish && GlobalData.user.Progress != 5)
+        if (GlobalGame.loading != GlobalGame.LoadType.Not && GlobalData.user.Progress != 5)
             return;
 
         if (cdCurrent != 0)
