@@ -3,6 +3,7 @@ using System.Collections;
 using UnityEngine.UI;
 using System.Collections.Generic;
 using Protocol;
+using Vector2 = UnityEngine.Vector2;
 
 public class SkillUI : MonoBehaviour
 {
