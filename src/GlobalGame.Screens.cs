@@ -21,6 +21,32 @@ public partial class GlobalGame : MonoBehaviour
         });
     }
 
+    // An items' buff in percent as the user holds it (raised by the bought BuffItem; without that raise when _withBuffItem is false)
+    public static int valueIntWithBuffItem(GlobalConfig.ItemBuffType type, bool _withBuffItem = true)
+    {
+        int value = 0;
+        switch (type) {
+            case GlobalConfig.ItemBuffType.AttackAll:
+                value = GlobalData.user.BuffAttack;
+                break;
+            case GlobalConfig.ItemBuffType.GoldOutput:
+                value = GlobalData.user.BuffGold;
+                break;
+            case GlobalConfig.ItemBuffType.DiamondOutput:
+                value = GlobalData.user.BuffDiamond;
+                break;
+            case GlobalConfig.ItemBuffType.Lucky:
+                value = GlobalData.user.BuffLucky;
+                break;
+        }
+        return _withBuffItem ? value : value * 100 / (100 + GlobalData.user.BuffItem);
+    }
+
+    public static float valueWithBuffItem(GlobalConfig.ItemBuffType type)
+    {
+        return 1 + valueIntWithBuffItem(type) / 100f;
+    }
+
     // A support key that would restore Android purchases: nothing bought is granted here
     public static bool checkAndroidIAP(string key)
     {
