@@ -12,7 +12,7 @@ public static class Program
         Users users = new Users();
         new GameServer(users, tcpPort).Start();
         Console.WriteLine("game server on 127.0.0.1:" + tcpPort);
-        // The HTTP side starts here: new HttpServer(users, httpPort, tcpPort).Start();
+        new HttpServer(users, httpPort, tcpPort).Start();
         Thread.Sleep(Timeout.Infinite);
     }
 
