@@ -32,7 +32,7 @@ public class AnimationUI : MonoBehaviour
                         Vector2 position = GlobalMath.randomPointInCircle(size.x / 2, 1);
                         Vector3 pos = posUI + new Vector3(position.x, position.y, 0);
                         GlobalController.goldUI.buildIconAnimation(GlobalPool.objectWithType(GlobalPool.PrefabPoolType.goldImage),
-                            pos,false,new ValuePower(0));
+                            pos, GoldUI.Get.Diamond, GoldUI.Parent.AnimationUI);
                     }
                     else
                     {
@@ -40,7 +40,7 @@ public class AnimationUI : MonoBehaviour
                         GlobalController.exchangeSpriteToUI(gold);
                         gold.GetComponent<RectTransform>().anchoredPosition3D = posUI;
                         gold.GetComponent<RectTransform>().anchoredPosition += GlobalMath.randomPointInCircle(gold.GetComponent<RectTransform>().sizeDelta.x / 2, 1);
-                        GlobalController.goldUI.buildIconAnimation(gold, gold.transform.localPosition, false, new ValuePower(0));
+                        GlobalController.goldUI.buildIconAnimation(gold, gold.transform.localPosition, GoldUI.Get.Diamond, GoldUI.Parent.AnimationUI);
                     }
                 
                 },50,0,count);

@@ -37,7 +37,7 @@ public class IAPIosUI: MonoBehaviour
                 + "\n" + GlobalData.user.DoubleDiamond.ToString()
                 + "\n" + (GlobalData.user.CoreCount + GlobalData.user.CoreOpened).ToString()
                 + "\n" + GlobalData.user.Death
-                + "\n" + (GlobalData.user.Gift == 3 ? "1" : "0"));
+                + "\n" + (GlobalData.user.Gift ? "1" : "0"));
             
             GlobalTips.addTipLite(GlobalCSV.Translate("CopyEnd"));
 

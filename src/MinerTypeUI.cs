@@ -39,7 +39,7 @@ public class MinerTypeUI : HDTableViewCell
     private void UpdateUI()
     {
         //更新已经开矿的状态
-        int ii = GlobalGame.minerActiveLayerWithTypeDic[this.data.type];
+        int ii = GameConfig.minerActiveLayerWithTypeDic[this.data.type];
         bool isLockType = ((ii > GlobalData.user.LayerAll() || ii == 0) && !(this.data.list.Count > 0));
 
         this.lockImage.SetActive(isLockType);
@@ -72,7 +72,7 @@ public class MinerTypeUI : HDTableViewCell
                 GlobalGame.MinerValueMax(GlobalConfig.QualityType.Legendary)
                 );
         }
-        int layer = GlobalGame.minerActiveLayerWithTypeDic[data.type];
+        int layer = GameConfig.minerActiveLayerWithTypeDic[data.type];
         if (layer == 0)
         {
             this.lockText.GetComponent<Text>().text = GlobalCSV.Translate("Unknown");
