@@ -52,7 +52,13 @@ public static class Program
             GameObject main = new GameObject("Main");
             main.AddComponent<GlobalController>();
             main.AddComponent<Main>();
-            new GameObject("GlobalPay").AddComponent<GlobalPay>();
+            GlobalPay pay = new GameObject("GlobalPay").AddComponent<GlobalPay>();
+            // The pay platforms' buttons, in PayPlatform order.
+            foreach (GlobalPay.PayPlatform p in Enum.GetValues(typeof(GlobalPay.PayPlatform)))
+            {
+                pay.plantforms.Add(new GameObject(p.ToString(), typeof(RectTransform), typeof(Button)));
+                pay.plantforms[(int)p].transform.SetParent(pay.transform);
+            }
             new GameObject("GlobalShare").AddComponent<GlobalShare>();
         });
     }

@@ -17,7 +17,7 @@ public class HttpTests
         Host.Step();
     }
 
-    static int FreePort()
+    internal static int FreePort()
     {
         TcpListener l = new TcpListener(IPAddress.Loopback, 0);
         l.Start();
