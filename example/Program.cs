@@ -50,10 +50,29 @@ public static class Program
         Host.RegisterScene("Main", () =>
         {
             GameObject main = new GameObject("Main");
-            main.AddComponent<GlobalController>();
+            GlobalController controller = main.AddComponent<GlobalController>();
             main.AddComponent<Main>();
-            new GameObject("GlobalPay").AddComponent<GlobalPay>();
-            new GameObject("GlobalShare").AddComponent<GlobalShare>();
+            // The screens whose lists the scene fills; the rest are the engine's placeholders.
+            BagsUI bags = Child(main, "BagsUI").AddComponent<BagsUI>();
+            bags.pageBTs = Items<TabButtonUI>(bags.gameObject, "pageBT", 4).ConvertAll(t => t.gameObject);
+            bags.contents = new List<GameObject>
+            {
+                Child(bags.gameObject, "leader", typeof(BagLeaderUI)), Child(bags.gameObject, "miner", typeof(BagMinerUI)),
+                Child(bags.gameObject, "item", typeof(BagItemUI)), Child(bags.gameObject, "setting", typeof(BagSettingUI)),
+            };
+            bags.contents[1].GetComponent<BagMinerUI>().minerListBT = Items<BagButtonUI>(bags.contents[1], "teamBT", 3);
+            controller.bagsUI_ = bags;
+            CaveEnterUI cave = Child(main, "CaveEnterUI").AddComponent<CaveEnterUI>();
+            cave.bts = Items<EventBT>(cave.gameObject, "caveBT", 3);
+            cave.contents = Items<Image>(cave.gameObject, "content", Enum.GetValues(typeof(GlobalConfig.EventType)).Length - 1).ConvertAll(i => i.gameObject);
+            controller.caveEnterUI_ = cave;
+            GlobalPay pay = new GameObject("GlobalPay").AddComponent<GlobalPay>();
+            pay.plantforms = Items<Button>(pay.gameObject, "payBT", 3).ConvertAll(b => b.gameObject);
+            pay.plantformsText = Items<Text>(pay.gameObject, "payText", 3).ConvertAll(t => t.gameObject);
+            GlobalShare share = new GameObject("GlobalShare").AddComponent<GlobalShare>();
+            int platforms = Enum.GetValues(typeof(Platform)).Length;
+            share.plantforms = Items<Button>(share.gameObject, "shareBT", platforms).ConvertAll(b => b.gameObject);
+            share.plantformsText = Items<Text>(share.gameObject, "shareText", platforms).ConvertAll(t => t.gameObject);
         });
     }
 
@@ -70,10 +89,26 @@ public static class Program
         return Child(sdk, typeof(T).Name).AddComponent<T>();
     }
 
-    static GameObject Child(GameObject parent, string name)
+    static GameObject Child(GameObject parent, string name, params Type[] components)
     {
         GameObject g = new GameObject(name, typeof(RectTransform), typeof(Image));
         g.transform.SetParent(parent.transform);
+        foreach (Type t in components)
+        {
+            g.AddComponent(t);
+        }
         return g;
+    }
+
+    // A list of n scene buttons, each named name + index and carrying a T.
+    static List<T> Items<T>(GameObject parent, string name, int n) where T : Component
+    {
+        List<T> list = new List<T>();
+        for (int i = 0; i < n; i++)
+        {
+            GameObject g = Child(parent, name + i, typeof(Button));
+            list.Add(g.GetComponent<T>() ?? g.AddComponent<T>());
+        }
+        return list;
     }
 }

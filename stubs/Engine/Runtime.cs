@@ -304,6 +304,17 @@ namespace EngineHost
             }
             GameObject[] list = deferred.ToArray();
             deferred.Clear();
+            // As in Unity, every field of the build is filled before any of its Awakes.
+            foreach (GameObject g in list)
+            {
+                foreach (Component c in g.components.ToArray())
+                {
+                    if (c is MonoBehaviour mb && g.art && !mb.awoken)
+                    {
+                        Placeholders.Fill(mb);
+                    }
+                }
+            }
             foreach (GameObject g in list)
             {
                 if (!g.destroyed)
