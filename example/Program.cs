@@ -66,6 +66,9 @@ public static class Program
             cave.bts = Items<EventBT>(cave.gameObject, "caveBT", 3);
             cave.contents = Items<Image>(cave.gameObject, "content", Enum.GetValues(typeof(GlobalConfig.EventType)).Length - 1).ConvertAll(i => i.gameObject);
             controller.caveEnterUI_ = cave;
+            MainUI mainUI = Child(main, "MainUI").AddComponent<MainUI>();
+            mainUI.battleBTs = Items<Image>(mainUI.gameObject, "piece", GameConfig.pieceDiamondCount).ConvertAll(i => i.gameObject);
+            controller.mainObj = mainUI.gameObject;
             GlobalPay pay = new GameObject("GlobalPay").AddComponent<GlobalPay>();
             pay.plantforms = Items<Button>(pay.gameObject, "payBT", 3).ConvertAll(b => b.gameObject);
             pay.plantformsText = Items<Text>(pay.gameObject, "payText", 3).ConvertAll(t => t.gameObject);

@@ -219,12 +219,13 @@ namespace UnityEngine
 
     public static class Random
     {
-        static System.Random rng = new System.Random();
+        // One generator per thread: the server stand-in draws rooms on its own threads in the tests.
+        [ThreadStatic] static System.Random rngValue;
+        static System.Random rng => rngValue ??= new System.Random();
 
         // Max is exclusive for ints, inclusive for floats, as in Unity.
         public static int Range(int min, int max) => max <= min ? min : rng.Next(min, max);
         public static float Range(float min, float max) => min + (float)rng.NextDouble() * (max - min);
         public static float value => (float)rng.NextDouble();
-        public static void InitState(int seed) { rng = new System.Random(seed); }
     }
 }
