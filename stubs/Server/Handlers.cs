@@ -126,7 +126,7 @@ public partial class GameServer
             [typeof(SellMinerReq)] = (s, m) =>
             {
                 SellMinerReq req = (SellMinerReq)m;
-                List<MinerData> sold = req.MinerIds.Select(id => Miner(s.Player, id)).ToList();
+                List<MinerData> sold = req.MinerIds.Distinct().Select(id => Miner(s.Player, id)).ToList();
                 if (sold.Count == 0 || sold.Any(x => x == null || x.Type == 0))
                 {
                     return Fail(m, Unknown);
@@ -207,7 +207,7 @@ public partial class GameServer
             [typeof(SellChestReq)] = (s, m) =>
             {
                 SellChestReq req = (SellChestReq)m;
-                List<ChestData> sold = req.ChestIds.Select(id => Chest(s.Player, id)).ToList();
+                List<ChestData> sold = req.ChestIds.Distinct().Select(id => Chest(s.Player, id)).ToList();
                 if (sold.Count == 0 || sold.Contains(null))
                 {
                     return Fail(m, Unknown);
@@ -380,7 +380,7 @@ public partial class GameServer
 
     IMessage Hire(Player p, IEnumerable<int> ids, bool paid)
     {
-        List<MinerData> list = ids.Select(id => Miner(p, id)).ToList();
+        List<MinerData> list = ids.Distinct().Select(id => Miner(p, id)).ToList();
         HireMinerResp resp = new HireMinerResp();
         if (list.Count == 0 || list.Any(x => x == null || x.Status) || p.Data.Miners.Count(x => x.Status) + list.Count > config.MinerHiredCountMax + 1)
         {
@@ -407,7 +407,7 @@ public partial class GameServer
     IMessage UpgradeStar(Player p, UpgradeMinerStarReq req, bool paid)
     {
         MinerData miner = Miner(p, req.MinerId);
-        List<MinerData> stuff = req.StuffIds.Select(id => Miner(p, id)).ToList();
+        List<MinerData> stuff = req.StuffIds.Distinct().Select(id => Miner(p, id)).ToList();
         if (miner == null || miner.Star >= config.MinerStarMax || stuff.Any(x => x == null || x == miner || x.Type == 0))
         {
             return Fail(req, Unknown);
@@ -429,7 +429,7 @@ public partial class GameServer
 
     IMessage OpenChests(Player p, IEnumerable<int> ids, bool paid)
     {
-        List<ChestData> list = ids.Select(id => Chest(p, id)).ToList();
+        List<ChestData> list = ids.Distinct().Select(id => Chest(p, id)).ToList();
         OpenChestResp resp = new OpenChestResp();
         if (list.Count == 0 || list.Contains(null))
         {
