@@ -185,6 +185,7 @@ namespace EngineHost
         public static void Reset()
         {
             World.Reset();
+            WWW.CancelAll();
             Coroutines.Reset();
             Timers.Reset();
             DG.Tweening.DOTween.Reset();

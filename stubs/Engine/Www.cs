@@ -21,6 +21,7 @@ namespace UnityEngine
     public class WWW : CustomYieldInstruction, IDisposable
     {
         static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(60) };
+        static readonly HashSet<WWW> open = new HashSet<WWW>();
         readonly CancellationTokenSource cancel = new CancellationTokenSource();
         volatile bool done;
         byte[] body;
@@ -34,6 +35,10 @@ namespace UnityEngine
         {
             this.url = url;
             Interlocked.Increment(ref Host.PendingIo);
+            lock (open)
+            {
+                open.Add(this);
+            }
             Task.Run(() => Send(url, postData, headers));
         }
 
@@ -77,6 +82,10 @@ namespace UnityEngine
             finally
             {
                 done = true;
+                lock (open)
+                {
+                    open.Remove(this);
+                }
                 Interlocked.Decrement(ref Host.PendingIo);
             }
         }
@@ -101,6 +110,18 @@ namespace UnityEngine
         }
 
         public void Dispose() => cancel.Cancel();
+
+        // Host.Reset: requests still out are given up.
+        internal static void CancelAll()
+        {
+            lock (open)
+            {
+                foreach (WWW w in open)
+                {
+                    w.cancel.Cancel();
+                }
+            }
+        }
 
         public static string EscapeURL(string s) => Uri.EscapeDataString(s);
         public static string UnEscapeURL(string s) => Uri.UnescapeDataString(s);
