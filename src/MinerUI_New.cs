@@ -284,7 +284,7 @@ public class MinerInfoUI : MonoBehaviour {
         rightBT.SetActive(leftRight);
 
         isFree = GlobalData.coreDic[GlobalConfig.CoreType.CoreContract].Quality >= data.Quality;
-        freeBT.Build(GameConfig.payConfigDic[GlobalConfig.PayProductType.Miner], isFree ? FreeBT.FreeStatusType.Free : FreeBT.FreeStatusType.Regular, () => {
+        freeBT.Build(GameConfig.payConfigDic[GlobalConfig.PayProductType.Miner], isFree ? FreeBT.FreeStatusType.Hide : FreeBT.FreeStatusType.Normal, () => {
             if (GlobalData.miners.Count >= GameConfig.minerHiredCountMax) {
                 GlobalTips.addTipLite(GlobalCSV.Translate("MinerHiredMaxTipLite"));
                 return;
