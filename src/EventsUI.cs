@@ -11,6 +11,10 @@ public class EventsUI : MonoBehaviour
     public GameObject coreEvent;
     public GameObject dailyEvent;
     public GameObject giftEvent;
+    //legacy MinersUI's screens
+    public GameObject giftUI;
+    public GameObject iosIAPUI;
+    public GameObject minerTypeUI;
     private MinerDataNew data;
     private bool able;
     private bool showGift;

@@ -14,8 +14,8 @@ public class GiftUI : MonoBehaviour
     public GameObject shopUI;
     public bool build = false;
 
-    private IAPInfo data;
-    private List<IAPInfo> datas = new List<IAPInfo>();
+    private GameConfig.PayConfig data;
+    private List<GameConfig.PayConfig> datas = new List<GameConfig.PayConfig>();
     
     void Start ()
     {
@@ -36,7 +36,7 @@ public class GiftUI : MonoBehaviour
             
             if (Application.platform == RuntimePlatform.Android)
             {
-                GlobalPay.ShowPay(data.product, (bool success) => {
+                GlobalPay.ShowPay(data.productType, null, (bool success) => {
 
                     if (success)
                     {
@@ -52,11 +52,11 @@ public class GiftUI : MonoBehaviour
             else if (GlobalTransport.IsReachability())
             {
                 //IAP
-                GlobalTips.maskActive(true);
+                GlobalLoading.Loading(GlobalLoading.LoadingType.NoneUI);
                 GlobalTips.showTipLite(GlobalCSV.Translate("IAPTipLite"));
                 GlobalIAP.doIAP(this.data, (bool success) => {
                     
-                    GlobalTips.maskActive(false);
+                    GlobalLoading.LoadingHide();
                     GlobalTips.hideTipLite();
                     if (success)
                     {
@@ -84,31 +84,31 @@ public class GiftUI : MonoBehaviour
         string tipStr = "\n";
         for (int ii = 0; ii < this.datas.Count; ii++)
         {
-            IAPInfo val = this.datas[ii];
-            if (val.type == IAPInfo.IAPInfoType.Diamond)
+            GameConfig.PayConfig val = this.datas[ii];
+            if (val.payType == GlobalConfig.PayType.Diamond)
             {
                 GlobalData.UserAddDoubleDiamond();
-                GlobalData.UserAddDiamond(val.value);
-                GlobalController.goldUI.UpdateDiamond(val.value);
-                GlobalController.animationUI.animationCountText(new ValuePower(val.value),
+                GlobalData.UserAddDiamond(val.value1);
+                GlobalController.goldUI.UpdateDiamond();
+                GlobalController.goldUI.animationCountText(new ValuePower(val.value1),
                     GlobalStatic.positionBase(GlobalController.goldUI.diamondIcon.GetComponent<RectTransform>())
-                    ,false,true);
-                tipStr += string.Format(GlobalCSV.Translate("BuyTip"), val.value) + "\n";
+                    ,GoldUI.Get.Diamond,GoldUI.TextSize.Big,GoldUI.Parent.AnimationUI);
+                tipStr += string.Format(GlobalCSV.Translate("BuyTip"), val.value1) + "\n";
             }
             else
             {
-                GlobalData.user.CoreCount += val.value;
+                GlobalData.user.CoreCount += val.value1;
                 GlobalData.UpdateUser();
-                tipStr += string.Format(GlobalCSV.Translate("BuyCoreTip"), val.value) + "\n";
+                tipStr += string.Format(GlobalCSV.Translate("BuyCoreTip"), val.value1) + "\n";
                 GlobalController.eventsUI.RefreshCore(true);
             }
-            price += val.priceInt;
-            diamond += val.value;
+            price += val.priceDic[GameConfig.language];
+            diamond += val.value1;
         }
         GlobalTips.addTip(tipStr, GlobalCSV.Translate("OK"));
         Umeng.GA.Pay(price, 1, diamond);
         //一次性操作
-        GlobalData.user.Gift = 3;
+        GlobalData.user.Gift = true;
         GlobalData.UpdateUser();
         GlobalController.eventsUI.UpdateGiftAndCore(false);
         this.closeBT.GetComponent<Button>().onClick.Invoke();
@@ -116,18 +116,18 @@ public class GiftUI : MonoBehaviour
     }
 
 
-    public void Build(IAPInfo _data)
+    public void Build(GameConfig.PayConfig _data)
     {
         this.build = true;
         this.data = _data;
-        this.datas = new List<IAPInfo>();
+        this.datas = new List<GameConfig.PayConfig>();
         giftText.GetComponent<Text>().text = this.data.name + GlobalCSV.Translate("OnlyOnce");
         infoText.GetComponent<Text>().text = GlobalCSV.Translate("GiftInfo");
         priceText.GetComponent<Text>().text = this.data.price;
-        for (int ii = 0; ii < GlobalIAP.productInfo.Count; ii++)
+        for (int ii = 0; ii < GameConfig.payConfigList.Count; ii++)
         {
-            IAPInfo val = GlobalIAP.productInfo[ii];
-            if (val.product == GlobalPay.PayProduct.CoreOne || val.product == GlobalPay.PayProduct.DiamondBag)
+            GameConfig.PayConfig val = GameConfig.payConfigList[ii];
+            if (val.productType == GlobalConfig.PayProductType.CoreOne || val.productType == GlobalConfig.PayProductType.DiamondBag)
             {
                 this.datas.Add(val);
                 GameObject go = GameObject.Instantiate(shopUI);

@@ -37,6 +37,7 @@ public class GlobalController : MonoBehaviour
     public static OfflineUI offlineUI;
     public static CaveEnterUI caveEnterUI;
     public static AccountUI accountUI;
+    public static MinersUI minersUI; //legacy bottom menu (PurifyUI); not in today's scene
     
     public static GameObject animationCanvas;
     public static GameObject infoUI;

@@ -70,7 +70,7 @@ public class GlobalTips : MonoBehaviour
         tipLiteDurationCurrent = 0;
     }
 
-    static void showTipLite(string tipStr)
+    public static void showTipLite(string tipStr)
     {
         tipLiteAnimate = false;
         tips.SetActive(true);
@@ -81,7 +81,7 @@ public class GlobalTips : MonoBehaviour
         tips.GetComponent<GlobalTips>().tipLiteText.GetComponent<RectTransform>().sizeDelta = new Vector2(Mathf.Min(tips.GetComponent<GlobalTips>().tipLiteText.GetComponent<Text>().preferredWidth, 600), tips.GetComponent<GlobalTips>().tipLiteText.GetComponent<Text>().preferredHeight);
         tips.GetComponent<GlobalTips>().tipLiteObject.GetComponent<RectTransform>().sizeDelta = tips.GetComponent<GlobalTips>().tipLiteText.GetComponent<RectTransform>().sizeDelta + new Vector2(40, 40);
     }
-    static void hideTipLite()
+    public static void hideTipLite()
     {
         tipLiteAnimate = false;
         tips.GetComponent<GlobalTips>().tipLiteObject.SetActive(false);

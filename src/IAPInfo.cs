@@ -10,7 +10,7 @@ public class IAPInfo
     }
 
     public IAPInfoType type;
-    public GlobalPay.PayProduct product;
+    public GlobalConfig.PayProductType product;
     public string name;
     public string price;
     public string id;
@@ -31,7 +31,7 @@ public class IAPInfo
         id = ss[2];
     }
     
-    public IAPInfo(IAPInfoType _type, GlobalPay.PayProduct _product , string _id, int _value, string _name, string _price)
+    public IAPInfo(IAPInfoType _type, GlobalConfig.PayProductType _product , string _id, int _value, string _name, string _price)
     {
         type = _type;
         id = _id;
@@ -41,7 +41,7 @@ public class IAPInfo
         product = _product;
     }
 
-    public IAPInfo(IAPInfoType _type, GlobalPay.PayProduct _product , string _id, int _value, string _name, string _price, int _priceInt)
+    public IAPInfo(IAPInfoType _type, GlobalConfig.PayProductType _product , string _id, int _value, string _name, string _price, int _priceInt)
     {
         type = _type;
         id = _id;

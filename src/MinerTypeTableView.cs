@@ -22,8 +22,8 @@ public class MinerTypeTableView : MonoBehaviour,HDTableViewDelegate
 
         for (int ii = 0; ii < GlobalData.miners.Count; ii++)
         {
-            MinerData val = GlobalData.miners[ii];
-            if (val.Type == 0 || val.statusList[0] == GlobalConfig.MinerStatusType.Saved)
+            MinerDataNew val = GlobalData.miners[ii];
+            if (val.Type == 0 || !val.Status)
             {
                 continue;
             }
@@ -35,13 +35,13 @@ public class MinerTypeTableView : MonoBehaviour,HDTableViewDelegate
 
         foreach (MinerGroupInfo item in this.dataDic.Values)
         {
-            int type = GlobalGame.minerActiveLayerWithTypeDic[item.type];
+            int type = GameConfig.minerActiveLayerWithTypeDic[item.type];
             bool has = item.list.Count > 0;
 
             bool insert = false;
             for (int ii = 0; ii < list.Count; ii++)
             {
-                int t = GlobalGame.minerActiveLayerWithTypeDic[list[ii].type];
+                int t = GameConfig.minerActiveLayerWithTypeDic[list[ii].type];
                 bool h = list[ii].list.Count > 0;
                 if ((has && !h) || (has == h && ((type < t && type != 0) || t == 0)))
                 {

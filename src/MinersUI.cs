@@ -28,7 +28,7 @@ public partial class MinersUI : MonoBehaviour
     public List<GameObject> pageBTs = new List<GameObject>();
     public List<GameObject> contents = new List<GameObject>();
     public List<GameObject> minerListBT = new List<GameObject>();
-    private Dictionary<MinerData, GameObject> miners = new Dictionary<MinerData, GameObject>();
+    private Dictionary<MinerDataNew, GameObject> miners = new Dictionary<MinerDataNew, GameObject>();
     public GameObject guideArrow;
 
     public GameObject guideSkillArrow;
@@ -71,7 +71,7 @@ public partial class MinersUI : MonoBehaviour
         closeBT.GetComponent<Button>().onClick.AddListener(
             delegate ()
             {
-                ShowMinersUI(false);
+                HideUI();
             });
 
         //---------------------------------------
@@ -196,7 +196,7 @@ public partial class MinersUI : MonoBehaviour
         minerStarBT.GetComponent<Button>().onClick.AddListener(
             delegate ()
             {
-                GlobalController.eventsUI.minerStarUI.GetComponent<MinerStarUI>().Build(true, null);
+                GlobalController.minerStarUI.Build(GlobalData.me, true);
             });
 
         //---------------------------------------
@@ -491,7 +491,7 @@ public partial class MinersUI : MonoBehaviour
         }
     }
 
-    public void InsertMiner(MinerData data)
+    public void InsertMiner(MinerDataNew data)
     {
         if (!gameObject.activeInHierarchy)
         {
@@ -504,7 +504,7 @@ public partial class MinersUI : MonoBehaviour
         }
     }
 
-    public void RemoveMiner(MinerData data)
+    public void RemoveMiner(MinerDataNew data)
     {
         if (!gameObject.activeInHierarchy)
         {
@@ -530,7 +530,7 @@ public partial class MinersUI : MonoBehaviour
         }
     }
 
-    public void InsertItem(ItemInfo data)
+    public void InsertItem(ItemDataNew data)
     {
         if (!gameObject.activeInHierarchy)
         {
@@ -544,7 +544,7 @@ public partial class MinersUI : MonoBehaviour
         }
     }
 
-    public void UpdateMiner(MinerData data)
+    public void UpdateMiner(MinerDataNew data)
     {
         if (!gameObject.activeInHierarchy)
         {
@@ -584,7 +584,7 @@ public partial class MinersUI : MonoBehaviour
         {
             GameObject bl = Instantiate(buffUI);
 
-            bl.GetComponent<BuffUI>().Build((GlobalConfig.ItemBuffType)i);
+            bl.GetComponent<BuffUI>().Build((GlobalConfig.OverViewType)i);
 
             //------
             
@@ -597,20 +597,11 @@ public partial class MinersUI : MonoBehaviour
 
         //---------------产量BUFF
 
-        shopBuffUI.GetComponent<BuffUI>().Build(GlobalConfig.ItemBuffType.DiamondOutput);
+        shopBuffUI.GetComponent<BuffUI>().Build(GlobalConfig.OverViewType.DiamondOutput);
 
-        List<IAPInfo> goldList = new List<IAPInfo>();
+        List<GameConfig.PayConfig> goldList = GameConfig.payConfigList.FindAll(p => p.payType == GlobalConfig.PayType.Gold);
 
-        goldList.Add(new IAPInfo(IAPInfo.IAPInfoType.Gold, GlobalPay.PayProduct.None,
-            "MineLost_Gold100", 5, GlobalCSV.Translate("Gold100"), null, 1));
-
-        goldList.Add(new IAPInfo(IAPInfo.IAPInfoType.Gold, GlobalPay.PayProduct.None,
-            "MineLost_Gold1000", 10, GlobalCSV.Translate("Gold1000"), null, 10));
-
-        goldList.Add(new IAPInfo(IAPInfo.IAPInfoType.Gold, GlobalPay.PayProduct.None,
-            "MineLost_Gold10000", 20, GlobalCSV.Translate("Gold10000"), null, 100));
-
-        foreach (IAPInfo info in goldList)
+        foreach (GameConfig.PayConfig info in goldList)
         {
             GameObject pu = Instantiate(shopUI);
 
@@ -626,16 +617,17 @@ public partial class MinersUI : MonoBehaviour
         }
         //--------------商店-水晶
 
-        for (int i = 1; i < GlobalIAP.productInfo.Count; i++)
+        for (int i = 1; i < GameConfig.payConfigList.Count; i++)
         {
-            IAPInfo info = GlobalIAP.productInfo[i];
+            GameConfig.PayConfig info = GameConfig.payConfigList[i];
+            if (!info.isIAP()) continue; //GlobalIAP's product list held only these
 
-            if (info.type == IAPInfo.IAPInfoType.Gift)
+            if (info.productType == GlobalConfig.PayProductType.Gift)
             {
                 GlobalController.eventsUI.giftUI.GetComponent<GiftUI>().Build(info);
                 continue;
             }
-            else if (info.type == IAPInfo.IAPInfoType.Death)
+            else if (info.productType == GlobalConfig.PayProductType.Death)
             {
                 deathIAP = info;
                 continue;
@@ -647,7 +639,7 @@ public partial class MinersUI : MonoBehaviour
 
             //------
 
-            pu.transform.SetParent(info.type == IAPInfo.IAPInfoType.Diamond ? shopDiamondContent.transform : shopCoreContent.transform);
+            pu.transform.SetParent(info.payType == GlobalConfig.PayType.Diamond ? shopDiamondContent.transform : shopCoreContent.transform);
 
             pu.GetComponent<RectTransform>().anchoredPosition3D = new Vector3(pu.GetComponent<RectTransform>().anchoredPosition3D.x, pu.GetComponent<RectTransform>().anchoredPosition3D.y, 0);
 
@@ -663,7 +655,7 @@ public partial class MinersUI : MonoBehaviour
 
     public GameObject shopBuffUI;
 
-    public IAPInfo deathIAP;
+    public GameConfig.PayConfig deathIAP;
 
     private void RequestIAPProduct ()
     {
@@ -691,16 +683,17 @@ public partial class MinersUI : MonoBehaviour
 
                 if (success)
                 {
-                    for (int i = 0; i < GlobalIAP.productInfo.Count; i++)
+                    for (int i = 0; i < GameConfig.payConfigList.Count; i++)
                     {
-                        IAPInfo info = GlobalIAP.productInfo[i];
+                        GameConfig.PayConfig info = GameConfig.payConfigList[i];
+                        if (!info.isIAP()) continue; //GlobalIAP's product list held only these
 
-                        if (info.type == IAPInfo.IAPInfoType.Gift)
+                        if (info.productType == GlobalConfig.PayProductType.Gift)
                         {
                             GlobalController.eventsUI.giftUI.GetComponent<GiftUI>().Build(info);
                             continue;
                         }
-                        else if (info.type == IAPInfo.IAPInfoType.Death)
+                        else if (info.productType == GlobalConfig.PayProductType.Death)
                         {
                             deathIAP = info;
                             continue;
@@ -712,7 +705,7 @@ public partial class MinersUI : MonoBehaviour
 
                         //------
 
-                        pu.transform.SetParent(info.type == IAPInfo.IAPInfoType.Diamond ? shopDiamondContent.transform : shopCoreContent.transform);
+                        pu.transform.SetParent(info.payType == GlobalConfig.PayType.Diamond ? shopDiamondContent.transform : shopCoreContent.transform);
 
                         pu.GetComponent<RectTransform>().anchoredPosition3D = new Vector3(pu.GetComponent<RectTransform>().anchoredPosition3D.x, pu.GetComponent<RectTransform>().anchoredPosition3D.y, 0);
 
