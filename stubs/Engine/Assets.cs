@@ -167,7 +167,7 @@ namespace UnityEngine
 
         public static Object Load(string path) => Load(path, null);
 
-        // A TextAsset from the Resources folder beside the program; a registered prefab; otherwise a blank placeholder named after its path.
+        // A TextAsset from the Resources folder beside the program; a registered prefab; otherwise a blank placeholder named, as Unity names a loaded asset, after the path's last part (SpawnPool keys prefabs by it).
         public static Object Load(string path, Type type)
         {
             string key = path + "|" + type;
@@ -218,7 +218,7 @@ namespace UnityEngine
             }
             if (type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type))
             {
-                GameObject g = Placeholders.NewObject(path, 0);
+                GameObject g = Placeholders.NewObject(Path.GetFileName(path), 0);
                 g.asset = true;
                 return type == typeof(GameObject) ? g : g.GetComponent(type);
             }
@@ -227,7 +227,7 @@ namespace UnityEngine
                 return null;
             }
             Object asset = (Object)Activator.CreateInstance(type, true);
-            asset.name = path;
+            asset.name = Path.GetFileName(path);
             return asset;
         }
 

@@ -23,25 +23,26 @@ public class MiningTests
         {
             GlobalController.mainCamera = new GameObject("camera").AddComponent<MainCamera>();
             GlobalController.goldUI = new GameObject("gold").AddComponent<GoldUI>();
+            GlobalController.animationCanvas = new GameObject("animation");
         });
         Host.LoadScene("Main");
         Host.Step();
 
-        // A corridor: the leader, ground, a gold mine; a second mine keeps the floor from settling.
-        Protocol.RandomRoom room = new Protocol.RandomRoom { X = 4, Y = 3, RoomDataMineCount = 2 };
-        for (int x = 0; x < 4; x++)
+        // A corridor up the screen: the leader, ground, a gold mine in view; a second mine keeps the floor from settling.
+        Protocol.RandomRoom room = new Protocol.RandomRoom { X = 3, Y = 4, RoomDataMineCount = 2 };
+        for (int x = 0; x < 3; x++)
         {
-            for (int y = 0; y < 3; y++)
+            for (int y = 0; y < 4; y++)
             {
-                int type = y != 1 ? (int)GlobalConfig.PointType.Wall : x < 2 ? (int)GlobalConfig.PointType.Ground : (int)GlobalConfig.PointType.Mine;
+                int type = x != 1 ? (int)GlobalConfig.PointType.Wall : y < 2 ? (int)GlobalConfig.PointType.Ground : (int)GlobalConfig.PointType.Mine;
                 room.RoomData.Add(new Protocol.PointInfo { X = x, Y = y, Type = type, TypeMine = (int)GlobalConfig.MineType.Gold, TypeQuality = (int)GlobalConfig.QualityType.Common });
             }
         }
         RoomManager.NewRoom2(room);
-        PointInfo mine = RoomManager.pointInfoWithXY(2, 1);
+        PointInfo mine = RoomManager.pointInfoWithXY(1, 2);
         Main main = new GameObject("main").AddComponent<Main>();
         main.enabled = false;
-        main.player = new MinerInfo(RoomManager.pointInfoWithXY(0, 1), GlobalData.me);
+        main.player = new MinerInfo(RoomManager.pointInfoWithXY(1, 0), GlobalData.me);
         main.player.point.setActive();
 
         GlobalGame.isPlaying = true;
