@@ -45,14 +45,15 @@ public class UserData
         return Difficulty * GameConfig.difficultyLayerOffset + Layer;
     }
 
+    // Attack and gold totals are in ten-thousandths (10000 is x1): their formulas divide by 10000.
     public float BuffAttackAll()
     {
-        return 1f + BuffAttack / 100f;
+        return 100f * (100 + BuffAttack);
     }
 
     public float BuffGoldAll()
     {
-        return 1f + BuffGold / 100f;
+        return 100f * (100 + BuffGold);
     }
 
     public float BuffDiamondAll()
