@@ -34,6 +34,7 @@ public class DataModelTests
     }
 }
 
+[Collection("engine")]
 public class GlobalDataTests
 {
     static Protocol.PlayerData Player()
