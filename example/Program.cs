@@ -7,7 +7,7 @@ using EngineHost;
 using UnityEngine;
 using UnityEngine.UI;
 
-public static class Program
+public static class Example
 {
     public static void Main(string[] args)
     {

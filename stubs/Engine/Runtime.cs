@@ -490,11 +490,12 @@ namespace EngineHost
             // Singletons the game's static constructors made (kept by DontDestroyOnLoad) cannot be made again: they stay, stopped.
             foreach (GameObject g in objects.ToArray())
             {
-                if (g.destroyed || g.transform.parentValue != null)
+                // Loaded assets are no scene's: the game's own caches (GlobalResources) keep them across resets.
+                if (g.destroyed || g.transform.parentValue != null || g.asset)
                 {
                     continue;
                 }
-                if (g.dontDestroy && !g.art && !g.asset)
+                if (g.dontDestroy && !g.art)
                 {
                     foreach (MonoBehaviour mb in g.GetComponentsInChildren<MonoBehaviour>(true))
                     {

@@ -1,0 +1,39 @@
+using System;
+using EngineHost;
+using UnityEngine;
+using Xunit;
+
+// The game from its start as a player runs it: the server stand-ins on free loopback ports, the example's
+// scenes, scene Init in fast mode, driven through the device lines.
+public static class Start
+{
+    static HttpServer http;
+    static int httpPort;
+
+    // The title tap and the guest button: scene Main with a built floor.
+    public static void GuestToMain()
+    {
+        Host.Reset();
+        PlayerPrefs.DeleteAll();
+        if (Stand.Server == null)
+        {
+            Stand.Server = new GameServer(Stand.Users, 0).Start();
+        }
+        if (http == null)
+        {
+            httpPort = HttpTests.FreePort();
+            http = new HttpServer(Stand.Users, httpPort, Stand.Server.Port);
+            http.Start();
+        }
+        Example.Setup("http://127.0.0.1:" + httpPort + "/");
+        Host.LoadScene("Init");
+        Assert.True(Host.RunUntil(() => Host.Device("click Init").StartsWith("clicked") && Shows("guestBT"), 60));
+        Host.Device("click guestBT");
+        Assert.True(Host.RunUntil(() => GlobalController.isLoad && RoomManager.roomData != null && GlobalGame.isPlaying, 120));
+    }
+
+    public static bool Shows(string name)
+    {
+        return Host.Device("list").Contains(name);
+    }
+}
