@@ -332,8 +332,8 @@ public partial class GameServer
                 continue;
             }
             Protocol.PointInfo o = new Protocol.PointInfo { X = q.x, Y = q.y, Type = (int)q.type, TypeMine = (int)q.typeMine, TypeDoor = (int)q.typeDoor, TypeQuality = (int)q.typeQuality };
-            // The generator leaves a plain mine's type to the server (past the guide's first diamonds): one in five gives diamonds.
-            if (q.type == GlobalConfig.PointType.Mine && GlobalData.user.Progress > 2 && UnityEngine.Random.value >= 0.2f)
+            // The generator leaves a plain mine's type to the server: one in five gives diamonds.
+            if (q.type == GlobalConfig.PointType.Mine && UnityEngine.Random.value >= 0.2f)
             {
                 o.TypeMine = (int)GlobalConfig.MineType.Gold;
             }
