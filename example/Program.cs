@@ -62,6 +62,15 @@ public static class Example
             };
             bags.contents[1].GetComponent<BagMinerUI>().minerListBT = Items<BagButtonUI>(bags.contents[1], "teamBT", 3);
             controller.bagsUI_ = bags;
+            // The setting entries: the switches on the settings panel, the rest on the bags' setting page.
+            SettingsUI settings = Child(main, "SettingsUI").AddComponent<SettingsUI>();
+            controller.settingUI_ = settings;
+            foreach (SettingUI.SettingType t in Enum.GetValues(typeof(SettingUI.SettingType)))
+            {
+                bool panel = t == SettingUI.SettingType.Music || t == SettingUI.SettingType.Sound || t == SettingUI.SettingType.Shake
+                    || t == SettingUI.SettingType.Effect || t == SettingUI.SettingType.AD;
+                Child(panel ? settings.gameObject : bags.contents[3], "setting" + t, typeof(Button), typeof(SettingUI)).GetComponent<SettingUI>().type = t;
+            }
             CaveEnterUI cave = Child(main, "CaveEnterUI").AddComponent<CaveEnterUI>();
             cave.bts = Items<EventBT>(cave.gameObject, "caveBT", 3);
             cave.contents = Items<Image>(cave.gameObject, "content", Enum.GetValues(typeof(GlobalConfig.EventType)).Length - 1).ConvertAll(i => i.gameObject);

@@ -15,6 +15,12 @@ public static class Start
     {
         Host.Reset();
         PlayerPrefs.DeleteAll();
+        // Statics of an earlier game: Init makes its kept prefabs (sdk, loading, tips) once per process, and
+        // scene Main's controller, play and floor stay loaded; the reset dropped their objects.
+        GlobalGame.isLoad = false;
+        GlobalController.isLoad = false;
+        GlobalGame.isPlaying = false;
+        RoomManager.roomData = null;
         if (Stand.Server == null)
         {
             Stand.Server = new GameServer(Stand.Users, 0).Start();

@@ -1,0 +1,76 @@
+using System;
+using System.IO;
+using System.Linq;
+using EngineHost;
+using Protocol;
+using UnityEngine;
+using Xunit;
+
+// Jobs 24-38 from the start, through the screens' own buttons.
+[Collection("engine")]
+public class JobTestsB
+{
+    static User Server()
+    {
+        return Stand.Users.ById(GlobalPrefs.Account());
+    }
+
+    static void Click(string name)
+    {
+        Assert.StartsWith("clicked", Host.Device("click " + name));
+        Host.Step();
+    }
+
+    // The guide done and the bags open on a page.
+    static void Bags(int page)
+    {
+        GlobalData.user.Progress = 20;
+        GlobalController.bagsUI.SetActiveBTs();
+        Click("minersBT");
+        Click("pageBT" + page);
+    }
+
+    // Runs until the game's console output holds a line.
+    static string Printed(Action act, string expected)
+    {
+        TextWriter was = Console.Out;
+        StringWriter o = new StringWriter();
+        Console.SetOut(o);
+        try
+        {
+            act();
+            Host.RunUntil(() => o.ToString().Contains(expected), 5);
+        }
+        finally
+        {
+            Console.SetOut(was);
+        }
+        return o.ToString();
+    }
+
+    [Fact]
+    public void SettingsSwitchAndTheForumLinkOpens()
+    {
+        Start.GuestToMain();
+        Bags(3);
+        Click("settingSetting");
+        bool music = GlobalPrefs.VolumeBGM(), sound = GlobalPrefs.VolumeSound(), shake = GlobalPrefs.Vibrate(), effect = GlobalPrefs.Effect();
+        Click("settingMusic");
+        Click("settingSound");
+        Click("settingShake");
+        Click("settingEffect");
+        Assert.Equal(new[] { !music, !sound, !shake, !effect }, new[] { GlobalPrefs.VolumeBGM(), GlobalPrefs.VolumeSound(), GlobalPrefs.Vibrate(), GlobalPrefs.Effect() });
+        Assert.Contains("OpenURL: " + GameConfig.forumUrl, Printed(() => Click("settingForum"), "OpenURL"));
+    }
+
+    [Fact]
+    public void AutoSellTurnsOnPerQuality()
+    {
+        Start.GuestToMain();
+        Bags(3);
+        Click("settingAuto");
+        Click("AutoUI.selectBT2/SelectBT.button");
+        Assert.True(Host.RunUntil(() => GlobalData.autoDic[GlobalConfig.AutoType.Chest][GlobalConfig.QualityType.Common].IsAuto, 10));
+        Assert.True(Server().Data.AutoSellConfig.Config.Single(a => a.FirstLevelType == (int)GlobalConfig.AutoType.Chest && a.Quality == 1).IsAutoSell);
+    }
+}
