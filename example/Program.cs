@@ -3,6 +3,7 @@
 // runs the frame loop from scene Init with the device lines on standard input.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using EngineHost;
 using UnityEngine;
 using UnityEngine.UI;
@@ -71,6 +72,21 @@ public static class Example
                     || t == SettingUI.SettingType.Effect || t == SettingUI.SettingType.AD;
                 Child(panel ? settings.gameObject : bags.contents[3], "setting" + t, typeof(Button), typeof(SettingUI)).GetComponent<SettingUI>().type = t;
             }
+            // The event buttons, one per EventUI.EventType.
+            EventsUI events = Child(main, "EventsUI").AddComponent<EventsUI>();
+            controller.eventsObj = events.gameObject;
+            List<GameObject> e = Enum.GetValues(typeof(EventUI.EventType)).Cast<EventUI.EventType>().Select(t =>
+            {
+                GameObject g = Child(events.gameObject, "event" + t, typeof(Button), typeof(EventUI));
+                g.GetComponent<EventUI>().type = t;
+                return g;
+            }).ToList();
+            events.minerEvent = e[0];
+            events.chestEvent = e[1];
+            events.caveEvent = e[2];
+            events.coreEvent = e[3];
+            events.dailyEvent = e[4];
+            events.giftEvent = e[5];
             CaveEnterUI cave = Child(main, "CaveEnterUI").AddComponent<CaveEnterUI>();
             cave.bts = Items<EventBT>(cave.gameObject, "caveBT", 3);
             cave.contents = Items<Image>(cave.gameObject, "content", Enum.GetValues(typeof(GlobalConfig.EventType)).Length - 1).ConvertAll(i => i.gameObject);

@@ -21,6 +21,35 @@ public class JobTestsB
         Host.Step();
     }
 
+    // The server's record changed: the game reads the player's data again.
+    static void Reload()
+    {
+        bool done = false;
+        GlobalController.main.StartCoroutine(Then(GlobalNet.RequestUserData(), () => done = true));
+        Assert.True(Host.RunUntil(() => done, 10));
+    }
+
+    static System.Collections.IEnumerator Then(System.Collections.IEnumerator routine, Action then)
+    {
+        yield return routine;
+        then();
+    }
+
+    // Three rare chests on the server, shown by the chest event.
+    static User Chests()
+    {
+        Start.GuestToMain();
+        User u = Server();
+        u.Data.Diamond = 1000;
+        for (int i = 0; i < 3; i++)
+        {
+            Stand.Chest(u, 900 + i, GlobalConfig.QualityType.Rare);
+        }
+        Reload();
+        GlobalController.eventsUI.RefreshChests(true);
+        return u;
+    }
+
     // The guide done and the bags open on a page.
     static void Bags(int page)
     {
@@ -72,5 +101,35 @@ public class JobTestsB
         Click("AutoUI.selectBT2/SelectBT.button");
         Assert.True(Host.RunUntil(() => GlobalData.autoDic[GlobalConfig.AutoType.Chest][GlobalConfig.QualityType.Common].IsAuto, 10));
         Assert.True(Server().Data.AutoSellConfig.Config.Single(a => a.FirstLevelType == (int)GlobalConfig.AutoType.Chest && a.Quality == 1).IsAutoSell);
+    }
+
+    [Fact]
+    public void ChestsOpenOneThenTheRestInABatch()
+    {
+        User u = Chests();
+        Click("eventChest");
+        Click("ChestInfoUI.openBT");
+        Assert.True(Host.RunUntil(() => u.Data.Chests.Count == 2, 10));
+        Click("eventChest");
+        Click("ChestInfoUI.batchBT");
+        Click("BatchUI.buyBT");
+        Assert.True(Host.RunUntil(() => u.Data.Chests.Count == 0 && GlobalData.chestsList.Count == 0, 10));
+        Assert.Equal(3, u.Data.Items.Sum(i => i.Num));
+        Assert.Equal(1000 - 3 * 25, u.Data.Diamond);
+    }
+
+    [Fact]
+    public void ChestsSellOneThenTheRestInABatch()
+    {
+        User u = Chests();
+        Click("eventChest");
+        Click("ChestInfoUI.sellBT");
+        Assert.True(Host.RunUntil(() => u.Data.Chests.Count == 2, 10));
+        Click("eventChest");
+        Click("ChestInfoUI.batchBT");
+        Click("BatchUI.sellBT");
+        Assert.True(Host.RunUntil(() => u.Data.Chests.Count == 0 && GlobalData.chestsList.Count == 0, 10));
+        Assert.Equal(1000 + 3 * 5, u.Data.Diamond);
+        Assert.Empty(u.Data.Items);
     }
 }
