@@ -9,10 +9,10 @@ using Q = GlobalConfig.QualityType;
 
 public partial class GameServer
 {
+    // One a quality: the daily panel shows entry i with quality i + 1.
     static readonly GlobalConfig.DailyType[] dailyTypes =
     {
-        GlobalConfig.DailyType.Diamond, GlobalConfig.DailyType.Chest, GlobalConfig.DailyType.Diamond, GlobalConfig.DailyType.Core,
-        GlobalConfig.DailyType.Diamond, GlobalConfig.DailyType.Chest, GlobalConfig.DailyType.Death,
+        GlobalConfig.DailyType.Diamond, GlobalConfig.DailyType.Chest, GlobalConfig.DailyType.Core, GlobalConfig.DailyType.Death,
     };
 
     Dictionary<Type, Func<Session, IMessage, IMessage>> MakeHandlers()

@@ -62,7 +62,7 @@ public class AccountTests
     {
         Stand.SignIn();
         Stand.Run(GlobalNet.RequestLoginRewardList());
-        Assert.Equal(7, GlobalData.dailyList.Count);
+        Assert.Equal(4, GlobalData.dailyList.Count);
         Assert.Equal(0, GlobalData.dailyDate);
         LoginRewardResp r = Stand.Ask<LoginRewardResp>(LoginRewardModel.Request);
         Assert.Equal(0, r.Br.Code);

@@ -132,4 +132,58 @@ public class JobTestsB
         Assert.Equal(1000 + 3 * 5, u.Data.Diamond);
         Assert.Empty(u.Data.Items);
     }
+
+    [Fact]
+    public void TheDailyRewardIsTakenOnceADay()
+    {
+        Start.GuestToMain();
+        Assert.True(GlobalGame.isDailyAbled());
+        Click("eventDaily");
+        Click("DailyInfoUI.getBT");
+        Assert.True(Host.RunUntil(() => !GlobalGame.isDailyAbled(), 10));
+        Click("eventDaily");
+        Assert.Contains("DailyInfoUI.getBT (not interactable)", Host.Device("list"));
+    }
+
+    [Fact]
+    public void ACoreOpensFromItsEvent()
+    {
+        Start.GuestToMain();
+        User u = Server();
+        Assert.Equal(1, u.Data.CoreCount);
+        Click("eventCore");
+        Click("CoreOpenUI.openBT");
+        Assert.True(Host.RunUntil(() => u.Data.CoreCount == 0 && GlobalData.user.CoreCount == 0, 10));
+    }
+
+    [Fact]
+    public void GoldIsBoughtWithDiamondsInTheShop()
+    {
+        Start.GuestToMain();
+        User u = Server();
+        long diamond = u.Data.Diamond;
+        ValuePower gold = GlobalData.user.CoinValue;
+        Click("eventGift");
+        Click("ShopGroupUI.shopUI(Clone)");
+        Assert.True(Host.RunUntil(() => u.Data.Diamond < diamond && Start.Shows("TipUI.button"), 10));
+        Click("TipUI.button");
+        Assert.True(GlobalData.user.CoinValue > gold);
+        Assert.Equal(u.Data.Diamond, GlobalData.user.Diamond);
+    }
+
+    [Fact]
+    public void ASharePaysItsRewardOnceADay()
+    {
+        Start.GuestToMain();
+        User u = Server();
+        long diamond = u.Data.Diamond;
+        Bags(3);
+        Click("settingShare");
+        Click("TipUI.button");
+        Click("shareBT1");
+        Assert.True(Host.RunUntil(() => u.Data.Diamond > diamond && Start.Shows("TipUI.button"), 10));
+        Click("TipUI.button");
+        Assert.Equal(u.Data.Diamond, GlobalData.user.Diamond);
+        Assert.False(GlobalGame.isShareAbled());
+    }
 }
