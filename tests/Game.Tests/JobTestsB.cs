@@ -1,0 +1,189 @@
+using System;
+using System.IO;
+using System.Linq;
+using EngineHost;
+using Protocol;
+using UnityEngine;
+using Xunit;
+
+// Jobs 24-38 from the start, through the screens' own buttons.
+[Collection("engine")]
+public class JobTestsB
+{
+    static User Server()
+    {
+        return Stand.Users.ById(GlobalPrefs.Account());
+    }
+
+    static void Click(string name)
+    {
+        Assert.StartsWith("clicked", Host.Device("click " + name));
+        Host.Step();
+    }
+
+    // The server's record changed: the game reads the player's data again.
+    static void Reload()
+    {
+        bool done = false;
+        GlobalController.main.StartCoroutine(Then(GlobalNet.RequestUserData(), () => done = true));
+        Assert.True(Host.RunUntil(() => done, 10));
+    }
+
+    static System.Collections.IEnumerator Then(System.Collections.IEnumerator routine, Action then)
+    {
+        yield return routine;
+        then();
+    }
+
+    // Three rare chests on the server, shown by the chest event.
+    static User Chests()
+    {
+        Start.GuestToMain();
+        User u = Server();
+        u.Data.Diamond = 1000;
+        for (int i = 0; i < 3; i++)
+        {
+            Stand.Chest(u, 900 + i, GlobalConfig.QualityType.Rare);
+        }
+        Reload();
+        GlobalController.eventsUI.RefreshChests(true);
+        return u;
+    }
+
+    // The guide done and the bags open on a page.
+    static void Bags(int page)
+    {
+        GlobalData.user.Progress = 20;
+        GlobalController.bagsUI.SetActiveBTs();
+        Click("minersBT");
+        Click("pageBT" + page);
+    }
+
+    // Runs until the game's console output holds a line.
+    static string Printed(Action act, string expected)
+    {
+        TextWriter was = Console.Out;
+        StringWriter o = new StringWriter();
+        Console.SetOut(o);
+        try
+        {
+            act();
+            Host.RunUntil(() => o.ToString().Contains(expected), 5);
+        }
+        finally
+        {
+            Console.SetOut(was);
+        }
+        return o.ToString();
+    }
+
+    [Fact]
+    public void SettingsSwitchAndTheForumLinkOpens()
+    {
+        Start.GuestToMain();
+        Bags(3);
+        Click("settingSetting");
+        bool music = GlobalPrefs.VolumeBGM(), sound = GlobalPrefs.VolumeSound(), shake = GlobalPrefs.Vibrate(), effect = GlobalPrefs.Effect();
+        Click("settingMusic");
+        Click("settingSound");
+        Click("settingShake");
+        Click("settingEffect");
+        Assert.Equal(new[] { !music, !sound, !shake, !effect }, new[] { GlobalPrefs.VolumeBGM(), GlobalPrefs.VolumeSound(), GlobalPrefs.Vibrate(), GlobalPrefs.Effect() });
+        Assert.Contains("OpenURL: " + GameConfig.forumUrl, Printed(() => Click("settingForum"), "OpenURL"));
+    }
+
+    [Fact]
+    public void AutoSellTurnsOnPerQuality()
+    {
+        Start.GuestToMain();
+        Bags(3);
+        Click("settingAuto");
+        Click("AutoUI.selectBT2/SelectBT.button");
+        Assert.True(Host.RunUntil(() => GlobalData.autoDic[GlobalConfig.AutoType.Chest][GlobalConfig.QualityType.Common].IsAuto, 10));
+        Assert.True(Server().Data.AutoSellConfig.Config.Single(a => a.FirstLevelType == (int)GlobalConfig.AutoType.Chest && a.Quality == 1).IsAutoSell);
+    }
+
+    [Fact]
+    public void ChestsOpenOneThenTheRestInABatch()
+    {
+        User u = Chests();
+        Click("eventChest");
+        Click("ChestInfoUI.openBT");
+        Assert.True(Host.RunUntil(() => u.Data.Chests.Count == 2, 10));
+        Click("eventChest");
+        Click("ChestInfoUI.batchBT");
+        Click("BatchUI.buyBT");
+        Assert.True(Host.RunUntil(() => u.Data.Chests.Count == 0 && GlobalData.chestsList.Count == 0, 10));
+        Assert.Equal(3, u.Data.Items.Sum(i => i.Num));
+        Assert.Equal(1000 - 3 * 25, u.Data.Diamond);
+    }
+
+    [Fact]
+    public void ChestsSellOneThenTheRestInABatch()
+    {
+        User u = Chests();
+        Click("eventChest");
+        Click("ChestInfoUI.sellBT");
+        Assert.True(Host.RunUntil(() => u.Data.Chests.Count == 2, 10));
+        Click("eventChest");
+        Click("ChestInfoUI.batchBT");
+        Click("BatchUI.sellBT");
+        Assert.True(Host.RunUntil(() => u.Data.Chests.Count == 0 && GlobalData.chestsList.Count == 0, 10));
+        Assert.Equal(1000 + 3 * 5, u.Data.Diamond);
+        Assert.Empty(u.Data.Items);
+    }
+
+    [Fact]
+    public void TheDailyRewardIsTakenOnceADay()
+    {
+        Start.GuestToMain();
+        Assert.True(GlobalGame.isDailyAbled());
+        Click("eventDaily");
+        Click("DailyInfoUI.getBT");
+        Assert.True(Host.RunUntil(() => !GlobalGame.isDailyAbled(), 10));
+        Click("eventDaily");
+        Assert.Contains("DailyInfoUI.getBT (not interactable)", Host.Device("list"));
+    }
+
+    [Fact]
+    public void ACoreOpensFromItsEvent()
+    {
+        Start.GuestToMain();
+        User u = Server();
+        Assert.Equal(1, u.Data.CoreCount);
+        Click("eventCore");
+        Click("CoreOpenUI.openBT");
+        Assert.True(Host.RunUntil(() => u.Data.CoreCount == 0 && GlobalData.user.CoreCount == 0, 10));
+    }
+
+    [Fact]
+    public void GoldIsBoughtWithDiamondsInTheShop()
+    {
+        Start.GuestToMain();
+        User u = Server();
+        long diamond = u.Data.Diamond;
+        ValuePower gold = GlobalData.user.CoinValue;
+        Click("eventGift");
+        Click("ShopGroupUI.shopUI(Clone)");
+        Assert.True(Host.RunUntil(() => u.Data.Diamond < diamond && Start.Shows("TipUI.button"), 10));
+        Click("TipUI.button");
+        Assert.True(GlobalData.user.CoinValue > gold);
+        Assert.Equal(u.Data.Diamond, GlobalData.user.Diamond);
+    }
+
+    [Fact]
+    public void ASharePaysItsRewardOnceADay()
+    {
+        Start.GuestToMain();
+        User u = Server();
+        long diamond = u.Data.Diamond;
+        Bags(3);
+        Click("settingShare");
+        Click("TipUI.button");
+        Click("shareBT1");
+        Assert.True(Host.RunUntil(() => u.Data.Diamond > diamond && Start.Shows("TipUI.button"), 10));
+        Click("TipUI.button");
+        Assert.Equal(u.Data.Diamond, GlobalData.user.Diamond);
+        Assert.False(GlobalGame.isShareAbled());
+    }
+}
