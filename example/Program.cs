@@ -63,6 +63,10 @@ public static class Example
                 Child(bags.gameObject, "item", typeof(BagItemUI)), Child(bags.gameObject, "setting", typeof(BagSettingUI)),
             };
             bags.contents[1].GetComponent<BagMinerUI>().minerListBT = Items<BagButtonUI>(bags.contents[1], "teamBT", 3);
+            // The leader's weapon page, shown by its tab.
+            BagLeaderUI leader = bags.contents[0].GetComponent<BagLeaderUI>();
+            leader.weaponContent = Child(leader.gameObject, "weapons", typeof(ContentWeaponUI));
+            leader.weaponContent.SetActive(false);
             // The item page's table and its cell prefab.
             BagItemUI items = bags.contents[2].GetComponent<BagItemUI>();
             items.tableView = Child(items.gameObject, "items", typeof(HDTableView), typeof(ItemsTableView));

@@ -67,7 +67,8 @@ public partial class GameServer
             {
                 int type = ((EquipWeaponReq)m).CoreType;
                 CoreData core = s.Player.Data.CoreItems.FirstOrDefault(c => c.CoreType == type);
-                if (core == null || type >= 6 || core.Quality <= (int)Q.None)
+                // No weapon (type 0) is always there to go back to.
+                if (type != (int)GlobalConfig.CoreType.WeaponNone && (core == null || type >= 6 || core.Quality <= (int)Q.None))
                 {
                     return Fail(m, Unknown);
                 }

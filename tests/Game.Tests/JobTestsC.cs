@@ -5,34 +5,17 @@ using Protocol;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static JobTestsB;
 
 // Jobs 26-38 from the start, through the screens' own buttons.
 [Collection("engine")]
 public class JobTestsC
 {
-    static User Server()
+    // Scene Main after the floor's opening (the game ignores most taps while it loads).
+    static void Playing()
     {
-        return Stand.Users.ById(GlobalPrefs.Account());
-    }
-
-    static void Click(string name)
-    {
-        Assert.StartsWith("clicked", Host.Device("click " + name));
-        Host.Step();
-    }
-
-    // The server's record changed: the game reads the player's data again.
-    static void Reload()
-    {
-        bool done = false;
-        GlobalController.main.StartCoroutine(Then(GlobalNet.RequestUserData(), () => done = true));
-        Assert.True(Host.RunUntil(() => done, 10));
-    }
-
-    static System.Collections.IEnumerator Then(System.Collections.IEnumerator routine, Action then)
-    {
-        yield return routine;
-        then();
+        Start.GuestToMain();
+        Assert.True(Host.RunUntil(() => GlobalGame.loading == GlobalGame.LoadType.Not, 30));
     }
 
     static string Text(Component ui, string field)
@@ -66,5 +49,24 @@ public class JobTestsC
         Assert.True(locked.lockImage.activeSelf);
         // A locked item shows its values for the higher qualities too.
         Assert.Matches(@"^\+\d+%(<color=#\w+>\d+%</color>){3}$", Text(locked, "valueText"));
+    }
+
+    [Fact]
+    public void AnOwnedWeaponCoreIsEquippedAndAMissingOneIsNot()
+    {
+        Playing();
+        Server().Data.CoreItems.Single(c => c.CoreType == (int)GlobalConfig.CoreType.CoreRobot).Quality = (int)GlobalConfig.QualityType.Rare;
+        Reload();
+        Click("minersBT");
+        Click("BagLeaderUI.leaderWeaponBT/BagButtonUI.button");
+        // The weapon icons in CoreType order, from no weapon; the giant's core is not owned.
+        Transform[] icons = GlobalController.bagsUI.contents[0].GetComponent<BagLeaderUI>().weaponContent.GetComponentsInChildren<IconUI>().Select(i => i.transform).ToArray();
+        icons[(int)GlobalConfig.CoreType.CoreGiant].GetComponent<HDButton>().onClick.Invoke();
+        icons[(int)GlobalConfig.CoreType.CoreRobot].GetComponent<HDButton>().onClick.Invoke();
+        Assert.True(Host.RunUntil(() => GlobalData.user.Weapon == (int)GlobalConfig.CoreType.CoreRobot, 10));
+        Assert.Equal((int)GlobalConfig.CoreType.CoreRobot, Server().Data.WeaponType);
+        Assert.Equal(1.6f, icons[(int)GlobalConfig.CoreType.CoreRobot].localScale.x);
+        icons[(int)GlobalConfig.CoreType.WeaponNone].GetComponent<HDButton>().onClick.Invoke();
+        Assert.True(Host.RunUntil(() => Server().Data.WeaponType == (int)GlobalConfig.CoreType.WeaponNone && GlobalData.user.Weapon == 0, 10));
     }
 }
