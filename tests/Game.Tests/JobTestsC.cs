@@ -11,11 +11,17 @@ using static JobTestsB;
 [Collection("engine")]
 public class JobTestsC
 {
-    // Scene Main after the floor's opening (the game ignores most taps while it loads).
+    // Scene Main after the floor's opening (the game ignores most taps while it loads), the guide past.
     static void Playing()
     {
         Start.GuestToMain();
+        Server().Data.CourseProgress = GlobalData.user.Progress = 20;
         Assert.True(Host.RunUntil(() => GlobalGame.loading == GlobalGame.LoadType.Not, 30));
+        // The guide's first dialog may have opened before: tap it through.
+        while (GlobalGame.isGuide)
+        {
+            Click("DialogUI.nextBT");
+        }
     }
 
     static string Text(Component ui, string field)
@@ -68,5 +74,36 @@ public class JobTestsC
         Assert.Equal(1.6f, icons[(int)GlobalConfig.CoreType.CoreRobot].localScale.x);
         icons[(int)GlobalConfig.CoreType.WeaponNone].GetComponent<HDButton>().onClick.Invoke();
         Assert.True(Host.RunUntil(() => Server().Data.WeaponType == (int)GlobalConfig.CoreType.WeaponNone && GlobalData.user.Weapon == 0, 10));
+    }
+
+    [Fact]
+    public void SkillsDigCrazeAndFastTimeRunThenCoolDown()
+    {
+        Playing();
+        User u = Server();
+        u.Data.Miners.Single(m => m.Type == 0).Level = 10;
+        Reload();
+        SkillUI[] skills = UnityEngine.Object.FindObjectsOfType<SkillUI>();
+        Func<string, SkillUI> skill = name => skills.Single(s => Text(s, "nameText") == GlobalCSV.Translate(name));
+        Func<string, SkillData> server = name => u.Data.SkillManager.Skills.Single(s => s.SkillType == (int)Enum.Parse<SkillType>(name));
+        ValuePower gold = new ValuePower(u.Data.GoldValue, u.Data.GoldPower);
+        skill("Dig").iconImage.GetComponent<HDButton>().onClick.Invoke();
+        Assert.True(Host.RunUntil(() => server("Dig").LastUseTime > 0 && GlobalGame.skill == GlobalConfig.SkillType.All, 10));
+        Assert.True(new ValuePower(u.Data.GoldValue, u.Data.GoldPower) > gold);
+        // Cooling down: the time shows and a tap does nothing.
+        Assert.True(skill("Dig").CDText.activeSelf);
+        Assert.EndsWith("s", Text(skill("Dig"), "CDText"));
+        skill("Dig").iconImage.GetComponent<HDButton>().onClick.Invoke();
+        Assert.Equal(GlobalConfig.SkillType.All, GlobalGame.skill);
+        skill("Craze").iconImage.GetComponent<HDButton>().onClick.Invoke();
+        Assert.True(Host.RunUntil(() => GlobalData.buffsList.Any(b => b.Type == GlobalConfig.BuffType.Craze) && GlobalGame.skill == GlobalConfig.SkillType.All, 10));
+        // Fast time pays its reward over the skill's run (the floor's own diamonds beside), then tells it in a dialog.
+        long diamond = u.Data.Diamond, shown = GlobalData.user.Diamond;
+        skill("FastTime").iconImage.GetComponent<HDButton>().onClick.Invoke();
+        Assert.True(Host.RunUntil(() => GlobalGame.isSkillDialog && GlobalController.dialogUI.gameObject.activeSelf && GlobalGame.loading == GlobalGame.LoadType.Not, 30));
+        Host.Step();
+        Assert.True(u.Data.Diamond > diamond && GlobalData.user.Diamond >= shown + u.Data.Diamond - diamond);
+        Click("DialogUI.nextBT");
+        Assert.False(GlobalGame.isSkillDialog);
     }
 }
