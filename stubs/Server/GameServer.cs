@@ -22,7 +22,7 @@ public partial class GameServer
         public Session Session;             // the newest connection
         public Protocol.RandomRoom Room;    // the last room sent, for ExploreMapReq
         public int NextId = 1;              // ids of miners and chests
-        public long DailyNext, ShareNext, LastSeen;
+        public long DailyNext, ShareNext;
         public int DailyIndex;
     }
 
@@ -155,7 +155,7 @@ public partial class GameServer
         s.Client.Close();
         if (s.Player != null)
         {
-            s.Player.LastSeen = Now();
+            s.Player.User.LastSeen = Now();
         }
     }
 
@@ -172,7 +172,8 @@ public partial class GameServer
         {
             if (!players.TryGetValue(u.Id, out p))
             {
-                p = new Player { User = u, Data = u.Data ?? NewPlayerData(), LastSeen = Now() };
+                p = new Player { User = u, Data = u.Data ?? NewPlayerData() };
+                u.LastSeen = Now();
                 u.Data = p.Data;
                 foreach (MinerData m in p.Data.Miners)
                 {

@@ -277,12 +277,12 @@ public partial class GameServer
             [typeof(OfflineRewardReq)] = (s, m) =>
             {
                 Player p = s.Player;
-                int minutes = (int)Math.Min((Now() - p.LastSeen) / 60, config.OfflineRewardMaxMinute);
+                int minutes = (int)Math.Min((Now() - p.User.LastSeen) / 60, config.OfflineRewardMaxMinute);
                 if (minutes < 1)
                 {
                     return Fail(m, NotNow);
                 }
-                p.LastSeen = Now();
+                p.User.LastSeen = Now();
                 return Reward(p.Data, minutes);
             },
             [typeof(GoldExchangeReq)] = (s, m) =>

@@ -10,6 +10,7 @@ public class User
     public string Password;
     public bool Guest;
     public Protocol.PlayerData Data;
+    public long LastSeen;       // seconds; the game server's offline reward counts from it
 }
 
 public class Users

@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Threading;
 using EngineHost;
 using Protocol;
 using UnityEngine;
@@ -105,5 +106,28 @@ public class JobTestsC
         Assert.True(u.Data.Diamond > diamond && GlobalData.user.Diamond >= shown + u.Data.Diamond - diamond);
         Click("DialogUI.nextBT");
         Assert.False(GlobalGame.isSkillDialog);
+    }
+
+    [Fact]
+    public void TheOfflineRewardIsShownOnReturnAndTakenWithItsButton()
+    {
+        Playing();
+        User u = Server();
+        // Less than a minute away: no reward, no screen.
+        Assert.False(GlobalGame.isOffline);
+        Assert.Null(GlobalGame.offlineReward);
+        // The game quits; the server sees the connection close; ten minutes pass.
+        u.LastSeen = 0;
+        GlobalNet.Disconnect();
+        Assert.True(SpinWait.SpinUntil(() => u.LastSeen != 0, 5000));
+        u.LastSeen -= 600;
+        long diamond = u.Data.Diamond;
+        Start.GuestToMain(true);
+        Assert.True(Host.RunUntil(() => GlobalGame.isOffline, 30));
+        Assert.Equal(string.Format(GlobalCSV.Translate("OfflineTime"), GlobalGame.TimestampToStringMin(10)), GlobalController.offlineUI.timeText.text);
+        Assert.True(u.Data.Diamond > diamond);
+        Click("OfflineUI.readBT");
+        Assert.False(GlobalGame.isOffline);
+        Assert.Equal(u.Data.Diamond, GlobalData.user.Diamond);
     }
 }

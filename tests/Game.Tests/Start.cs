@@ -10,11 +10,19 @@ public static class Start
     static HttpServer http;
     static int httpPort;
 
-    // The title tap and the guest button: scene Main with a built floor.
-    public static void GuestToMain()
+    // The title tap and the guest button: scene Main with a built floor. Back: the game started again with the
+    // guest account it stored.
+    public static void GuestToMain(bool back = false)
     {
         Host.Reset();
-        PlayerPrefs.DeleteAll();
+        if (back)
+        {
+            Host.ReloadPlayerPrefs();
+        }
+        else
+        {
+            PlayerPrefs.DeleteAll();
+        }
         // Statics of an earlier game: Init makes its kept prefabs (sdk, loading, tips) once per process, and
         // scene Main's controller, play and floor stay loaded; the reset dropped their objects.
         GlobalGame.isLoad = false;
