@@ -130,4 +130,35 @@ public class JobTestsC
         Assert.False(GlobalGame.isOffline);
         Assert.Equal(u.Data.Diamond, GlobalData.user.Diamond);
     }
+
+    [Fact]
+    public void TheGuideTalksByProgressAndPointsItsArrows()
+    {
+        Start.GuestToMain();
+        DialogUI dialog = GlobalController.dialogUI;
+        Assert.True(Host.RunUntil(() => dialog.gameObject.activeSelf && GlobalGame.isGuide, 30));
+        for (int i = 1; i <= 3; i++)
+        {
+            Assert.Equal(GlobalCSV.Translate("DialogAwake" + i), Text(dialog, "dialogText"));
+            Click("DialogUI.nextBT");
+        }
+        Assert.Equal(1, GlobalData.user.Progress);
+        Assert.False(dialog.gameObject.activeSelf);
+        // The steps between are waits (a diamond found...): at the upgrade step an arrow points at the button;
+        // the leader's upgrade moves the guide on to its dialog, then to the skill's arrow.
+        MainUI main = GlobalController.mainUI;
+        GameObject upgrade = main.guideArrowUpgrade, skill = main.guideArrowSkill;
+        GlobalData.user.Progress = 3;
+        Host.Step();
+        Assert.True(upgrade.activeSelf);
+        Click("minersBT");
+        Click("BagLeaderUI.minerUI/MinerUI.upgradeBT");
+        Assert.True(Host.RunUntil(() => dialog.gameObject.activeSelf, 5));
+        Assert.Equal(GlobalCSV.Translate("DialogUpgrade1"), Text(dialog, "dialogText"));
+        Click("DialogUI.nextBT");
+        Click("DialogUI.nextBT");
+        Assert.Equal(5, GlobalData.user.Progress);
+        Host.Step();
+        Assert.True(upgrade == null && skill.activeSelf);
+    }
 }
