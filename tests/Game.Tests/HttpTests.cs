@@ -6,15 +6,13 @@ using EngineHost;
 using UnityEngine;
 using Xunit;
 
-// The sign-in panel's HTTP (HDSDKHttp) over the engine's WWW and JSONObject, against a local listener.
+// The game's HTTP (GlobalHttp) over the engine's WWW and JSONObject, against a local listener; GlobalPrefs over PlayerPrefs.
 [Collection("engine")]
 public class HttpTests
 {
     public HttpTests()
     {
         Host.Reset();
-        new GameObject("sdk").AddComponent<HDSDKHttp>();
-        Host.Step();
     }
 
     internal static int FreePort()
@@ -42,12 +40,11 @@ public class HttpTests
             c.Response.OutputStream.Write(body, 0, body.Length);
             c.Response.Close();
         });
-        HDSDKHttp.Init("http://127.0.0.1:" + port + "/");
-        HDSDKHttp.HttpCode code = 0;
+        GlobalHttp.HttpCode code = 0;
         JSONObject json = null;
-        HDSDKHttp.GetPhoneExist("13800000000", "game", (c, j) => { code = c; json = j; });
+        GlobalHttp.Get("http://127.0.0.1:" + port + "/api/account/mobile/exist?mobile=13800000000&module=game", (c, j) => { code = c; json = j; });
         Assert.True(Host.RunUntil(() => json != null, 10f));
-        Assert.Equal(HDSDKHttp.HttpCode.OK, code);
+        Assert.Equal(GlobalHttp.HttpCode.OK, code);
         Assert.Equal("/api/account/mobile/exist?mobile=13800000000&module=game", asked);
         Assert.True(json.GetField("data").GetField("isExist").b);
         Assert.Equal(4000000001u, (uint)json.GetField("data").GetField("user_id").n);
@@ -60,17 +57,28 @@ public class HttpTests
         silent.Start();
         try
         {
-            HDSDKHttp.Init("http://127.0.0.1:" + ((IPEndPoint)silent.LocalEndpoint).Port + "/");
-            HDSDKHttp.HttpCode code = 0;
+            GlobalHttp.HttpCode code = 0;
             bool called = false;
-            HDSDKHttp.GetPhoneExist("13800000000", "game", (c, j) => { code = c; called = true; });
+            GlobalHttp.Get("http://127.0.0.1:" + ((IPEndPoint)silent.LocalEndpoint).Port + "/", (c, j) => { code = c; called = true; });
             Assert.False(Host.RunUntil(() => called, 9f));
             Assert.True(Host.RunUntil(() => called, 2f));
-            Assert.Equal(HDSDKHttp.HttpCode.TimeOut, code);
+            Assert.Equal(GlobalHttp.HttpCode.TimeOut, code);
         }
         finally
         {
             silent.Stop();
         }
+    }
+
+    [Fact]
+    public void PrefsSurviveANewLoad()
+    {
+        GlobalPrefs.Account(4000000001u);
+        GlobalPrefs.Token("token");
+        GlobalPrefs.Guest(true);
+        Host.ReloadPlayerPrefs();
+        Assert.Equal(4000000001u, GlobalPrefs.Account());
+        Assert.Equal("token", GlobalPrefs.Token());
+        Assert.True(GlobalPrefs.IsGuest());
     }
 }
