@@ -1843,7 +1843,7 @@ public partial class GlobalGame : MonoBehaviour
                 }
             }
 
-            MinerDataNew _miner = GlobalData.miners[0];
+            MinerDataNew _miner = GlobalData.minersNone[0];
             GlobalController.bagsUI.InsertMiner(_miner);
             GlobalController.mainUI.ShowRedDot();
             GlobalController.eventsUI.RefreshMiners();
