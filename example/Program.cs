@@ -128,13 +128,13 @@ public static class Example
         return g;
     }
 
-    // A list of n scene buttons, each named name + index and carrying a T.
+    // A list of n scene buttons (or texts), each named name + index and carrying a T.
     static List<T> Items<T>(GameObject parent, string name, int n) where T : Component
     {
         List<T> list = new List<T>();
         for (int i = 0; i < n; i++)
         {
-            GameObject g = Child(parent, name + i, typeof(Button));
+            GameObject g = Child(parent, name + i, typeof(T) == typeof(Text) ? typeof(T) : typeof(Button));
             list.Add(g.GetComponent<T>() ?? g.AddComponent<T>());
         }
         return list;
