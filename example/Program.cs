@@ -24,6 +24,7 @@ public static class Example
         {
             GameObject sdk = new GameObject("sdk");
             HDSDK hdsdk = sdk.AddComponent<HDSDK>();
+            sdk.AddComponent<HDSDKHttp>();
             // One panel per HDSDK.UIType, in its order.
             hdsdk.uiList = new List<HDSDKBase>
             {
