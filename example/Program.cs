@@ -34,6 +34,7 @@ public static class Example
         });
         Host.RegisterPrefab("loading", () => new GameObject("loading", typeof(GlobalLoading)));
         Host.RegisterPrefab("tips", () => new GameObject("tips", typeof(GlobalTips)));
+        Host.RegisterPrefab("itemUI", () => new GameObject("itemUI", typeof(RectTransform), typeof(ItemUI)));
 
         Host.RegisterScene("Init", () =>
         {
@@ -62,6 +63,9 @@ public static class Example
                 Child(bags.gameObject, "item", typeof(BagItemUI)), Child(bags.gameObject, "setting", typeof(BagSettingUI)),
             };
             bags.contents[1].GetComponent<BagMinerUI>().minerListBT = Items<BagButtonUI>(bags.contents[1], "teamBT", 3);
+            // The item page's table and its row prefab.
+            GameObject items = bags.contents[2].GetComponent<BagItemUI>().tableView = Child(bags.contents[2], "itemTable", typeof(HDTableView), typeof(ItemsTableView));
+            items.GetComponent<ItemsTableView>().itemUI = Resources.Load<GameObject>("itemUI");
             controller.bagsUI_ = bags;
             // The setting entries: the switches on the settings panel, the rest on the bags' setting page.
             SettingsUI settings = Child(main, "SettingsUI").AddComponent<SettingsUI>();

@@ -10,19 +10,19 @@ using Xunit;
 [Collection("engine")]
 public class JobTestsB
 {
-    static User Server()
+    internal static User Server()
     {
         return Stand.Users.ById(GlobalPrefs.Account());
     }
 
-    static void Click(string name)
+    internal static void Click(string name)
     {
         Assert.StartsWith("clicked", Host.Device("click " + name));
         Host.Step();
     }
 
     // The server's record changed: the game reads the player's data again.
-    static void Reload()
+    internal static void Reload()
     {
         bool done = false;
         GlobalController.main.StartCoroutine(Then(GlobalNet.RequestUserData(), () => done = true));
@@ -36,7 +36,7 @@ public class JobTestsB
     }
 
     // Three rare chests on the server, shown by the chest event.
-    static User Chests()
+    internal static User Chests()
     {
         Start.GuestToMain();
         User u = Server();
@@ -51,7 +51,7 @@ public class JobTestsB
     }
 
     // The guide done and the bags open on a page.
-    static void Bags(int page)
+    internal static void Bags(int page)
     {
         GlobalData.user.Progress = 20;
         GlobalController.bagsUI.SetActiveBTs();

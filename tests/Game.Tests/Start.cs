@@ -13,6 +13,16 @@ public static class Start
     // The title tap and the guest button: scene Main with a built floor.
     public static void GuestToMain()
     {
+        Boot();
+        Host.LoadScene("Init");
+        Assert.True(Host.RunUntil(() => Host.Device("click Init").StartsWith("clicked") && Shows("guestBT"), 60));
+        Host.Device("click guestBT");
+        Assert.True(Host.RunUntil(() => GlobalController.isLoad && RoomManager.roomData != null && GlobalGame.isPlaying, 120));
+    }
+
+    // A first start with no stored account: the servers up, the example's scenes registered, scene Init not yet loaded.
+    public static void Boot()
+    {
         Host.Reset();
         PlayerPrefs.DeleteAll();
         // Statics of an earlier game: Init makes its kept prefabs (sdk, loading, tips) once per process, and
@@ -32,10 +42,6 @@ public static class Start
             http.Start();
         }
         Example.Setup("http://127.0.0.1:" + httpPort + "/");
-        Host.LoadScene("Init");
-        Assert.True(Host.RunUntil(() => Host.Device("click Init").StartsWith("clicked") && Shows("guestBT"), 60));
-        Host.Device("click guestBT");
-        Assert.True(Host.RunUntil(() => GlobalController.isLoad && RoomManager.roomData != null && GlobalGame.isPlaying, 120));
     }
 
     public static bool Shows(string name)
