@@ -44,6 +44,25 @@ public class SlipTests
     }
 
     [Fact]
+    public void AFreeBatchHiresWithNoDiamonds()
+    {
+        Start.GuestToMain();
+        User u = JobTestsB.Server();
+        u.Data.Diamond = 0;
+        u.Data.CoreItems.First(c => c.CoreType == (int)GlobalConfig.CoreType.CoreContract).Quality = (int)Q.Rare;
+        for (int i = 0; i < 3; i++)
+        {
+            Stand.Miner(u, 900 + i, Q.Rare, false);
+        }
+        JobTestsB.Reload();
+        GlobalController.eventsUI.RefreshMiners(true);
+        JobTestsB.Click("eventMiner");
+        JobTestsB.Click("MinerInfoUI.batchBT");
+        JobTestsB.Click("BatchUI.buyBT");
+        Assert.True(Host.RunUntil(() => u.Data.Miners.Count(m => m.Id >= 900 && m.Status) == 3, 10));
+    }
+
+    [Fact]
     public void AnItemFromTheChestScreenCountsOnceInTheBag()
     {
         Start.GuestToMain();
