@@ -136,4 +136,27 @@ public class JobTestsA
         Assert.StartsWith("typed", Host.Device("type MinerInfoUI.minerNameInput Digger"));
         Assert.True(Host.RunUntil(() => u.Data.Miners.First(m => m.Id == shown.Id).Name.EndsWith("Digger") && shown.Name == "@Digger", 10));
     }
+
+    [Fact]
+    public void TheFloorWidgetOpensTheDifficultyPanelAndAutoBattleToggles()
+    {
+        Start.GuestToMain();
+        Assert.Equal(string.Format(GlobalCSV.Translate("Layer"), GlobalData.user.Layer), Text(GlobalController.mainUI.floorUI.GetComponent<FloorUI>().floorText));
+        Host.Device("click difficultyUI_");
+        Host.Step();
+        Assert.False(GlobalController.difficultyUI.gameObject.activeSelf);
+        Click("MainUI.floorUI");
+        Assert.True(GlobalController.difficultyUI.gameObject.activeSelf);
+        Assert.Contains("DifficultyUI.floorUI(Clone)", Host.Device("list"));
+        Click("difficultyUI_");
+        Assert.False(GlobalController.difficultyUI.gameObject.activeSelf);
+
+        // Auto battle is offered once the gift is bought.
+        GlobalData.user.Gift = true;
+        GlobalController.mainUI.UpdateAutoBattle();
+        bool auto = GlobalGame.autoBattle;
+        Click("MainUI.autoBattleBT");
+        Assert.NotEqual(auto, GlobalGame.autoBattle);
+        Assert.Equal(GlobalGame.autoBattle, GlobalController.mainUI.autoBattleIcon.activeSelf);
+    }
 }
