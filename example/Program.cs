@@ -24,6 +24,7 @@ public static class Example
         {
             GameObject sdk = new GameObject("sdk");
             HDSDK hdsdk = sdk.AddComponent<HDSDK>();
+            sdk.AddComponent<HDSDKHttp>();
             // One panel per HDSDK.UIType, in its order.
             hdsdk.uiList = new List<HDSDKBase>
             {
@@ -67,10 +68,9 @@ public static class Example
             BagLeaderUI leader = bags.contents[0].GetComponent<BagLeaderUI>();
             leader.weaponContent = Child(leader.gameObject, "weapons", typeof(ContentWeaponUI));
             leader.weaponContent.SetActive(false);
-            // The item page's table and its cell prefab.
-            BagItemUI items = bags.contents[2].GetComponent<BagItemUI>();
-            items.tableView = Child(items.gameObject, "items", typeof(HDTableView), typeof(ItemsTableView));
-            items.tableView.GetComponent<ItemsTableView>().itemUI = Resources.Load<GameObject>("itemUI");
+            // The item page's table and its row prefab.
+            GameObject items = bags.contents[2].GetComponent<BagItemUI>().tableView = Child(bags.contents[2], "itemTable", typeof(HDTableView), typeof(ItemsTableView));
+            items.GetComponent<ItemsTableView>().itemUI = Resources.Load<GameObject>("itemUI");
             controller.bagsUI_ = bags;
             // The setting entries: the switches on the settings panel, the rest on the bags' setting page.
             SettingsUI settings = Child(main, "SettingsUI").AddComponent<SettingsUI>();
@@ -137,13 +137,13 @@ public static class Example
         return g;
     }
 
-    // A list of n scene buttons, each named name + index and carrying a T.
+    // A list of n scene buttons (or texts), each named name + index and carrying a T.
     static List<T> Items<T>(GameObject parent, string name, int n) where T : Component
     {
         List<T> list = new List<T>();
         for (int i = 0; i < n; i++)
         {
-            GameObject g = Child(parent, name + i, typeof(Button));
+            GameObject g = Child(parent, name + i, typeof(T) == typeof(Text) ? typeof(T) : typeof(Button));
             list.Add(g.GetComponent<T>() ?? g.AddComponent<T>());
         }
         return list;

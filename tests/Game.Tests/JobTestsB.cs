@@ -36,7 +36,7 @@ public class JobTestsB
     }
 
     // Three rare chests on the server, shown by the chest event.
-    static User Chests()
+    internal static User Chests()
     {
         Start.GuestToMain();
         User u = Server();
@@ -51,7 +51,7 @@ public class JobTestsB
     }
 
     // The guide done and the bags open on a page.
-    static void Bags(int page)
+    internal static void Bags(int page)
     {
         GlobalData.user.Progress = 20;
         GlobalController.bagsUI.SetActiveBTs();

@@ -14,6 +14,17 @@ public static class Start
     // guest account it stored.
     public static void GuestToMain(bool back = false)
     {
+        Boot(back);
+        Host.LoadScene("Init");
+        Assert.True(Host.RunUntil(() => Host.Device("click Init").StartsWith("clicked") && Shows("guestBT"), 60));
+        Host.Device("click guestBT");
+        Assert.True(Host.RunUntil(() => GlobalController.isLoad && RoomManager.roomData != null && GlobalGame.isPlaying, 120));
+    }
+
+    // A first start with no stored account (back: with the stored one): the servers up, the example's scenes
+    // registered, scene Init not yet loaded.
+    public static void Boot(bool back = false)
+    {
         Host.Reset();
         if (back)
         {
@@ -42,10 +53,6 @@ public static class Start
             http.Start();
         }
         Example.Setup("http://127.0.0.1:" + httpPort + "/");
-        Host.LoadScene("Init");
-        Assert.True(Host.RunUntil(() => Host.Device("click Init").StartsWith("clicked") && Shows("guestBT"), 60));
-        Host.Device("click guestBT");
-        Assert.True(Host.RunUntil(() => GlobalController.isLoad && RoomManager.roomData != null && GlobalGame.isPlaying, 120));
     }
 
     public static bool Shows(string name)
