@@ -3,6 +3,7 @@ using System.Linq;
 using EngineHost;
 using UnityEngine.UI;
 using Xunit;
+using static JobTestsB;
 
 // Floor and miner jobs from the start, through the screens' own buttons (JOBS.md 8-23).
 [Collection("engine")]
@@ -53,31 +54,6 @@ public class JobTestsA
         Assert.True(Play(() => GlobalData.minersNone.Count > 0, 200));
         Protocol.MinerData record = Stand.Users.ById(GlobalPrefs.Account()).Data.Miners.First(m => m.Id == GlobalData.minersNone[0].Id);
         Assert.False(record.Status);
-    }
-
-    static User Server()
-    {
-        return Stand.Users.ById(GlobalPrefs.Account());
-    }
-
-    static void Click(string name)
-    {
-        Assert.StartsWith("clicked", Host.Device("click " + name));
-        Host.Step();
-    }
-
-    // The server's record changed: the game reads the player's data again.
-    static void Reload()
-    {
-        bool done = false;
-        GlobalController.main.StartCoroutine(Then(GlobalNet.RequestUserData(), () => done = true));
-        Assert.True(Host.RunUntil(() => done, 10));
-    }
-
-    static System.Collections.IEnumerator Then(System.Collections.IEnumerator routine, Action then)
-    {
-        yield return routine;
-        then();
     }
 
     // Three found rare miners on the server, shown by the miner event.
