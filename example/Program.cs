@@ -100,6 +100,9 @@ public static class Example
             cave.bts = Items<EventBT>(cave.gameObject, "caveBT", 3);
             cave.contents = Items<Image>(cave.gameObject, "content", Enum.GetValues(typeof(GlobalConfig.EventType)).Length - 1).ConvertAll(i => i.gameObject);
             controller.caveEnterUI_ = cave;
+            // The revive panel waits hidden for a lost boss battle.
+            controller.rebornUI_ = Child(main, "RebornUI").AddComponent<RebornUI>();
+            controller.rebornUI_.gameObject.SetActive(false);
             MainUI mainUI = Child(main, "MainUI").AddComponent<MainUI>();
             mainUI.battleBTs = Items<Image>(mainUI.gameObject, "piece", GameConfig.pieceDiamondCount).ConvertAll(i => i.gameObject);
             controller.mainObj = mainUI.gameObject;

@@ -143,7 +143,13 @@ namespace UnityEngine
                     return c;
                 }
             }
-            return art && !destroyed && !t.IsAbstract && !t.IsInterface && typeof(Component).IsAssignableFrom(t) ? AddComponent(t) : null;
+            Component made = art && !destroyed && !t.IsAbstract && !t.IsInterface && typeof(Component).IsAssignableFrom(t) ? AddComponent(t) : null;
+            // Art's sprite renderer shows its sprite: a blank one.
+            if (made is SpriteRenderer r)
+            {
+                r.sprite = new Sprite { name = name };
+            }
+            return made;
         }
 
         public Component GetComponent(string type)

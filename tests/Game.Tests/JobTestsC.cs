@@ -13,7 +13,7 @@ using static JobTestsB;
 public class JobTestsC
 {
     // Scene Main after the floor's opening (the game ignores most taps while it loads), the guide past.
-    static void Playing()
+    internal static void Playing()
     {
         Start.GuestToMain();
         Server().Data.CourseProgress = GlobalData.user.Progress = 20;

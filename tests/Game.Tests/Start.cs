@@ -39,6 +39,7 @@ public static class Start
         GlobalGame.isLoad = false;
         GlobalController.isLoad = false;
         GlobalGame.isPlaying = false;
+        GlobalGame.isBoss = GlobalGame.BossStatusType.Not;
         // What the game's own restart (GlobalGame.RestartGame) clears: a guide or a cave left open stops the next game's taps.
         GlobalGame.bossBattle = GlobalGame.isCave = GlobalGame.isPick = GlobalGame.isVideo = GlobalGame.isGuide = GlobalGame.isOffline = GlobalGame.isSettle = false;
         RoomManager.roomData = null;

@@ -1,0 +1,69 @@
+using EngineHost;
+using Xunit;
+using static JobTestsB;
+
+// The boss, the magic cave and the account switch from the start, through the screens' own buttons (JOBS.md 12, 13, 7).
+[Collection("engine")]
+public class JobTestsE
+{
+    // All pieces collected: the battle button takes the player into the boss room, where the leader fights at a level.
+    static User Boss(long diamond, int level)
+    {
+        JobTestsC.Playing();
+        User u = Server();
+        u.Data.PieceNum = GameConfig.pieceDiamondCount;
+        u.Data.Diamond = diamond;
+        Reload();
+        GlobalController.mainUI.UpdatePiecesActive();
+        Click("MainUI.battleBT");
+        Assert.True(Host.RunUntil(() => RoomManager.randomRoom.Type == 2 && GlobalGame.bossBattle && GlobalGame.loading == GlobalGame.LoadType.Not, 30));
+        GlobalController.main.player.data.Level = level;
+        return u;
+    }
+
+    [Fact]
+    public void TheBossIsBeatenForDiamondsAndACore()
+    {
+        User u = Boss(0, 100);
+        int layer = u.Data.Layer, cores = u.Data.CoreCount;
+        long diamond = u.Data.Diamond;
+        Assert.True(Host.RunUntil(() => u.Data.Layer == layer + 1 && GlobalGame.loading == GlobalGame.LoadType.Not, 30));
+        Assert.True(u.Data.Diamond > diamond && u.Data.CoreCount == cores + 1);
+        Assert.Equal(u.Data.CoreCount, GlobalData.user.CoreCount);
+        Assert.Equal(u.Data.Diamond, GlobalData.user.Diamond);
+        Assert.Equal(GlobalConfig.PointType.Stair, RoomManager.bossPoint.type);
+        Assert.False(GlobalController.rebornUI.gameObject.activeSelf);
+    }
+
+    // The battle's time runs out: the revive panel shows (its buttons join on its first frame).
+    static void Lost()
+    {
+        Assert.True(Host.RunUntil(() => GlobalController.rebornUI.gameObject.activeSelf, 30));
+        Host.Step();
+    }
+
+    [Fact]
+    public void ALostBossBattleIsRevivedForDiamonds()
+    {
+        User u = Boss(1000, 1);
+        Lost();
+        Click("RebornUI.rebornBT");
+        Assert.True(Host.RunUntil(() => !GlobalController.rebornUI.gameObject.activeSelf && GlobalGame.bossBattle, 10));
+        Assert.Equal(1000 - 10 * u.Data.Layer, u.Data.Diamond);
+        Assert.Equal(u.Data.Diamond, GlobalData.user.Diamond);
+        Assert.Equal(GameConfig.battleDurationBase, GlobalGame.bossDurationCurrent, 1);
+    }
+
+    [Fact]
+    public void WithoutDiamondsALostBossBattleIsGivenUp()
+    {
+        User u = Boss(0, 1);
+        int layer = u.Data.Layer;
+        Lost();
+        Assert.Contains("RebornUI.rebornBT (not interactable)", Host.Device("list"));
+        Click("RebornUI.giveupBT");
+        Assert.True(Host.RunUntil(() => RoomManager.randomRoom.Type == 0 && GlobalGame.loading == GlobalGame.LoadType.Not, 30));
+        Assert.False(GlobalController.rebornUI.gameObject.activeSelf);
+        Assert.Equal(layer, u.Data.Layer);
+    }
+}
