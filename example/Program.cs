@@ -97,10 +97,14 @@ public static class Example
             events.dailyEvent = e[4];
             events.giftEvent = e[5];
             CaveEnterUI cave = Child(main, "CaveEnterUI").AddComponent<CaveEnterUI>();
-            cave.bts = Items<EventBT>(cave.gameObject, "caveBT", 3);
-            cave.contents = Items<Image>(cave.gameObject, "content", Enum.GetValues(typeof(GlobalConfig.EventType)).Length - 1).ConvertAll(i => i.gameObject);
+            // The choices and the event's art are hidden (all) while the server picks the event.
+            cave.all = Child(cave.gameObject, "all");
+            cave.btGroup = Child(cave.all, "btGroup", typeof(GridLayoutGroup)).GetComponent<GridLayoutGroup>();
+            cave.bts = Items<EventBT>(cave.btGroup.gameObject, "caveBT", 3);
+            cave.contents = Items<Image>(cave.all, "content", Enum.GetValues(typeof(GlobalConfig.EventType)).Length - 1).ConvertAll(i => i.gameObject);
             controller.caveEnterUI_ = cave;
-            // The revive panel waits hidden for a lost boss battle.
+            // The cave's and the revive panel wait hidden for their events.
+            cave.gameObject.SetActive(false);
             controller.rebornUI_ = Child(main, "RebornUI").AddComponent<RebornUI>();
             controller.rebornUI_.gameObject.SetActive(false);
             MainUI mainUI = Child(main, "MainUI").AddComponent<MainUI>();

@@ -66,4 +66,50 @@ public class JobTestsE
         Assert.False(GlobalController.rebornUI.gameObject.activeSelf);
         Assert.Equal(layer, u.Data.Layer);
     }
+
+    [Fact]
+    public void TheMagicCavePaysTheChosenReward()
+    {
+        JobTestsC.Playing();
+        User u = Server();
+        u.Data.MagicCaveNum = 150;
+        Reload();
+        GlobalController.eventsUI.RefreshCave(true);
+        CaveEnterUI cave = GlobalController.caveEnterUI;
+        // The server picks the cave's event: each is chosen through and closed until the diamond world comes.
+        while (true)
+        {
+            int left = u.Data.MagicCaveNum;
+            Click("eventCave");
+            Assert.True(Host.RunUntil(() => Start.Shows("caveBT0"), 10));
+            Assert.Equal(left - 1, u.Data.MagicCaveNum);
+            Assert.Equal(u.Data.MagicCaveNum, GlobalData.user.Event);
+            bool diamonds = u.Data.MagicCaveEventType == (int)GlobalConfig.EventType.DiamondWorld;
+            long diamond = u.Data.Diamond;
+            Click("caveBT0/EventBT.button");
+            Assert.True(Host.RunUntil(() => cave.okBT.interactable, 10));
+            Assert.Equal(0, u.Data.MagicCaveEventType);
+            Click("CaveEnterUI.okBT");
+            Assert.False(GlobalGame.isCave || cave.gameObject.activeSelf);
+            if (diamonds)
+            {
+                Assert.True(u.Data.Diamond > diamond);
+                Assert.Equal(u.Data.Diamond, GlobalData.user.Diamond);
+                return;
+            }
+        }
+    }
+
+    [Fact]
+    public void ACaveTheServerNoLongerHoldsIsRefused()
+    {
+        JobTestsC.Playing();
+        GlobalData.user.Event = 1;
+        GlobalController.eventsUI.RefreshCave(true);
+        Click("eventCave");
+        Assert.True(Host.RunUntil(() => !GlobalGame.isCave, 10));
+        Assert.Equal(0, GlobalData.user.Event);
+        Assert.False(GlobalController.caveEnterUI.gameObject.activeSelf);
+        Assert.True(Start.Shows(GlobalCSV.Translate("CaveTipLite")));
+    }
 }
