@@ -1,3 +1,4 @@
+using System;
 using EngineHost;
 using Xunit;
 using static JobTestsB;
@@ -111,5 +112,25 @@ public class JobTestsE
         Assert.Equal(0, GlobalData.user.Event);
         Assert.False(GlobalController.caveEnterUI.gameObject.activeSelf);
         Assert.True(Start.Shows(GlobalCSV.Translate("CaveTipLite")));
+    }
+
+    [Fact]
+    public void TheHeartbeatSetsTheClockAndTheAccountButtonRestartsTheGame()
+    {
+        Start.GuestToMain();
+        uint account = GlobalPrefs.Account();
+        Func<long> local = () => GlobalMath.ConvertDateTimeLong(DateTime.Now);
+        GlobalGame.CheckTimeOffset(local() + 3600);
+        Assert.True(Host.RunUntil(() => Math.Abs(GlobalGame.TimeNow() - local()) < 5, GameConfig.heartbeatDuration + 5));
+        Bags(3);
+        Click("settingAccount");
+        Click("AccountUI.accountBT");
+        Assert.False(GlobalGame.isPlaying);
+        // Scene Init again: the title waits for a tap, then the sign-in panel; the guest plays on with the stored account.
+        Assert.True(Host.RunUntil(() => Host.Device("click Init").StartsWith("clicked") && Start.Shows("guestBT"), 60));
+        Assert.False(GlobalController.isLoad);
+        Click("guestBT");
+        Assert.True(Host.RunUntil(() => GlobalController.isLoad && GlobalGame.isPlaying, 60));
+        Assert.Equal(account, GlobalPrefs.Account());
     }
 }
