@@ -36,6 +36,9 @@ public static class Example
         Host.RegisterPrefab("loading", () => new GameObject("loading", typeof(GlobalLoading)));
         Host.RegisterPrefab("tips", () => new GameObject("tips", typeof(GlobalTips)));
         Host.RegisterPrefab("itemUI", () => new GameObject("itemUI", typeof(RectTransform), typeof(ItemUI)));
+        Host.RegisterPrefab("minerUI", () => new GameObject("minerUI", typeof(RectTransform), typeof(MinerUI)));
+        Host.RegisterPrefab("minerGroupUI", () => new GameObject("minerGroupUI", typeof(RectTransform), typeof(MinerGroupUI)));
+        Host.RegisterPrefab("minerStarCell", () => new GameObject("minerStarCell", typeof(RectTransform), typeof(Button), typeof(MinerStarTableViewCell)));
 
         Host.RegisterScene("Init", () =>
         {
@@ -67,6 +70,13 @@ public static class Example
             // The item page's table and its row prefab.
             GameObject items = bags.contents[2].GetComponent<BagItemUI>().tableView = Child(bags.contents[2], "itemTable", typeof(HDTableView), typeof(ItemsTableView));
             items.GetComponent<ItemsTableView>().itemUI = Resources.Load<GameObject>("itemUI");
+            // The miner page's table with its two row prefabs, and the star panel's consume list.
+            MinersTableView miners = (bags.contents[1].GetComponent<BagMinerUI>().tableView = Child(bags.contents[1], "minerTable", typeof(HDTableView), typeof(MinersTableView))).GetComponent<MinersTableView>();
+            miners.minerUI = Resources.Load<GameObject>("minerUI");
+            miners.minerGroupUI = Resources.Load<GameObject>("minerGroupUI");
+            controller.minerStarUI_ = Child(main, "MinerStarUI").AddComponent<MinerStarUI>();
+            controller.minerStarUI_.tableView = Child(controller.minerStarUI_.gameObject, "minerStarTable", typeof(HDTableView), typeof(MinerStarTableView)).GetComponent<MinerStarTableView>();
+            controller.minerStarUI_.tableView.minerStarCell = Resources.Load<GameObject>("minerStarCell");
             controller.bagsUI_ = bags;
             // The setting entries: the switches on the settings panel, the rest on the bags' setting page.
             SettingsUI settings = Child(main, "SettingsUI").AddComponent<SettingsUI>();

@@ -1,0 +1,69 @@
+using System.Linq;
+using EngineHost;
+using Protocol;
+using Xunit;
+
+// Miner and team jobs from the bags' leader and miner pages (JOBS.md 15, 19-23), through the screens' own buttons.
+[Collection("engine")]
+public class JobTestsD
+{
+    // Hired gold miners 900.. of a quality and star on the server, plenty of diamonds and gold, the bags open on a page.
+    static User Miners(int n, GlobalConfig.QualityType q, int page, int star = 0)
+    {
+        Start.GuestToMain();
+        User u = JobTestsB.Server();
+        u.Data.Diamond = 100000;
+        u.Data.GoldValue = 1000000;
+        for (int i = 0; i < n; i++)
+        {
+            Stand.Miner(u, 900 + i, q, true, star);
+        }
+        JobTestsB.Reload();
+        JobTestsB.Bags(page);
+        return u;
+    }
+
+    static MinerData Record(User u, int id)
+    {
+        return u.Data.Miners.First(m => m.Id == id);
+    }
+
+    // How many rows of a kind (minerUI, minerGroupUI) the miner page shows.
+    static int Rows(string row)
+    {
+        return Host.Device("list").Split('\n').Count(l => l.StartsWith("button") && l.Contains("minerTable/") && l.TrimEnd().EndsWith(row + "(Clone)/" + (row == "minerUI" ? "MinerUI.maskBT" : "MinerGroupUI.mask")));
+    }
+
+    [Fact]
+    public void AMinerAndTheLeaderLevelUp()
+    {
+        User u = Miners(1, GlobalConfig.QualityType.Common, 1);
+        JobTestsB.Click("minerUI(Clone)/MinerUI.upgradeBT");
+        Assert.True(Host.RunUntil(() => Record(u, 900).Level == 2, 10));
+        JobTestsB.Click("pageBT0");
+        int level = GlobalData.me.Level;
+        long diamond = u.Data.Diamond;
+        JobTestsB.Click("BagLeaderUI.minerUI/MinerUI.upgradeBT");
+        Assert.True(Host.RunUntil(() => Record(u, GlobalData.me.Id).Level == level + 1, 10));
+        Assert.True(u.Data.Diamond < diamond);
+    }
+
+    [Fact]
+    public void TheMinerListTurnsTreeOrFlatAndGroupsOpen()
+    {
+        Miners(2, GlobalConfig.QualityType.Common, 1);
+        Assert.False(GlobalPrefs.Tree());
+        Assert.True(Rows("minerUI") > 0);
+        Assert.Equal(0, Rows("minerGroupUI"));
+        JobTestsB.Click("BagMinerUI.minerChangeBT/BagButtonUI.button");
+        Assert.True(GlobalPrefs.Tree());
+        Assert.Equal(0, Rows("minerUI"));
+        Assert.True(Rows("minerGroupUI") > 0);
+        // The gold group, first as it has miners, opens on its rows and closes again.
+        JobTestsB.Click("minerGroupUI(Clone)/MinerGroupUI.mask");
+        HDTableView table = GlobalController.bagsUI.contents[1].GetComponent<BagMinerUI>().tableView.GetComponent<HDTableView>();
+        Assert.True(Host.RunUntil(() => Rows("minerUI") > 0 && !table.IsChange(), 5));
+        JobTestsB.Click("minerGroupUI(Clone)/MinerGroupUI.mask");
+        Assert.True(Host.RunUntil(() => Rows("minerUI") == 0, 5));
+    }
+}
