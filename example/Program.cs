@@ -74,6 +74,8 @@ public static class Example
             MinersTableView miners = (bags.contents[1].GetComponent<BagMinerUI>().tableView = Child(bags.contents[1], "minerTable", typeof(HDTableView), typeof(MinersTableView))).GetComponent<MinersTableView>();
             miners.minerUI = Resources.Load<GameObject>("minerUI");
             miners.minerGroupUI = Resources.Load<GameObject>("minerGroupUI");
+            // Its viewport fills the page: a few rows in sight.
+            (miners.GetComponent<HDTableView>().viewport = Child(miners.gameObject, "viewport").GetComponent<RectTransform>()).sizeDelta = new Vector2(720, 600);
             controller.minerStarUI_ = Child(main, "MinerStarUI").AddComponent<MinerStarUI>();
             controller.minerStarUI_.tableView = Child(controller.minerStarUI_.gameObject, "minerStarTable", typeof(HDTableView), typeof(MinerStarTableView)).GetComponent<MinerStarTableView>();
             controller.minerStarUI_.tableView.minerStarCell = Resources.Load<GameObject>("minerStarCell");

@@ -66,4 +66,21 @@ public class JobTestsD
         JobTestsB.Click("minerGroupUI(Clone)/MinerGroupUI.mask");
         Assert.True(Host.RunUntil(() => Rows("minerUI") == 0, 5));
     }
+
+    [Fact]
+    public void AMinerJoinsAndLeavesTheTeamAndTheTeamSwitches()
+    {
+        User u = Miners(2, GlobalConfig.QualityType.Common, 1);
+        Protocol.TeamData team = u.Data.Teams.First(t => t.Id == u.Data.ActiveTeam);
+        JobTestsB.Click("minerUI(Clone)/MinerUI.selectBT/SelectBT.button");
+        Assert.True(Host.RunUntil(() => team.MinerIds.Count == 1 && GlobalData.teamList[GlobalData.user.TeamIndex].TeamList.Count == 1, 10));
+        // The team is full: the other miner's row cannot join.
+        Host.Step();
+        Assert.Contains("MinerUI.selectBT/SelectBT.button (not interactable)", Host.Device("list"));
+        JobTestsB.Click("minerUI(Clone)/MinerUI.selectBT/SelectBT.button");
+        Assert.True(Host.RunUntil(() => team.MinerIds.Count == 0 && GlobalData.teamList[GlobalData.user.TeamIndex].TeamList.Count == 0, 10));
+        JobTestsB.Click("teamBT1/BagButtonUI.button");
+        Assert.True(Host.RunUntil(() => u.Data.ActiveTeam == 1 && GlobalData.user.TeamIndex == 1, 10));
+        Assert.Contains("teamBT1/BagButtonUI.button (not interactable)", Host.Device("list"));
+    }
 }
