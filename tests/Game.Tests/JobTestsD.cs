@@ -83,4 +83,19 @@ public class JobTestsD
         Assert.True(Host.RunUntil(() => u.Data.ActiveTeam == 1 && GlobalData.user.TeamIndex == 1, 10));
         Assert.Contains("teamBT1/BagButtonUI.button (not interactable)", Host.Device("list"));
     }
+
+    [Fact]
+    public void AMinersValueRerollsFromItsDetails()
+    {
+        User u = Miners(1, GlobalConfig.QualityType.Rare, 1);
+        JobTestsB.Click("minerUI(Clone)/MinerUI.maskBT");
+        JobTestsB.Click("MinerInfoUI.rerollBT");
+        Assert.True(Host.RunUntil(() => GlobalData.user.Diamond == 100000 - 5 && GlobalData.miners.First(m => m.Id == 900).Value > 1, 10));
+        Assert.Equal(Record(u, 900).Value, GlobalData.miners.First(m => m.Id == 900).Value);
+        Assert.Equal(100000 - 5, u.Data.Diamond);
+        // Too few diamonds: the button is off.
+        GlobalData.user.Diamond = 4;
+        Host.Step();
+        Assert.Contains("MinerInfoUI.rerollBT (not interactable)", Host.Device("list"));
+    }
 }
