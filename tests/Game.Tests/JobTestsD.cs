@@ -98,4 +98,22 @@ public class JobTestsD
         Host.Step();
         Assert.Contains("MinerInfoUI.rerollBT (not interactable)", Host.Device("list"));
     }
+
+    [Fact]
+    public void AMinersStarRisesWithAnotherMiner()
+    {
+        User u = Miners(2, GlobalConfig.QualityType.Common, 1);
+        JobTestsB.Click("minerUI(Clone)/MinerUI.maskBT");
+        JobTestsB.Click("MinerInfoUI.starBT");
+        // Nothing chosen to consume: no request.
+        JobTestsB.Click("MinerStarUI.starBT");
+        Assert.False(Start.Shows("TipUI.button"));
+        JobTestsB.Click("minerStarCell(Clone)");
+        JobTestsB.Click("MinerStarUI.starBT");
+        JobTestsB.Click("TipUI.button");
+        Assert.True(Host.RunUntil(() => GlobalData.miners.All(m => m.Id != 901) && GlobalData.user.Diamond == 100000 - 5, 10));
+        Assert.Equal(1, Record(u, 900).Star);
+        Assert.Equal(1, GlobalData.miners.First(m => m.Id == 900).Star);
+        Assert.DoesNotContain(u.Data.Miners, m => m.Id == 901);
+    }
 }
