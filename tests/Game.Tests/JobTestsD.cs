@@ -116,4 +116,22 @@ public class JobTestsD
         Assert.Equal(1, GlobalData.miners.First(m => m.Id == 900).Star);
         Assert.DoesNotContain(u.Data.Miners, m => m.Id == 901);
     }
+
+    [Fact]
+    public void AMinerAtFullStarsRisesInQuality()
+    {
+        User u = Miners(1, GlobalConfig.QualityType.Rare, 1, GameConfig.minerStarMax);
+        JobTestsB.Click("minerUI(Clone)/MinerUI.maskBT");
+        JobTestsB.Click("MinerInfoUI.starBT");
+        JobTestsB.Click("TipUI.button");
+        MinerDataNew shown = GlobalData.miners.First(m => m.Id == 900);
+        Assert.True(Host.RunUntil(() => shown.Quality == GlobalConfig.QualityType.Rare + 1 && shown.Star == 0, 10));
+        Assert.Equal((int)shown.Quality, Record(u, 900).Quality);
+        // A legendary miner at full stars has nowhere to go.
+        shown.Quality = GlobalConfig.QualityType.Legendary;
+        shown.Star = GameConfig.minerStarMax;
+        JobTestsB.Click("MinerInfoUI.closeBT");
+        JobTestsB.Click("minerUI(Clone)/MinerUI.maskBT");
+        Assert.Contains("MinerInfoUI.starBT (not interactable)", Host.Device("list"));
+    }
 }
