@@ -1055,7 +1055,12 @@ public class PointInfo
 			break;
 		case GlobalConfig.PointType.BOSS:
 			GlobalGame.BossOver(true);
-			break;
+			return true;
+		}
+		// 矿已挖完: 密室的发现物算作本层的下一步 (下一个密室或结算)
+		if (RoomManager.roomDataMineCount <= 0)
+		{
+			GlobalGame.UpdateRoomDataMineCount();
 		}
 		return true;
 	}

@@ -22,6 +22,16 @@ public class JobTestsA
         }, seconds);
     }
 
+    // Job 11: the floor's mines dug and its secret rooms found, the floor settles into the next one.
+    [Fact]
+    public void ADugOutFloorSettlesIntoTheNextOne()
+    {
+        Start.GuestToMain();
+        Server().Data.CourseProgress = GlobalData.user.Progress = 20;
+        Protocol.RandomRoom first = RoomManager.randomRoom;
+        Assert.True(Play(() => RoomManager.randomRoom != first && GlobalGame.loading == GlobalGame.LoadType.Not, 900));
+    }
+
     static string Text(UnityEngine.GameObject g)
     {
         return g.GetComponent<Text>().text;
