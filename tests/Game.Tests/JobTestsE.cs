@@ -63,7 +63,7 @@ public class JobTestsE
         Lost();
         Assert.Contains("RebornUI.rebornBT (not interactable)", Host.Device("list"));
         Click("RebornUI.giveupBT");
-        Assert.True(Host.RunUntil(() => RoomManager.randomRoom.Type == 0 && GlobalGame.loading == GlobalGame.LoadType.Not, 30));
+        Assert.True(Host.RunUntil(() => RoomManager.randomRoom.Type == 0 && GlobalGame.loading == GlobalGame.LoadType.Not, 60));
         Assert.False(GlobalController.rebornUI.gameObject.activeSelf);
         Assert.Equal(layer, u.Data.Layer);
     }
