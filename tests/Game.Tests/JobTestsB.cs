@@ -25,14 +25,8 @@ public class JobTestsB
     internal static void Reload()
     {
         bool done = false;
-        GlobalController.main.StartCoroutine(Then(GlobalNet.RequestUserData(), () => done = true));
+        GlobalController.main.StartCoroutine(Stand.Then(GlobalNet.RequestUserData(), () => done = true));
         Assert.True(Host.RunUntil(() => done, 10));
-    }
-
-    static System.Collections.IEnumerator Then(System.Collections.IEnumerator routine, Action then)
-    {
-        yield return routine;
-        then();
     }
 
     // Three rare chests on the server, shown by the chest event.

@@ -60,7 +60,7 @@ public static class Stand
         Assert.True(Host.RunUntil(() => done, 600));
     }
 
-    static IEnumerator Then(IEnumerator routine, Action then)
+    internal static IEnumerator Then(IEnumerator routine, Action then)
     {
         yield return routine;
         then();
