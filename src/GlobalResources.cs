@@ -182,6 +182,8 @@ public class GlobalResources: MonoBehaviour
         addRequestForKey("Prefabs/gold");
         addRequestForKey("Prefabs/goldImage");
         addRequestForKey("Prefabs/pMine");
+        addRequestForKey("Prefabs/pStar");
+        addRequestForKey("Prefabs/pPlus");
         addRequestForKey("Prefabs/pDirt");
         addRequestForKey("Prefabs/pStone");
         addRequestForKey("Prefabs/pFreeze");

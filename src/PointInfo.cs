@@ -174,7 +174,7 @@ public class PointInfo
 			buildWallObject();
 			break;
 		case GlobalConfig.PointType.Landform:
-			if (typeQuality != GlobalConfig.QualityType.Common)
+			if (typeQuality != GlobalConfig.QualityType.None)
 			{
 				GameObject g = (GameObject)Object.Instantiate((GameObject)GlobalResources.resourceForKey("Prefabs/landform_"+ ((int)GlobalGame.styleWithLayer(0)) + "_"+(int)typeQuality));
 				g.transform.SetParent(gameObject.transform);
