@@ -240,10 +240,11 @@ public static class GlobalConfig
         LeftDown = 7,
     }
 
+    // A tile the generator leaves unset (outside its rooms, a secret room's passage) is a wall.
     public enum PointType
     {
-        Ground = 0,
-        Wall,
+        Wall = 0,
+        Ground,
         Landform,
         Mine,
         Miner,

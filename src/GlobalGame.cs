@@ -1844,6 +1844,11 @@ public partial class GlobalGame : MonoBehaviour
             }
 
             MinerDataNew _miner = GlobalData.minersNone[0];
+            // The tutorial's trapped miner: its dialogs (SaveMiner) follow.
+            if (GlobalData.user.Progress == 8) {
+                talkMiner = _miner;
+                GlobalData.UserAddProgress();
+            }
             GlobalController.bagsUI.InsertMiner(_miner);
             GlobalController.mainUI.ShowRedDot();
             GlobalController.eventsUI.RefreshMiners();

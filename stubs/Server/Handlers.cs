@@ -374,6 +374,8 @@ public partial class GameServer
             resp.MinerData = point.MinerData;
             resp.MinerData.Id = p.NextId++;
             p.Data.Miners.Add(resp.MinerData);
+            // No request carries the tutorial's step: a found miner means the client has passed SaveMiner.
+            p.Data.CourseProgress = Math.Max(p.Data.CourseProgress, (int)GlobalConfig.ProgressType.SaveMiner + 1);
         }
         else
         {

@@ -22,14 +22,52 @@ public class JobTestsA
         }, seconds);
     }
 
-    // Job 11: the floor's mines dug and its secret rooms found, the floor settles into the next one.
+    // Jobs 9-12 as a new player meets them: the guide's dialogs tapped on, the leader upgraded and the skill used
+    // from their buttons now and then. The trapped miner is rescued and talks, the pieces are collected over the
+    // floors, the boss is fought from the battle button (given up when lost) until floor 2.
     [Fact]
-    public void ADugOutFloorSettlesIntoTheNextOne()
+    public void ANewPlayerRescuesTheTrappedMinerCollectsThePiecesAndBeatsTheBoss()
     {
         Start.GuestToMain();
-        Server().Data.CourseProgress = GlobalData.user.Progress = 20;
-        Protocol.RandomRoom first = RoomManager.randomRoom;
-        Assert.True(Play(() => RoomManager.randomRoom != first && GlobalGame.loading == GlobalGame.LoadType.Not, 900));
+        string floor2 = string.Format(GlobalCSV.Translate("Layer"), 2), rescued = null;
+        float next = 0;
+        Assert.True(Host.RunUntil(() =>
+        {
+            UserData u = GlobalData.user;
+            if (GlobalController.dialogUI.gameObject.activeInHierarchy)
+            {
+                if (u.Progress == 9 && rescued == null)
+                {
+                    rescued = Text(GlobalController.dialogUI.nameText);
+                    Assert.NotNull(rescued);
+                }
+                Host.Device("click DialogUI.nextBT");
+            }
+            else if (GlobalController.rebornUI.gameObject.activeSelf)
+            {
+                Host.Device("click RebornUI.giveupBT");
+            }
+            else if (u.Progress == 3 || u.Progress == 5 || (UnityEngine.Time.time > next && GlobalGame.loading == GlobalGame.LoadType.Not))
+            {
+                next = UnityEngine.Time.time + 20;
+                Host.Device("click minersBT");
+                for (int i = 0; i < 5; i++)
+                {
+                    Host.Device("click BagLeaderUI.minerUI/MinerUI.upgradeBT");
+                }
+                Host.Device("click BagsUI.closeBT");
+                Host.Device("click SkillUI.iconImage");
+            }
+            else if (u.ChestOpened >= GameConfig.pieceDiamondCount)
+            {
+                Host.Device("click MainUI.battleBT");
+            }
+            return Text(GlobalController.mainUI.floorUI.GetComponent<FloorUI>().floorText) == floor2;
+        }, 1200));
+        Assert.NotNull(rescued);
+        // Back again, the guide goes on past the rescue.
+        Start.GuestToMain(true);
+        Assert.True(GlobalData.user.Progress >= 10);
     }
 
     static string Text(UnityEngine.GameObject g)
