@@ -98,9 +98,10 @@ public partial class GameServer
                     return Fail(m, Unknown);
                 }
                 // The leader costs diamonds; the others cost gold, which the client counts.
+                // The client takes the team size from every reply, a refused one too.
                 if (miner.Type == 0 && !Pay(s.Player, GlobalGame.cardDiamondWithLevel(miner.Level, req.UpgradeLevel)))
                 {
-                    return Fail(m, NoDiamond);
+                    return new MinerUpgradeResp { Br = Code(NoDiamond), TeamMaxMinerCnt = TeamMax(s.Player) };
                 }
                 miner.Level += req.UpgradeLevel;
                 return new MinerUpgradeResp { Br = Code(Ok), MinerData = miner, TeamMaxMinerCnt = TeamMax(s.Player) };

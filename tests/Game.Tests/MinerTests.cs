@@ -22,7 +22,10 @@ public class MinerTests
         Assert.Equal(5, r.MinerData.Level);
         Assert.Equal(2, r.TeamMaxMinerCnt);
         u.Data.Diamond = 0;
-        Assert.NotEqual(0, Stand.Ask<MinerUpgradeResp>(cb => MinerUpgradeModel.Request(1, 1, cb)).Br.Code);
+        // Refused, the reply still carries the team size, which the game takes from every reply.
+        MinerUpgradeResp refused = Stand.Ask<MinerUpgradeResp>(cb => MinerUpgradeModel.Request(1, 1, cb));
+        Assert.NotEqual(0, refused.Br.Code);
+        Assert.Equal(2, refused.TeamMaxMinerCnt);
         Stand.Reload();
         Assert.Equal(5, GlobalData.me.Level);
         Assert.Equal(2, GlobalData.user.TeamCount);
