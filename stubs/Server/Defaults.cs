@@ -87,7 +87,7 @@ public partial class GameServer
             {
                 continue;
             }
-            PayConfigItem item = new PayConfigItem { PayType = (int)p.payType, ProductType = (int)p.productType, Id = p.id ?? "", Value1 = p.value1, Value2 = p.value2 };
+            PayConfigItem item = new PayConfigItem { PayType = (int)Group(p), ProductType = (int)p.productType, Id = p.id ?? "", Value1 = p.value1, Value2 = p.value2 };
             if (p.priceDic != null)
             {
                 foreach (var kv in p.priceDic)
@@ -98,6 +98,25 @@ public partial class GameServer
             c.PayConfigs.Add(item);
         }
         return c;
+    }
+
+    // The shop files products by the groups Gift, Diamond, Core and Gold: a paid product goes to its type's group.
+    static GlobalConfig.PayType Group(GameConfig.PayConfig p)
+    {
+        switch (p.productType)
+        {
+            case GlobalConfig.PayProductType.DiamondBag:
+            case GlobalConfig.PayProductType.DiamondDash:
+                return GlobalConfig.PayType.Diamond;
+            case GlobalConfig.PayProductType.CoreOne:
+            case GlobalConfig.PayProductType.CoreBag:
+            case GlobalConfig.PayProductType.CoreDash:
+                return GlobalConfig.PayType.Core;
+            case GlobalConfig.PayProductType.Gift:
+                return GlobalConfig.PayType.Gift;
+            default:
+                return p.payType;
+        }
     }
 
     // A new player: the leader with the gold weapon, three empty teams, every core and auto-sell setting unset.

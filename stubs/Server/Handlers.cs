@@ -292,7 +292,7 @@ public partial class GameServer
                 {
                     return Fail(m, NoDiamond);
                 }
-                ValuePower gold = GlobalGame.mineCoinWithLayer(s.Player.Data.Layer) * new ValuePower(diamond * 10);
+                ValuePower gold = ExchangeGold(s.Player, diamond);
                 AddGold(s.Player.Data, gold);
                 return new GoldExchangeResp { Br = Code(Ok), GoldValue = gold.value, GoldPower = gold.power };
             },
@@ -680,6 +680,25 @@ public partial class GameServer
         AddGold(d, gold);
         d.Diamond += minutes / 10;
         return new OfflineRewardResp { Br = Code(Ok), GoldValue = gold.value, GoldPower = gold.power, Diamond = minutes / 10, Minute = minutes };
+    }
+
+    // The shop's gold for diamonds (ShopUI): diamonds x the floor's mine coin x the items' gold buff x the gold
+    // product's value1/10000 x the gold core's value, in the client's own float steps.
+    ValuePower ExchangeGold(Player p, long diamond)
+    {
+        PlayerData d = p.Data;
+        int buff = 0;
+        foreach (Protocol.ItemInfo i in d.Items)
+        {
+            if (config.ItemsConfg.TryGetValue(i.ItemType, out ItemConfg c) && c.BuffType == (int)GlobalConfig.ItemBuffType.GoldOutput && c.ValueDic.TryGetValue(i.Quality, out int v))
+            {
+                buff += v * i.Num;
+            }
+        }
+        float buffAll = 100f * (100 + (int)(buff * ((100 + d.BuyBuffItem) / 100f)));
+        float core = 1f + config.CoreTypeProperties[GlobalConfig.CoreType.CoreGold.ToString()].GoldEquip / 100f * config.CountScaleOfCoreByQuality[CoreQuality(p, GlobalConfig.CoreType.CoreGold)];
+        int value1 = config.PayConfigs.First(c => c.PayType == (int)GlobalConfig.PayType.Gold).Value1;
+        return new ValuePower(diamond) * GlobalGame.mineCoinWithLayer(d.Layer) * buffAll * (value1 / 10000f * core);
     }
 
     static MinerData Miner(Player p, int id)

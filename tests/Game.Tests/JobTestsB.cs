@@ -4,6 +4,7 @@ using System.Linq;
 using EngineHost;
 using Protocol;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 // Jobs 24-38 from the start, through the screens' own buttons.
@@ -150,19 +151,46 @@ public class JobTestsB
         Assert.True(Host.RunUntil(() => u.Data.CoreCount == 0 && GlobalData.user.CoreCount == 0, 10));
     }
 
+    // The shop opened from its button: its groups Diamonds, Cores and Gold, each with its products.
+    static ShopUI[][] Shop()
+    {
+        Click("eventGift");
+        return GlobalController.shopsUI.content.GetComponentsInChildren<ShopGroupUI>().Select(g => g.parent.GetComponentsInChildren<ShopUI>()).ToArray();
+    }
+
     [Fact]
-    public void GoldIsBoughtWithDiamondsInTheShop()
+    public void TheShopListsThePaidProductsAndATapGrantsNothing()
     {
         Start.GuestToMain();
         User u = Server();
         long diamond = u.Data.Diamond;
-        ValuePower gold = GlobalData.user.CoinValue;
-        Click("eventGift");
-        Click("ShopGroupUI.shopUI(Clone)");
-        Assert.True(Host.RunUntil(() => u.Data.Diamond < diamond && Start.Shows("TipUI.button"), 10));
+        ShopUI[][] groups = Shop();
+        // Two diamond bags and the free diamonds; three core products; three gold exchanges.
+        Assert.Equal(new[] { 3, 3, 3 }, groups.Select(g => g.Length));
+        groups[1][0].GetComponent<Button>().onClick.Invoke();
+        Assert.True(Host.RunUntil(() => Start.Shows("TipUI.button"), 10));
         Click("TipUI.button");
-        Assert.True(GlobalData.user.CoinValue > gold);
-        Assert.Equal(u.Data.Diamond, GlobalData.user.Diamond);
+        Assert.Equal(diamond, u.Data.Diamond);
+        Assert.Equal(1, u.Data.CoreCount);
+    }
+
+    [Fact]
+    public void GoldIsBoughtWithDiamondsAtTheShopsRate()
+    {
+        Start.GuestToMain();
+        User u = Server();
+        // The products for 1 and for 10 diamonds: each adds the gold it shows.
+        foreach (ShopUI product in Shop()[2].Take(2))
+        {
+            long diamond = u.Data.Diamond;
+            ValuePower gold = new ValuePower(u.Data.GoldValue, u.Data.GoldPower);
+            string shown = product.countText.GetComponent<Text>().text;
+            product.GetComponent<Button>().onClick.Invoke();
+            Assert.True(Host.RunUntil(() => u.Data.Diamond < diamond && Start.Shows("TipUI.button"), 10));
+            Click("TipUI.button");
+            Assert.Equal(shown, (new ValuePower(u.Data.GoldValue, u.Data.GoldPower) - gold).ValuePowerToString());
+            Assert.Equal(u.Data.Diamond, GlobalData.user.Diamond);
+        }
     }
 
     [Fact]
