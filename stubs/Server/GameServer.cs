@@ -24,6 +24,7 @@ public partial class GameServer
         public int NextId = 1;              // ids of miners and chests
         public long DailyNext, ShareNext;
         public int DailyIndex;
+        public OfflineRewardResp Offline;   // the offline reward last offered, which an ad doubles
     }
 
     class Session

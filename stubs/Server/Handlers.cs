@@ -278,12 +278,13 @@ public partial class GameServer
             {
                 Player p = s.Player;
                 int minutes = (int)Math.Min((Now() - p.User.LastSeen) / 60, config.OfflineRewardMaxMinute);
+                p.Offline = null;
                 if (minutes < 1)
                 {
                     return Fail(m, NotNow);
                 }
                 p.User.LastSeen = Now();
-                return Reward(p.Data, minutes);
+                return p.Offline = Reward(p.Data, minutes);
             },
             [typeof(GoldExchangeReq)] = (s, m) =>
             {
@@ -615,7 +616,19 @@ public partial class GameServer
                 n.BuyDiamondResult = new BuyDiamondResult { Diamond = p.Data.Diamond, DiamondDelta = add, BuyDiamondMultiple = p.Data.BuyDiamondMultiple };
                 break;
             case GlobalConfig.PayProductType.Offline:
-                n.OfflineRewardResp = Reward(p.Data, config.OfflineRewardMaxMinute / 12);
+                // Doubles the offline reward just offered: the same minutes, its gold and diamonds once more.
+                OfflineRewardResp offer = p.Offline;
+                p.Offline = null;
+                if (offer == null)
+                {
+                    n.Br = Code(NotNow);
+                    break;
+                }
+                ValuePower gold = new ValuePower(offer.GoldValue, offer.GoldPower);
+                AddGold(p.Data, gold);
+                p.Data.Diamond += offer.Diamond;
+                gold = gold * 2;
+                n.OfflineRewardResp = new OfflineRewardResp { Br = Code(Ok), Minute = offer.Minute, GoldValue = gold.value, GoldPower = gold.power, Diamond = 2 * offer.Diamond };
                 break;
             case GlobalConfig.PayProductType.Reborn:
                 n.BossReliveResp = new BossReliveResp { Br = Code(Ok) };

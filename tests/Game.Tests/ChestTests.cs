@@ -71,9 +71,10 @@ public class ChestTests
         NotifyBuyResult chest = Ad(GlobalConfig.PayProductType.Chest, "{\"chest_id\":63}");
         Assert.Equal(new[] { 63 }, chest.OpenChestResp.OpenedChests);
         Assert.Equal(0, chest.OpenChestResp.DiamondCost);
-        Assert.Equal(60, Ad(GlobalConfig.PayProductType.Offline).OfflineRewardResp.Minute);
+        // No offline reward offered: nothing to double.
+        Assert.NotEqual(0, Ad(GlobalConfig.PayProductType.Offline).Br.Code);
         Assert.NotEqual(0, Ad(GlobalConfig.PayProductType.DiamondBag).Br.Code);
         Stand.Reload();
-        Assert.Equal(110 + 6, GlobalData.user.Diamond);
+        Assert.Equal(110, GlobalData.user.Diamond);
     }
 }

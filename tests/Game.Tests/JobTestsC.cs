@@ -109,7 +109,7 @@ public class JobTestsC
     }
 
     [Fact]
-    public void TheOfflineRewardIsShownOnReturnAndTakenWithItsButton()
+    public void TheOfflineRewardIsShownOnReturnDoubledAndTakenWithItsButtons()
     {
         Playing();
         User u = Server();
@@ -126,6 +126,11 @@ public class JobTestsC
         Assert.True(Host.RunUntil(() => GlobalGame.isOffline, 30));
         Assert.Equal(string.Format(GlobalCSV.Translate("OfflineTime"), GlobalGame.TimestampToStringMin(10)), GlobalController.offlineUI.timeText.text);
         Assert.True(u.Data.Diamond > diamond);
+        // Double (an ad) offers twice the reward for the same minutes; collecting adds it.
+        RewardInfo first = GlobalGame.offlineReward;
+        Click("OfflineUI.freeBT/FreeBT.button");
+        Assert.True(Host.RunUntil(() => GlobalGame.offlineReward != first, 10));
+        Assert.Equal((first.min, first.diamond * 2, first.gold * 2), (GlobalGame.offlineReward.min, GlobalGame.offlineReward.diamond, GlobalGame.offlineReward.gold));
         Click("OfflineUI.readBT");
         Assert.False(GlobalGame.isOffline);
         Assert.Equal(u.Data.Diamond, GlobalData.user.Diamond);
