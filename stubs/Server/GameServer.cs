@@ -1,5 +1,6 @@
 // Stand-in for the game's TCP game server: framed protobuf on 127.0.0.1, one Protocol.PlayerData per user id.
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Net;
 using System.Net.Sockets;
@@ -63,6 +64,11 @@ public partial class GameServer
         this.port = port;
         config = MakeConfig();
         handlers = MakeHandlers();
+        // The names table, read once in the process: the name keys of found and offered miners (GlobalCSV.RandomNameKey).
+        IEnumerator csv = GlobalCSV.Initialize(null);
+        while (csv.MoveNext())
+        {
+        }
     }
 
     // The bound port (a port of 0 picks a free one).

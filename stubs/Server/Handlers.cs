@@ -819,7 +819,7 @@ public partial class GameServer
 
     MinerData NewMiner(Player p, GlobalConfig.MinerType type, Q q, bool hired)
     {
-        MinerData m = new MinerData { Id = p.NextId++, Type = (int)type, Quality = (int)q, Level = 1, Name = "", Value = RandomValue(q), Status = hired };
+        MinerData m = new MinerData { Id = p.NextId++, Type = (int)type, Quality = (int)q, Level = 1, Name = GlobalCSV.RandomNameKey(), Value = RandomValue(q), Status = hired };
         p.Data.Miners.Add(m);
         return m;
     }
