@@ -1,5 +1,6 @@
 // Stand-in for the game's TCP game server: framed protobuf on 127.0.0.1, one Protocol.PlayerData per user id.
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Net;
 using System.Net.Sockets;
@@ -24,6 +25,7 @@ public partial class GameServer
         public int NextId = 1;              // ids of miners and chests
         public long DailyNext, ShareNext;
         public int DailyIndex;
+        public OfflineRewardResp Offline;   // the offline reward last offered, which an ad doubles
     }
 
     class Session
@@ -62,6 +64,11 @@ public partial class GameServer
         this.port = port;
         config = MakeConfig();
         handlers = MakeHandlers();
+        // The names table, read once in the process: the name keys of found and offered miners (GlobalCSV.RandomNameKey).
+        IEnumerator csv = GlobalCSV.Initialize(null);
+        while (csv.MoveNext())
+        {
+        }
     }
 
     // The bound port (a port of 0 picks a free one).

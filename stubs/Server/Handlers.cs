@@ -279,12 +279,13 @@ public partial class GameServer
             {
                 Player p = s.Player;
                 int minutes = (int)Math.Min((Now() - p.User.LastSeen) / 60, config.OfflineRewardMaxMinute);
+                p.Offline = null;
                 if (minutes < 1)
                 {
                     return Fail(m, NotNow);
                 }
                 p.User.LastSeen = Now();
-                return Reward(p.Data, minutes);
+                return p.Offline = Reward(p.Data, minutes);
             },
             [typeof(GoldExchangeReq)] = (s, m) =>
             {
@@ -293,7 +294,7 @@ public partial class GameServer
                 {
                     return Fail(m, NoDiamond);
                 }
-                ValuePower gold = GlobalGame.mineCoinWithLayer(s.Player.Data.Layer) * new ValuePower(diamond * 10);
+                ValuePower gold = ExchangeGold(s.Player, diamond);
                 AddGold(s.Player.Data, gold);
                 return new GoldExchangeResp { Br = Code(Ok), GoldValue = gold.value, GoldPower = gold.power };
             },
@@ -618,7 +619,19 @@ public partial class GameServer
                 n.BuyDiamondResult = new BuyDiamondResult { Diamond = p.Data.Diamond, DiamondDelta = add, BuyDiamondMultiple = p.Data.BuyDiamondMultiple };
                 break;
             case GlobalConfig.PayProductType.Offline:
-                n.OfflineRewardResp = Reward(p.Data, config.OfflineRewardMaxMinute / 12);
+                // Doubles the offline reward just offered: the same minutes, its gold and diamonds once more.
+                OfflineRewardResp offer = p.Offline;
+                p.Offline = null;
+                if (offer == null)
+                {
+                    n.Br = Code(NotNow);
+                    break;
+                }
+                ValuePower gold = new ValuePower(offer.GoldValue, offer.GoldPower);
+                AddGold(p.Data, gold);
+                p.Data.Diamond += offer.Diamond;
+                gold = gold * 2;
+                n.OfflineRewardResp = new OfflineRewardResp { Br = Code(Ok), Minute = offer.Minute, GoldValue = gold.value, GoldPower = gold.power, Diamond = 2 * offer.Diamond };
                 break;
             case GlobalConfig.PayProductType.Reborn:
                 n.BossReliveResp = new BossReliveResp { Br = Code(Ok) };
@@ -683,6 +696,25 @@ public partial class GameServer
         AddGold(d, gold);
         d.Diamond += minutes / 10;
         return new OfflineRewardResp { Br = Code(Ok), GoldValue = gold.value, GoldPower = gold.power, Diamond = minutes / 10, Minute = minutes };
+    }
+
+    // The shop's gold for diamonds (ShopUI): diamonds x the floor's mine coin x the items' gold buff x the gold
+    // product's value1/10000 x the gold core's value, in the client's own float steps.
+    ValuePower ExchangeGold(Player p, long diamond)
+    {
+        PlayerData d = p.Data;
+        int buff = 0;
+        foreach (Protocol.ItemInfo i in d.Items)
+        {
+            if (config.ItemsConfg.TryGetValue(i.ItemType, out ItemConfg c) && c.BuffType == (int)GlobalConfig.ItemBuffType.GoldOutput && c.ValueDic.TryGetValue(i.Quality, out int v))
+            {
+                buff += v * i.Num;
+            }
+        }
+        float buffAll = 100f * (100 + (int)(buff * ((100 + d.BuyBuffItem) / 100f)));
+        float core = 1f + config.CoreTypeProperties[GlobalConfig.CoreType.CoreGold.ToString()].GoldEquip / 100f * config.CountScaleOfCoreByQuality[CoreQuality(p, GlobalConfig.CoreType.CoreGold)];
+        int value1 = config.PayConfigs.First(c => c.PayType == (int)GlobalConfig.PayType.Gold).Value1;
+        return new ValuePower(diamond) * GlobalGame.mineCoinWithLayer(d.Layer) * buffAll * (value1 / 10000f * core);
     }
 
     static MinerData Miner(Player p, int id)
@@ -790,7 +822,7 @@ public partial class GameServer
 
     MinerData NewMiner(Player p, GlobalConfig.MinerType type, Q q, bool hired)
     {
-        MinerData m = new MinerData { Id = p.NextId++, Type = (int)type, Quality = (int)q, Level = 1, Name = "", Value = RandomValue(q), Status = hired };
+        MinerData m = new MinerData { Id = p.NextId++, Type = (int)type, Quality = (int)q, Level = 1, Name = GlobalCSV.RandomNameKey(), Value = RandomValue(q), Status = hired };
         p.Data.Miners.Add(m);
         return m;
     }
