@@ -60,12 +60,19 @@ namespace EngineHost
 
         internal static string PathOf(GameObject g)
         {
-            string p = g.name;
+            string p = Named(g.transform);
             for (Transform t = g.transform.parentValue; t != null; t = t.parentValue)
             {
-                p = t.name + "/" + p;
+                p = Named(t) + "/" + p;
             }
             return p;
+        }
+
+        // A name shared with an earlier sibling carries its sibling index (name#2).
+        static string Named(Transform t)
+        {
+            int i = t.GetSiblingIndex();
+            return t.parentValue != null && t.parentValue.children.FindIndex(s => s.name == t.name) < i ? t.name + "#" + i : t.name;
         }
 
         internal static bool Matches(GameObject g, string name)
