@@ -60,19 +60,20 @@ namespace EngineHost
 
         internal static string PathOf(GameObject g)
         {
-            string p = Named(g.transform);
+            string p = Named(g);
             for (Transform t = g.transform.parentValue; t != null; t = t.parentValue)
             {
-                p = Named(t) + "/" + p;
+                p = Named(t.gameObject) + "/" + p;
             }
             return p;
         }
 
         // A name shared with an earlier sibling carries its sibling index (name#2).
-        static string Named(Transform t)
+        static string Named(GameObject g)
         {
+            Transform t = g.transform;
             int i = t.GetSiblingIndex();
-            return t.parentValue != null && t.parentValue.children.FindIndex(s => s.name == t.name) < i ? t.name + "#" + i : t.name;
+            return t.parentValue != null && t.parentValue.children.FindIndex(s => s.gameObject.name == g.name) < i ? g.name + "#" + i : g.name;
         }
 
         internal static bool Matches(GameObject g, string name)
