@@ -227,13 +227,13 @@ public static class GlobalConfig
         AskNotification = 18,
     }
 
-    //Down..Right are 0..3 (room generators), the corners LeftUp..LeftDown follow (fog)
+    //the straight ones are 0..3 (room generators), the corners follow (fog); Left..LeftDown spans all eight (PointInfo.setActive)
     public enum DirectType
     {
-        Down = 0,
+        Left = 0,
         Up = 1,
-        Left = 2,
-        Right = 3,
+        Right = 2,
+        Down = 3,
         LeftUp = 4,
         RightUp = 5,
         RightDown = 6,

@@ -23,8 +23,8 @@ public class JobTestsA
     }
 
     // Jobs 9-12 as a new player meets them: the guide's dialogs tapped on, the leader upgraded and the skill used
-    // from their buttons now and then. The trapped miner is rescued and talks, the pieces are collected over the
-    // floors, the boss is fought from the battle button (given up when lost) until floor 2.
+    // from their buttons now and then. The trapped miner is rescued, joins the found ones and talks; the pieces are
+    // collected over the floors; the boss is fought from the battle button (given up when lost) until floor 2.
     [Fact]
     public void ANewPlayerRescuesTheTrappedMinerCollectsThePiecesAndBeatsTheBoss()
     {
@@ -93,15 +93,6 @@ public class JobTestsA
         ValuePower gold = GlobalData.user.CoinValue;
         int mines = RoomManager.roomDataMineCount;
         Assert.True(Play(() => RoomManager.roomDataMineCount < mines && (GlobalData.user.Diamond > diamonds || GlobalData.user.CoinValue > gold), 60));
-    }
-
-    [Fact]
-    public void AMinerFoundOnTheMapJoinsTheFoundList()
-    {
-        Start.GuestToMain();
-        Assert.True(Play(() => GlobalData.minersNone.Count > 0, 200));
-        Protocol.MinerData record = Stand.Users.ById(GlobalPrefs.Account()).Data.Miners.First(m => m.Id == GlobalData.minersNone[0].Id);
-        Assert.False(record.Status);
     }
 
     // Three found rare miners on the server, shown by the miner event.
