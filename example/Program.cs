@@ -67,6 +67,8 @@ public static class Example
                 Child(bags.gameObject, "item", typeof(BagItemUI)), Child(bags.gameObject, "setting", typeof(BagSettingUI)),
             };
             bags.contents[1].GetComponent<BagMinerUI>().minerListBT = Items<BagButtonUI>(bags.contents[1], "teamBT", 3);
+            // The leader's page shows; the others wait for their tabs.
+            bags.contents.Skip(1).ToList().ForEach(c => c.SetActive(false));
             // The leader's weapon page, shown by its tab.
             BagLeaderUI leader = bags.contents[0].GetComponent<BagLeaderUI>();
             leader.weaponContent = Child(leader.gameObject, "weapons", typeof(ContentWeaponUI));
@@ -78,14 +80,14 @@ public static class Example
             MinersTableView miners = (bags.contents[1].GetComponent<BagMinerUI>().tableView = Child(bags.contents[1], "minerTable", typeof(HDTableView), typeof(MinersTableView))).GetComponent<MinersTableView>();
             miners.minerUI = Resources.Load<GameObject>("minerUI");
             miners.minerGroupUI = Resources.Load<GameObject>("minerGroupUI");
-            // Its viewport fills the page: a few rows in sight.
-            (miners.GetComponent<HDTableView>().viewport = Child(miners.gameObject, "viewport").GetComponent<RectTransform>()).sizeDelta = new Vector2(720, 600);
-            controller.minerStarUI_ = Child(main, "MinerStarUI").AddComponent<MinerStarUI>();
+            Viewport(miners.gameObject);
+            // The panels the game opens itself (Show, Build) wait hidden; the main screen's objects are shown.
+            controller.minerStarUI_ = Hidden<MinerStarUI>(main);
             controller.minerStarUI_.tableView = Child(controller.minerStarUI_.gameObject, "minerStarTable", typeof(HDTableView), typeof(MinerStarTableView)).GetComponent<MinerStarTableView>();
             controller.minerStarUI_.tableView.minerStarCell = Resources.Load<GameObject>("minerStarCell");
             controller.bagsUI_ = bags;
             // The setting entries: the switches on the settings panel, the rest on the bags' setting page.
-            SettingsUI settings = Child(main, "SettingsUI").AddComponent<SettingsUI>();
+            SettingsUI settings = Hidden<SettingsUI>(main);
             controller.settingUI_ = settings;
             foreach (SettingUI.SettingType t in Enum.GetValues(typeof(SettingUI.SettingType)))
             {
@@ -108,27 +110,53 @@ public static class Example
             events.coreEvent = e[3];
             events.dailyEvent = e[4];
             events.giftEvent = e[5];
-            CaveEnterUI cave = Child(main, "CaveEnterUI").AddComponent<CaveEnterUI>();
+            CaveEnterUI cave = Hidden<CaveEnterUI>(main);
             // The choices and the event's art are hidden (all) while the server picks the event.
             cave.all = Child(cave.gameObject, "all");
             cave.btGroup = Child(cave.all, "btGroup", typeof(GridLayoutGroup)).GetComponent<GridLayoutGroup>();
             cave.bts = Items<EventBT>(cave.btGroup.gameObject, "caveBT", 3);
             cave.contents = Items<Image>(cave.all, "content", Enum.GetValues(typeof(GlobalConfig.EventType)).Length - 1).ConvertAll(i => i.gameObject);
             controller.caveEnterUI_ = cave;
-            // The cave's and the revive panel wait hidden for their events.
-            cave.gameObject.SetActive(false);
-            controller.rebornUI_ = Child(main, "RebornUI").AddComponent<RebornUI>();
-            controller.rebornUI_.gameObject.SetActive(false);
+            controller.rebornUI_ = Hidden<RebornUI>(main);
+            controller.chestOpenUI_ = Hidden<ChestOpenUI>(main);
+            controller.chestInfoUI_ = Hidden<ChestInfoUI>(main);
+            controller.minerInfoUI_ = Hidden<MinerInfoUI>(main);
+            controller.shopsUI_ = Hidden<ShopsUI>(main);
+            controller.autosUI_ = Hidden<AutosUI>(main);
+            controller.batchUI_ = Hidden<BatchUI>(main);
+            controller.difficultyUI_ = Hidden<DifficultyUI>(main);
+            controller.dailyInfoUI_ = Hidden<DailyInfoUI>(main);
+            controller.coreOpenUI_ = Hidden<CoreOpenUI>(main);
+            controller.offlineUI_ = Hidden<OfflineUI>(main);
+            controller.accountUI_ = Hidden<AccountUI>(main);
+            controller.minerHireUI_ = Hidden<MinerHireUI>(main);
             MainUI mainUI = Child(main, "MainUI").AddComponent<MainUI>();
             mainUI.battleBTs = Items<Image>(mainUI.gameObject, "piece", GameConfig.pieceDiamondCount).ConvertAll(i => i.gameObject);
             controller.mainObj = mainUI.gameObject;
+            // The platform list (main) and its mask wait hidden for a paid product.
             GlobalPay pay = new GameObject("GlobalPay").AddComponent<GlobalPay>();
-            pay.plantforms = Items<Button>(pay.gameObject, "payBT", 3).ConvertAll(b => b.gameObject);
-            pay.plantformsText = Items<Text>(pay.gameObject, "payText", 3).ConvertAll(t => t.gameObject);
+            pay.mask = Child(pay.gameObject, "mask", typeof(Button));
+            pay.main = Child(pay.gameObject, "main");
+            pay.title = Child(pay.main, "title", typeof(Text));
+            pay.cancelBT = Child(pay.main, "cancelBT", typeof(Button));
+            pay.cancelBTText = Child(pay.cancelBT, "cancelBTText", typeof(Text));
+            pay.plantforms = Items<Button>(pay.main, "payBT", 3).ConvertAll(b => b.gameObject);
+            pay.plantformsText = Items<Text>(pay.main, "payText", 3).ConvertAll(t => t.gameObject);
+            pay.mask.SetActive(false);
+            pay.main.SetActive(false);
             GlobalShare share = new GameObject("GlobalShare").AddComponent<GlobalShare>();
             int platforms = Enum.GetValues(typeof(Platform)).Length;
             share.plantforms = Items<Button>(share.gameObject, "shareBT", platforms).ConvertAll(b => b.gameObject);
-            share.plantformsText = Items<Text>(share.gameObject, "shareText", platforms).ConvertAll(t => t.gameObject);
+            share.plantformsText = share.plantforms.Select((b, i) => Child(b, "shareText" + i, typeof(Text))).ToList();
+            // The page to write a post (Facebook, Twitter) waits hidden for its button.
+            share.facebookMain = Child(share.gameObject, "facebookMain");
+            share.facebookMainTitle = Child(share.facebookMain, "facebookMainTitle", typeof(Text));
+            share.facebookInputText = Child(share.facebookMain, "facebookInputText", typeof(InputField));
+            share.returnBT = Child(share.facebookMain, "returnBT", typeof(Button));
+            share.returnBTText = Child(share.returnBT, "returnBTText", typeof(Text));
+            share.shareBT = Child(share.facebookMain, "shareBT", typeof(Button));
+            share.shareBTText = Child(share.shareBT, "shareBTText", typeof(Text));
+            share.facebookMain.SetActive(false);
         });
     }
 
@@ -143,6 +171,20 @@ public static class Example
     static T Panel<T>(GameObject sdk) where T : HDSDKBase
     {
         return Child(sdk, typeof(T).Name).AddComponent<T>();
+    }
+
+    // A panel the game opens itself, hidden in the scene until then.
+    static T Hidden<T>(GameObject main) where T : Component
+    {
+        GameObject g = Child(main, typeof(T).Name, typeof(T));
+        g.SetActive(false);
+        return g.GetComponent<T>();
+    }
+
+    // A table's viewport fills its page: a few rows in sight.
+    static void Viewport(GameObject table)
+    {
+        (table.GetComponent<HDTableView>().viewport = Child(table, "viewport").GetComponent<RectTransform>()).sizeDelta = new Vector2(720, 600);
     }
 
     static GameObject Child(GameObject parent, string name, params Type[] components)

@@ -160,6 +160,11 @@ namespace EngineHost
                     Enable(mb);
                 }
             }
+            else if (c.gameObject.art)
+            {
+                // As in Unity, a hidden object's fields are set before it wakes.
+                Placeholders.Fill(mb);
+            }
         }
 
         static void Awake(MonoBehaviour mb)

@@ -128,13 +128,11 @@ public class JobTestsA
     {
         Start.GuestToMain();
         Assert.Equal(string.Format(GlobalCSV.Translate("Layer"), GlobalData.user.Layer), Text(GlobalController.mainUI.floorUI.GetComponent<FloorUI>().floorText));
-        Host.Device("click difficultyUI_");
-        Host.Step();
         Assert.False(GlobalController.difficultyUI.gameObject.activeSelf);
         Click("MainUI.floorUI");
         Assert.True(GlobalController.difficultyUI.gameObject.activeSelf);
         Assert.Contains("DifficultyUI.floorUI(Clone)", Host.Device("list"));
-        Click("difficultyUI_");
+        Click("DifficultyUI");
         Assert.False(GlobalController.difficultyUI.gameObject.activeSelf);
 
         // Auto battle is offered once the gift is bought.

@@ -92,6 +92,8 @@ public class JobTestsB
         Start.GuestToMain();
         Bags(3);
         Click("settingAuto");
+        // The panel's rows join on their first frame.
+        Host.Step();
         Click("AutoUI.selectBT2/SelectBT.button");
         Assert.True(Host.RunUntil(() => GlobalData.autoDic[GlobalConfig.AutoType.Chest][GlobalConfig.QualityType.Common].IsAuto, 10));
         Assert.True(Server().Data.AutoSellConfig.Config.Single(a => a.FirstLevelType == (int)GlobalConfig.AutoType.Chest && a.Quality == 1).IsAutoSell);
