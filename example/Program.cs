@@ -5,6 +5,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using EngineHost;
+using Spine.Unity;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -129,7 +130,10 @@ public static class Example
             controller.coreOpenUI_ = Hidden<CoreOpenUI>(main);
             controller.offlineUI_ = Hidden<OfflineUI>(main);
             controller.accountUI_ = Hidden<AccountUI>(main);
-            controller.minerHireUI_ = Hidden<MinerHireUI>(main);
+            // The hire overlay's miners, one per place of a batch.
+            MinerHireUI hire = controller.minerHireUI_ = Hidden<MinerHireUI>(main);
+            hire.contentObj = Child(hire.gameObject, "content");
+            hire.minerUIList = Enumerable.Range(0, 3).Select(i => Child(hire.contentObj, "miner" + i, typeof(SkeletonGraphic)).GetComponent<SkeletonGraphic>()).ToList();
             MainUI mainUI = Child(main, "MainUI").AddComponent<MainUI>();
             mainUI.battleBTs = Items<Image>(mainUI.gameObject, "piece", GameConfig.pieceDiamondCount).ConvertAll(i => i.gameObject);
             controller.mainObj = mainUI.gameObject;

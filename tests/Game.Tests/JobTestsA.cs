@@ -98,6 +98,7 @@ public class JobTestsA
         Click("MinerInfoUI.batchBT");
         Click("BatchUI.buyBT");
         Assert.True(Host.RunUntil(() => Hired(u) == 3 && GlobalData.minersNone.Count == 0, 10));
+        Assert.Equal(u.Data.Diamond, GlobalData.user.Diamond);
     }
 
     [Fact]
