@@ -77,6 +77,7 @@ public static class Example
             // The item page's table and its row prefab.
             GameObject items = bags.contents[2].GetComponent<BagItemUI>().tableView = Child(bags.contents[2], "itemTable", typeof(HDTableView), typeof(ItemsTableView));
             items.GetComponent<ItemsTableView>().itemUI = Resources.Load<GameObject>("itemUI");
+            Viewport(items);
             // The miner page's table with its two row prefabs, and the star panel's consume list.
             MinersTableView miners = (bags.contents[1].GetComponent<BagMinerUI>().tableView = Child(bags.contents[1], "minerTable", typeof(HDTableView), typeof(MinersTableView))).GetComponent<MinersTableView>();
             miners.minerUI = Resources.Load<GameObject>("minerUI");
