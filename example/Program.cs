@@ -34,7 +34,14 @@ public static class Example
             };
             return sdk;
         });
-        Host.RegisterPrefab("loading", () => new GameObject("loading", typeof(GlobalLoading)));
+        Host.RegisterPrefab("loading", () =>
+        {
+            // The loading text shows with its overlay.
+            GlobalLoading loading = new GameObject("loading").AddComponent<GlobalLoading>();
+            loading.loadingObj = Child(loading.gameObject, "loadingObj");
+            loading.loadingText = Child(loading.loadingObj, "loadingText", typeof(Text)).GetComponent<Text>();
+            return loading.gameObject;
+        });
         Host.RegisterPrefab("tips", () => new GameObject("tips", typeof(GlobalTips)));
         Host.RegisterPrefab("itemUI", () => new GameObject("itemUI", typeof(RectTransform), typeof(ItemUI)));
         Host.RegisterPrefab("minerUI", () => new GameObject("minerUI", typeof(RectTransform), typeof(MinerUI)));
