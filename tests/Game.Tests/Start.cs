@@ -1,7 +1,12 @@
 using System;
+using System.IO;
+using System.Reflection;
 using EngineHost;
 using UnityEngine;
 using Xunit;
+using Xunit.Sdk;
+
+[assembly: Start.NoExceptions]
 
 // The game from its start as a player runs it: the server stand-ins on free loopback ports, the example's
 // scenes, scene Init in fast mode, driven through the device lines.
@@ -9,6 +14,32 @@ public static class Start
 {
     static HttpServer http;
     static int httpPort;
+    static readonly TextWriter console = Console.Out;
+    static Exceptions logged;
+
+    // The exceptions the game logs (Debug.LogException: its own, or one uncaught in a frame).
+    class Exceptions : StringWriter
+    {
+        public override void WriteLine(string value)
+        {
+            if (value.StartsWith("Exception: "))
+            {
+                base.WriteLine(value);
+            }
+        }
+    }
+
+    // A test that went through the start fails when the game logged an exception on the way.
+    public class NoExceptionsAttribute : BeforeAfterTestAttribute
+    {
+        public override void After(MethodInfo test)
+        {
+            string log = logged?.ToString() ?? "";
+            logged = null;
+            Console.SetOut(console);
+            Assert.True(log == "", log);
+        }
+    }
 
     // The title tap and the guest button: scene Main with a built floor. Back: the game started again with the
     // guest account it stored.
@@ -26,6 +57,7 @@ public static class Start
     public static void Boot(bool back = false)
     {
         Host.Reset();
+        Console.SetOut(logged = new Exceptions());
         if (back)
         {
             Host.ReloadPlayerPrefs();
@@ -40,8 +72,10 @@ public static class Start
         GlobalController.isLoad = false;
         GlobalGame.isPlaying = false;
         GlobalGame.isBoss = GlobalGame.BossStatusType.Not;
-        // What the game's own restart (GlobalGame.RestartGame) clears: a guide or a cave left open stops the next game's taps.
+        // What the game's own restart (GlobalGame.RestartGame) clears: a guide or a cave left open stops the next game's taps,
+        // a timer left running fires on the last game's objects.
         GlobalGame.bossBattle = GlobalGame.isCave = GlobalGame.isPick = GlobalGame.isVideo = GlobalGame.isGuide = GlobalGame.isOffline = GlobalGame.isSettle = false;
+        GlobalTimers.Clear();
         RoomManager.roomData = null;
         if (Stand.Server == null)
         {
