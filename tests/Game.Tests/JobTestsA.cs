@@ -127,6 +127,7 @@ public class JobTestsA
         Click("MinerInfoUI.batchBT");
         Click("BatchUI.buyBT");
         Assert.True(Host.RunUntil(() => Hired(u) == 3 && GlobalData.minersNone.Count == 0, 10));
+        Assert.Equal(u.Data.Diamond, GlobalData.user.Diamond);
     }
 
     [Fact]
@@ -157,13 +158,11 @@ public class JobTestsA
     {
         Start.GuestToMain();
         Assert.Equal(string.Format(GlobalCSV.Translate("Layer"), GlobalData.user.Layer), Text(GlobalController.mainUI.floorUI.GetComponent<FloorUI>().floorText));
-        Host.Device("click difficultyUI_");
-        Host.Step();
         Assert.False(GlobalController.difficultyUI.gameObject.activeSelf);
         Click("MainUI.floorUI");
         Assert.True(GlobalController.difficultyUI.gameObject.activeSelf);
         Assert.Contains("DifficultyUI.floorUI(Clone)", Host.Device("list"));
-        Click("difficultyUI_");
+        Click("DifficultyUI");
         Assert.False(GlobalController.difficultyUI.gameObject.activeSelf);
 
         // Auto battle is offered once the gift is bought.
