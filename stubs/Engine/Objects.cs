@@ -144,11 +144,6 @@ namespace UnityEngine
                 }
             }
             Component made = art && !destroyed && !t.IsAbstract && !t.IsInterface && typeof(Component).IsAssignableFrom(t) ? AddComponent(t) : null;
-            // Art's behaviour holds its fields before it wakes, as a prefab's does (an inactive copy is built first).
-            if (made is MonoBehaviour mb && !mb.awoken)
-            {
-                Placeholders.Fill(mb);
-            }
             // Art's sprite renderer shows its sprite: a blank one.
             if (made is SpriteRenderer r)
             {
