@@ -135,7 +135,10 @@ public static class Example
             controller.batchUI_ = Hidden<BatchUI>(main);
             controller.difficultyUI_ = Hidden<DifficultyUI>(main);
             controller.dailyInfoUI_ = Hidden<DailyInfoUI>(main);
-            controller.coreOpenUI_ = Hidden<CoreOpenUI>(main);
+            CoreOpenUI core = controller.coreOpenUI_ = Hidden<CoreOpenUI>(main);
+            // The core's art: its open animation shows the core (event SHOW), and the overlay may close.
+            core.coreSpine = new GameObject("coreSpine", typeof(RectTransform), typeof(SkeletonGraphic));
+            core.coreSpine.GetComponent<SkeletonGraphic>().skeletonDataAsset = new SkeletonDataAsset { events = { ["open"] = new List<string> { "SHOW" } } };
             controller.offlineUI_ = Hidden<OfflineUI>(main);
             controller.accountUI_ = Hidden<AccountUI>(main);
             // The hire overlay's miners, one per place of a batch.

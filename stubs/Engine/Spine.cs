@@ -1,4 +1,5 @@
-// Stand-in for the Spine runtime (Spine, Spine.Unity): no skeleton art; SetAnimation plays a track that completes after a fixed time; no custom events.
+// Stand-in for the Spine runtime (Spine, Spine.Unity): no skeleton art; SetAnimation plays a track that completes after a fixed time,
+// firing at its end the custom events the host gives its skeleton data (SkeletonDataAsset.events).
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -43,6 +44,7 @@ namespace Spine
         internal void OnStart() => Start?.Invoke(this);
         internal void OnEnd() => End?.Invoke(this);
         internal void OnComplete() => Complete?.Invoke(this);
+        internal void OnEvent(Event e) => Event?.Invoke(this, e);
     }
 
     public class AnimationState
@@ -56,6 +58,7 @@ namespace Spine
         readonly Dictionary<int, TrackEntry> tracks = new Dictionary<int, TrackEntry>();
         public float TimeScale { get; set; } = 1f;
         internal Func<float> ownerTimeScale = () => 1f;
+        internal Dictionary<string, List<string>> artEvents;
 
         public event TrackEntryDelegate Start, End, Complete, Interrupt, Dispose;
         public event EventDelegate Event;
@@ -109,6 +112,15 @@ namespace Spine
                 if (Math.Floor(e.TrackTime / d) > Math.Floor(before / d) && (e.Loop || !e.ended))
                 {
                     e.ended = !e.Loop;
+                    if (artEvents != null && artEvents.TryGetValue(e.Animation.Name, out List<string> names))
+                    {
+                        foreach (string n in names)
+                        {
+                            Event ev = new Event(d, new EventData(n));
+                            e.OnEvent(ev);
+                            Event?.Invoke(e, ev);
+                        }
+                    }
                     e.OnComplete();
                     Complete?.Invoke(e);
                 }
@@ -210,7 +222,11 @@ namespace Spine
 
 namespace Spine.Unity
 {
-    public class SkeletonDataAsset : ScriptableObject { }
+    public class SkeletonDataAsset : ScriptableObject
+    {
+        // The art's custom events by animation name.
+        public Dictionary<string, List<string>> events = new Dictionary<string, List<string>>();
+    }
 
     public class SkeletonAnimation : MonoBehaviour
     {
@@ -275,7 +291,7 @@ namespace Spine.Unity
         [NonSerialized] Spine.AnimationState stateValue;
 
         public Skeleton Skeleton => skeletonValue ?? (skeletonValue = new Skeleton());
-        public Spine.AnimationState AnimationState => stateValue ?? (stateValue = new Spine.AnimationState { ownerTimeScale = () => enabled ? timeScale : 0f });
+        public Spine.AnimationState AnimationState => stateValue ?? (stateValue = new Spine.AnimationState { ownerTimeScale = () => enabled ? timeScale : 0f, artEvents = skeletonDataAsset?.events });
         public SkeletonDataAsset SkeletonDataAsset => skeletonDataAsset;
 
         public void Initialize(bool overwrite)

@@ -151,6 +151,10 @@ public class JobTestsB
         Click("eventCore");
         Click("CoreOpenUI.openBT");
         Assert.True(Host.RunUntil(() => u.Data.CoreCount == 0 && GlobalData.user.CoreCount == 0, 10));
+        // Its open animation over, the overlay closes.
+        Host.RunUntil(() => false, 2);
+        Click("CoreOpenUI.closeBT");
+        Assert.False(GlobalController.coreOpenUI.gameObject.activeSelf);
     }
 
     // The shop opened from its button: its groups Diamonds, Cores and Gold, each with its products.
