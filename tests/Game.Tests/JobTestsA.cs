@@ -39,7 +39,7 @@ public class JobTestsA
                 if (u.Progress == 9 && rescued == null)
                 {
                     rescued = Text(GlobalController.dialogUI.nameText);
-                    Assert.NotNull(rescued);
+                    Assert.Equal(GlobalCSV.NameWithKey(GlobalData.minersNone[0].Name), rescued);
                 }
                 Host.Device("click DialogUI.nextBT");
             }
