@@ -47,6 +47,21 @@ public static class Example
         Host.RegisterPrefab("minerUI", () => new GameObject("minerUI", typeof(RectTransform), typeof(MinerUI)));
         Host.RegisterPrefab("minerGroupUI", () => new GameObject("minerGroupUI", typeof(RectTransform), typeof(MinerGroupUI)));
         Host.RegisterPrefab("minerStarCell", () => new GameObject("minerStarCell", typeof(RectTransform), typeof(Button), typeof(MinerStarTableViewCell)));
+        // The chest art per quality: its drop shows the batch count (SET_UP) and the item (END), as the next chest's
+        // openNext does; its open moves a batch on (OVER).
+        for (int q = 1; q <= 4; q++)
+        {
+            string name = "chestUI_" + q;
+            Host.RegisterPrefab("Prefabs/" + name, () =>
+            {
+                GameObject chest = new GameObject(name, typeof(RectTransform), typeof(SkeletonGraphic));
+                chest.GetComponent<SkeletonGraphic>().skeletonDataAsset = new SkeletonDataAsset { events =
+                {
+                    ["drop"] = new List<string> { "SET_UP", "END" }, ["openNext"] = new List<string> { "END" }, ["open"] = new List<string> { "OVER" },
+                } };
+                return chest;
+            });
+        }
 
         Host.RegisterScene("Init", () =>
         {
@@ -81,6 +96,10 @@ public static class Example
             BagLeaderUI leader = bags.contents[0].GetComponent<BagLeaderUI>();
             leader.weaponContent = Child(leader.gameObject, "weapons", typeof(ContentWeaponUI));
             leader.weaponContent.SetActive(false);
+            // The trinket page, shown by its tab; a trinket's info shows while it is pressed.
+            leader.tinkitContent = Child(leader.gameObject, "trinkets", typeof(ContentTrinketUI));
+            leader.tinkitContent.GetComponent<ContentTrinketUI>().infoUI = Hidden<InfoUI>(leader.tinkitContent).gameObject;
+            leader.tinkitContent.SetActive(false);
             // The item page's table and its row prefab.
             GameObject items = bags.contents[2].GetComponent<BagItemUI>().tableView = Child(bags.contents[2], "itemTable", typeof(HDTableView), typeof(ItemsTableView));
             items.GetComponent<ItemsTableView>().itemUI = Resources.Load<GameObject>("itemUI");

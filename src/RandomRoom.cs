@@ -311,6 +311,8 @@ public class RandomRoom {
             if(GlobalData.user.Progress <= 9){
 				miner = 1;
 			}else{
+				miner = 1;
+				chest = 1;
 				if(miner == 1 && chest == 1){
 					if(GlobalMath.isRandomDone(0.5f)){
 						miner = 0;

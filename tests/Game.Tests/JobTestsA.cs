@@ -50,13 +50,7 @@ public class JobTestsA
             else if (u.Progress == 3 || u.Progress == 5 || (UnityEngine.Time.time > next && GlobalGame.loading == GlobalGame.LoadType.Not))
             {
                 next = UnityEngine.Time.time + 20;
-                Host.Device("click minersBT");
-                for (int i = 0; i < 5; i++)
-                {
-                    Host.Device("click BagLeaderUI.minerUI/MinerUI.upgradeBT");
-                }
-                Host.Device("click BagsUI.closeBT");
-                Host.Device("click SkillUI.iconImage");
+                Upgrade();
             }
             else if (u.ChestOpened >= GameConfig.pieceDiamondCount)
             {
@@ -68,6 +62,38 @@ public class JobTestsA
         // Back again, the guide goes on past the rescue.
         Start.GuestToMain(true);
         Assert.True(GlobalData.user.Progress >= 10);
+    }
+
+    // Past the guide, every floor's map holds a secret room with a miner or a chest; both kinds turn up within a few.
+    [Fact]
+    public void FloorsAfterTheGuideHoldAFoundMinerOrAChest()
+    {
+        Start.GuestToMain();
+        Server().Data.CourseProgress = 20;
+        Start.GuestToMain(true);
+        Assert.Empty(GlobalData.minersNone);
+        float next = 0;
+        Assert.True(Play(() =>
+        {
+            if (UnityEngine.Time.time > next && GlobalGame.loading == GlobalGame.LoadType.Not)
+            {
+                next = UnityEngine.Time.time + 20;
+                Upgrade();
+            }
+            return GlobalData.minersNone.Count > 0 && GlobalData.chestsList.Count > 0;
+        }, 600));
+    }
+
+    // The leader upgraded a few times from the bags, and the skill used.
+    static void Upgrade()
+    {
+        Host.Device("click minersBT");
+        for (int i = 0; i < 5; i++)
+        {
+            Host.Device("click BagLeaderUI.minerUI/MinerUI.upgradeBT");
+        }
+        Host.Device("click BagsUI.closeBT");
+        Host.Device("click SkillUI.iconImage");
     }
 
     static string Text(UnityEngine.GameObject g)

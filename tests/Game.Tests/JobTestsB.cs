@@ -30,13 +30,13 @@ public class JobTestsB
         Assert.True(Host.RunUntil(() => done, 10));
     }
 
-    // Three rare chests on the server, shown by the chest event.
-    internal static User Chests()
+    // Rare chests on the server, shown by the chest event.
+    internal static User Chests(int n = 3)
     {
         Start.GuestToMain();
         User u = Server();
         u.Data.Diamond = 1000;
-        for (int i = 0; i < 3; i++)
+        for (int i = 0; i < n; i++)
         {
             Stand.Chest(u, 900 + i, GlobalConfig.QualityType.Rare);
         }
@@ -100,19 +100,58 @@ public class JobTestsB
         Assert.True(Server().Data.AutoSellConfig.Config.Single(a => a.FirstLevelType == (int)GlobalConfig.AutoType.Chest && a.Quality == 1).IsAutoSell);
     }
 
-    [Fact]
-    public void ChestsOpenOneThenTheRestInABatch()
+    // An item's name line on the chest overlay.
+    static string Line(int type)
     {
-        User u = Chests();
+        GameConfig.ItemConfig c = GameConfig.itemConfigDic[(GlobalConfig.ItemType)type];
+        return GlobalCSV.Translate(((GlobalConfig.ItemType)type).ToString()) + "\n+" + c.valueDic[GlobalConfig.QualityType.Rare] + "%  " + GlobalCSV.Translate(c.buff.ToString());
+    }
+
+    // The chest overlay steps on its art's events: a tap after the drop opens the chest, the next tap closes the overlay
+    // or, on its next button, opens another chest of the quality; a batch shows its items one after another.
+    [Fact]
+    public void ChestsOpenOneThenTheNextThenTheRestInABatch()
+    {
+        User u = Chests(5);
+        // Chest i holds item type i + 1; the overlay's name line tells which was opened.
+        for (int i = 0; i < 5; i++)
+        {
+            u.Data.Chests[i].ItemTypePool[0] = i + 1;
+        }
+        ChestOpenUI overlay = GlobalController.chestOpenUI;
+        Text name = overlay.nameText.GetComponent<Text>();
+        Func<int> shownType = () => Enumerable.Range(1, 5).FirstOrDefault(t => Line(t) == name.text);
         Click("eventChest");
         Click("ChestInfoUI.openBT");
-        Assert.True(Host.RunUntil(() => u.Data.Chests.Count == 2, 10));
-        Click("eventChest");
+        Assert.True(Host.RunUntil(() => shownType() != 0 && overlay.gotText.activeSelf, 10));
+        int first = shownType();
+        Click("ChestOpenUI");
+        Click("ChestOpenUI.nextBT");
+        Assert.True(Host.RunUntil(() => shownType() != 0 && shownType() != first, 10));
+        int second = shownType();
+        Click("ChestOpenUI");
+        Click("ChestOpenUI");
+        Assert.False(overlay.gameObject.activeSelf);
         Click("ChestInfoUI.batchBT");
         Click("BatchUI.buyBT");
-        Assert.True(Host.RunUntil(() => u.Data.Chests.Count == 0 && GlobalData.chestsList.Count == 0, 10));
-        Assert.Equal(3, u.Data.Items.Sum(i => i.Num));
-        Assert.Equal(1000 - 3 * 25, u.Data.Diamond);
+        Assert.True(Host.RunUntil(() => !overlay.gotText.activeSelf, 10));
+        string shown = "";
+        Assert.True(Host.RunUntil(() =>
+        {
+            if (overlay.gotText.activeSelf && !shown.EndsWith(name.text + ";"))
+            {
+                shown += name.text + ";";
+                Host.Device("click ChestOpenUI");
+            }
+            return shown.Split(';').Length == 4;
+        }, 30));
+        // The batch's three items in type order, each once; after the last, a tap closes the overlay.
+        Assert.Equal(string.Concat(Enumerable.Range(1, 5).Where(t => t != first && t != second).Select(t => Line(t) + ";")), shown);
+        Host.RunUntil(() => false, 2);
+        Click("ChestOpenUI");
+        Assert.False(overlay.gameObject.activeSelf);
+        Assert.Equal(5, u.Data.Items.Sum(i => i.Num));
+        Assert.Equal(1000 - 5 * 25, u.Data.Diamond);
     }
 
     [Fact]
@@ -148,6 +187,15 @@ public class JobTestsB
         Start.GuestToMain();
         User u = Server();
         Assert.Equal(1, u.Data.CoreCount);
+        // Before the core, the leader's trinket page lists the seven trinkets; a tap on one shows its info.
+        Click("minersBT");
+        Click("BagLeaderUI.leaderTinkitBT/BagButtonUI.button");
+        ContentTrinketUI trinkets = GlobalController.bagsUI.contents[0].GetComponent<BagLeaderUI>().tinkitContent.GetComponent<ContentTrinketUI>();
+        IconUI[] icons = trinkets.GetComponentsInChildren<IconUI>();
+        Assert.Equal(7, icons.Length);
+        Click("trinkets/ContentTrinketUI.itemIconUI(Clone)");
+        Assert.Equal(icons[0].infoText, trinkets.infoUI.GetComponent<InfoUI>().strText.GetComponent<Text>().text);
+        Click("BagsUI.closeBT");
         Click("eventCore");
         Click("CoreOpenUI.openBT");
         Assert.True(Host.RunUntil(() => u.Data.CoreCount == 0 && GlobalData.user.CoreCount == 0, 10));
