@@ -47,8 +47,8 @@ public static class Example
         Host.RegisterPrefab("minerUI", () => new GameObject("minerUI", typeof(RectTransform), typeof(MinerUI)));
         Host.RegisterPrefab("minerGroupUI", () => new GameObject("minerGroupUI", typeof(RectTransform), typeof(MinerGroupUI)));
         Host.RegisterPrefab("minerStarCell", () => new GameObject("minerStarCell", typeof(RectTransform), typeof(Button), typeof(MinerStarTableViewCell)));
-        // The chest art per quality: its drop shows the batch count (SET_UP) and the item (END), as the next chest's
-        // openNext does; its open moves a batch on (OVER).
+        // The chest art per quality: its drop shows the batch count (SET_UP) and the item (END), its openNext the next
+        // chest's item (END); its open moves a batch on (OVER).
         for (int q = 1; q <= 4; q++)
         {
             string name = "chestUI_" + q;
