@@ -92,9 +92,10 @@ public static class Example
             bags.contents[1].GetComponent<BagMinerUI>().minerListBT = Items<BagButtonUI>(bags.contents[1], "teamBT", 3);
             // The leader's page shows; the others wait for their tabs.
             bags.contents.Skip(1).ToList().ForEach(c => c.SetActive(false));
-            // The leader's weapon page, shown by its tab.
             BagLeaderUI leader = bags.contents[0].GetComponent<BagLeaderUI>();
+            // The weapon page, shown by its tab; a weapon's info shows while it is pressed.
             leader.weaponContent = Child(leader.gameObject, "weapons", typeof(ContentWeaponUI));
+            leader.weaponContent.GetComponent<ContentWeaponUI>().infoUI = Hidden<InfoUI>(leader.weaponContent).gameObject;
             leader.weaponContent.SetActive(false);
             // The trinket page, shown by its tab; a trinket's info shows while it is pressed.
             leader.tinkitContent = Child(leader.gameObject, "trinkets", typeof(ContentTrinketUI));
@@ -154,6 +155,8 @@ public static class Example
             controller.batchUI_ = Hidden<BatchUI>(main);
             controller.difficultyUI_ = Hidden<DifficultyUI>(main);
             controller.dailyInfoUI_ = Hidden<DailyInfoUI>(main);
+            // A daily chest's info shows while it is pressed.
+            controller.dailyInfoUI_.infoUI = Hidden<InfoUI>(controller.dailyInfoUI_.gameObject).gameObject;
             CoreOpenUI core = controller.coreOpenUI_ = Hidden<CoreOpenUI>(main);
             // The core's art: its open animation shows the core (event SHOW), and the overlay may close.
             core.coreSpine = new GameObject("coreSpine", typeof(RectTransform), typeof(SkeletonGraphic));

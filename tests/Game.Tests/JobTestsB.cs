@@ -30,6 +30,17 @@ public class JobTestsB
         Assert.True(Host.RunUntil(() => done, 10));
     }
 
+    // An icon's info box waits hidden, shows the icon's text while it is pressed and hides on release.
+    internal static void PressShowsInfo(IconUI icon, GameObject info)
+    {
+        Assert.False(info.activeSelf);
+        icon.GetComponent<HDButton>().onDown.Invoke();
+        Assert.True(info.activeSelf);
+        Assert.Equal(icon.infoText, info.GetComponent<InfoUI>().strText.GetComponent<Text>().text);
+        icon.GetComponent<HDButton>().onUp.Invoke();
+        Assert.False(info.activeSelf);
+    }
+
     // Rare chests on the server, shown by the chest event.
     internal static User Chests(int n = 3)
     {
@@ -175,6 +186,7 @@ public class JobTestsB
         Start.GuestToMain();
         Assert.True(GlobalGame.isDailyAbled());
         Click("eventDaily");
+        PressShowsInfo(GlobalController.dailyInfoUI.getListParent.GetComponentInChildren<IconUI>(), GlobalController.dailyInfoUI.infoUI);
         Click("DailyInfoUI.getBT");
         Assert.True(Host.RunUntil(() => !GlobalGame.isDailyAbled(), 10));
         Click("eventDaily");

@@ -67,7 +67,9 @@ public class JobTestsC
         Click("minersBT");
         Click("BagLeaderUI.leaderWeaponBT/BagButtonUI.button");
         // The weapon icons in CoreType order, from no weapon; the giant's core is not owned.
-        Transform[] icons = GlobalController.bagsUI.contents[0].GetComponent<BagLeaderUI>().weaponContent.GetComponentsInChildren<IconUI>().Select(i => i.transform).ToArray();
+        ContentWeaponUI weapons = GlobalController.bagsUI.contents[0].GetComponent<BagLeaderUI>().weaponContent.GetComponent<ContentWeaponUI>();
+        Transform[] icons = weapons.GetComponentsInChildren<IconUI>().Select(i => i.transform).ToArray();
+        PressShowsInfo(icons[(int)GlobalConfig.CoreType.CoreRobot].GetComponent<IconUI>(), weapons.infoUI);
         icons[(int)GlobalConfig.CoreType.CoreGiant].GetComponent<HDButton>().onClick.Invoke();
         icons[(int)GlobalConfig.CoreType.CoreRobot].GetComponent<HDButton>().onClick.Invoke();
         Assert.True(Host.RunUntil(() => GlobalData.user.Weapon == (int)GlobalConfig.CoreType.CoreRobot, 10));
