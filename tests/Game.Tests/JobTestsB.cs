@@ -199,14 +199,13 @@ public class JobTestsB
         Start.GuestToMain();
         User u = Server();
         Assert.Equal(1, u.Data.CoreCount);
-        // Before the core, the leader's trinket page lists the seven trinkets; a tap on one shows its info.
+        // Before the core, the leader's trinket page lists the seven trinkets; a press on one shows its info.
         Click("minersBT");
         Click("BagLeaderUI.leaderTinkitBT/BagButtonUI.button");
         ContentTrinketUI trinkets = GlobalController.bagsUI.contents[0].GetComponent<BagLeaderUI>().tinkitContent.GetComponent<ContentTrinketUI>();
         IconUI[] icons = trinkets.GetComponentsInChildren<IconUI>();
         Assert.Equal(7, icons.Length);
-        Click("trinkets/ContentTrinketUI.itemIconUI(Clone)");
-        Assert.Equal(icons[0].infoText, trinkets.infoUI.GetComponent<InfoUI>().strText.GetComponent<Text>().text);
+        PressShowsInfo(icons[0], trinkets.infoUI);
         Click("BagsUI.closeBT");
         Click("eventCore");
         Click("CoreOpenUI.openBT");
