@@ -31,7 +31,7 @@ public class AnimationUI : MonoBehaviour
                         Vector2 size = gold.GetComponent<RectTransform>().sizeDelta;
                         Vector2 position = GlobalMath.randomPointInCircle(size.x / 2, 1);
                         Vector3 pos = posUI + new Vector3(position.x, position.y, 0);
-                        GlobalController.goldUI.buildIconAnimation(GlobalPool.objectWithType(GlobalPool.PrefabPoolType.goldImage),
+                        GlobalController.goldUI.buildIconAnimation(gold,
                             pos, GoldUI.Get.Diamond, GoldUI.Parent.AnimationUI);
                     }
                     else
