@@ -15,9 +15,14 @@ using UnityEngine;
 public class ExploreMapModel : BaseModel
 {
     /// <summary>
-    /// Shared by every caller, so only the callback from the latest Do receives replies.
+    /// Callback passed to the latest Do.
     /// </summary>
     static Action<Protocol.ExploreMapResp> action;
+
+    /// <summary>
+    /// Callbacks of sent requests, in send order; each reply goes to the oldest one.
+    /// </summary>
+    static readonly Queue<Action<Protocol.ExploreMapResp>> pending = new Queue<Action<Protocol.ExploreMapResp>>();
 
     static TocHandler tocHandler;
     static ExploreMapModel()
@@ -28,8 +33,9 @@ public class ExploreMapModel : BaseModel
             tocHandler = delegate (object data)
             {
                 Protocol.ExploreMapResp resp = data as Protocol.ExploreMapResp;
-                if (action != null)
-                    action(resp);
+                Action<Protocol.ExploreMapResp> cb = pending.Count > 0 ? pending.Dequeue() : null;
+                if (cb != null)
+                    cb(resp);
             };
         }
         BaseModel.AddTocHandler(type, tocHandler);
@@ -41,6 +47,7 @@ public class ExploreMapModel : BaseModel
     public static void Do(int _x, int _y, Action<Protocol.ExploreMapResp> a)
     {
         action = a;
+        pending.Enqueue(a);
         Protocol.ExploreMapReq dt = new Protocol.ExploreMapReq();
         dt.X = _x;
         dt.Y = _y;

@@ -1,3 +1,4 @@
+using System.Collections;
 using System.Linq;
 using Protocol;
 using Xunit;
@@ -11,6 +12,15 @@ public class FloorTests
     static RoomDataResp Room(GlobalConfig.MapType type)
     {
         return Stand.Ask<RoomDataResp>(cb => RoomDataModel.Request(type, cb));
+    }
+
+    // Steps two requests side by side until both are done.
+    static IEnumerator Together(IEnumerator a, IEnumerator b)
+    {
+        while (a.MoveNext() | b.MoveNext())
+        {
+            yield return null;
+        }
     }
 
     [Fact]
@@ -28,6 +38,10 @@ public class FloorTests
         Assert.Equal(0, found.Br.Code);
         Assert.NotEqual(0, found.MinerData.Id);
         Assert.NotEqual(0, Stand.Ask<ExploreMapResp>(cb => ExploreMapModel.Request(at.X, at.Y, cb)).Br.Code);
+        // Two requests sent before a reply (two finds dug at once): each gets its own reply.
+        ExploreMapResp[] both = new ExploreMapResp[2];
+        Stand.Run(Together(ExploreMapModel.Request(at.X, at.Y, r => both[0] = r), ExploreMapModel.Request(at.X, at.Y, r => both[1] = r)));
+        Assert.All(both, r => Assert.NotEqual(0, r.Br.Code));
         Stand.Reload();
         Assert.Contains(GlobalData.minersNone, m => m.Id == found.MinerData.Id);
     }
