@@ -28,6 +28,8 @@ public class GlobalCSV
 		string[] s = names.text.Split('\n');
 		foreach(string ss in s)
 		{
+			if(ss.Trim().Length == 0)
+				continue;
 			string[] sEach = ss.Split(',');
 			nameDic.Add(sEach[0], sEach);
 			nameKeyList.Add(sEach[0]);
@@ -41,6 +43,8 @@ public class GlobalCSV
 		string[] sT = trans.text.Split('\n');
 		foreach(string ssT in sT)
 		{
+			if(ssT.Trim().Length == 0)
+				continue;
 			string[] sEach = ssT.Split(',');
 			if(sEach[1].Contains("，"))
 				sEach[1] = sEach[1].Replace("，", ",");
