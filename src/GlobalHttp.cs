@@ -87,7 +87,7 @@ public class GlobalHttp : MonoBehaviour
     {
         Dictionary<string, string> headers = new Dictionary<string, string>();
         headers.Add("Content-Type", "application/json");
-        WWW www = new WWW(_url, Encoding.Default.GetBytes(_json.ToString()), headers);
+        WWW www = new WWW(_url, Encoding.UTF8.GetBytes(_json.ToString()), headers);
         http.StartCoroutine(TimeOut(www, _action));
         yield return www;
 
