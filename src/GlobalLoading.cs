@@ -50,6 +50,7 @@ public class GlobalLoading : MonoBehaviour {
         {
             case LoadingType.NoneUI:
                 loading.GetComponent<GlobalLoading>().loadingAnimateObj.SetActive(false);
+                loading.GetComponent<GlobalLoading>().loadingText.text = string.Empty;
                 loadingTimer = false;
 
                 break;
