@@ -26,7 +26,7 @@ public class GlobalTimer
             if (f_CurTime > f_Delay)
             {
                 f_CurTime = 0;
-                f_Delay = 0;
+                f_Delay = -1;
                 callBack();
                 i_CurRepeat++;
             }
