@@ -15,13 +15,15 @@ public class GlobalTimers : MonoBehaviour {
     }
 	
 	void Update () {
-        for (int i = 0; i < timerList.Count; ++i)
+        GlobalTimer[] snapshot = timerList.ToArray();
+        for (int i = 0; i < snapshot.Length; ++i)
         {
-            GlobalTimer t = timerList[i];
+            GlobalTimer t = snapshot[i];
+            if (!HasTimer(t))
+                continue;
             if (t.Update(Time.deltaTime * 1000))
             {
                 RemoveTimer(t);
-                --i;
             }
         }
 	}
