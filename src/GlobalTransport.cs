@@ -76,6 +76,10 @@ public class GlobalTransport
     static extern int IOS_uptime();
     public static int Uptime()
     {
+        if (Application.platform == RuntimePlatform.IPhonePlayer)
+        {
+            return IOS_uptime();
+        }
         AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
         AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity");
         return jo.CallStatic<int>("elapsedRealtime");
