@@ -95,7 +95,7 @@ public partial class GoldUI : MonoBehaviour
                     var sizeOffset = g.GetComponent<RectTransform>().sizeDelta;
                     var posOffset = GlobalMath.randomPointInCircle(sizeOffset.x / 2, 1);
                     var posNow = posUI + new Vector3(posOffset.x, posOffset.y, 0);
-                    GlobalController.goldUI.buildIconAnimation(GlobalPool.objectWithType(GlobalPool.PrefabPoolType.goldImage), posNow, _isGold, _parent);
+                    GlobalController.goldUI.buildIconAnimation(g, posNow, _isGold, _parent);
                 }
                 else
                 {
