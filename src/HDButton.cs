@@ -116,6 +116,7 @@ public class HDButton : Button
     public override void OnPointerUp(PointerEventData eventData)
     {
         base.OnPointerUp(eventData);
+        if (!istouch) return;
         istouch = false;
         m_OnUp.Invoke();
     }
