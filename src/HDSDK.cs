@@ -200,6 +200,8 @@ public class HDSDK : MonoBehaviour
             return null;
         }
 
+        if (language == LanguageType.Key) return _key;
+
         return translateDic[_key][(int)language - 1];
     }
 
