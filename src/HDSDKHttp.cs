@@ -105,7 +105,7 @@ public class HDSDKHttp : MonoBehaviour
     {
         var headers = new Dictionary<string, string>();
         headers.Add("Content-Type", "application/json");
-        var www = new WWW(_url, Encoding.Default.GetBytes(_json.ToString()), headers);
+        var www = new WWW(_url, Encoding.UTF8.GetBytes(_json.ToString()), headers);
         http.StartCoroutine(TimeOut(www, _action));
 
         yield return www;
