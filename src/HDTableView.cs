@@ -212,7 +212,7 @@ public class HDTableView : ScrollRect
 		if(isChange)
 			return ;
 		
-		DeleteCellWithIndex(index,animation,deleteAction);
+		DeleteCellWithIndex(index,animation,deleteAction ?? (() => {}));
 
 		if(animation == false)
 		{
