@@ -213,6 +213,11 @@ public partial class MinerInfo
                     {
                         if (attackSpeedCurrent >= value * attackSpeedDuration && attackSpeedCurrent - dt < value * attackSpeedDuration)
                         {
+                            if (attackAim == null)
+                            {
+                                break;
+                            }
+
                             PointInfo aim = attackAim;
 
                             // 巨人连锁挖掘周边值不高于自身的方块
