@@ -2,6 +2,7 @@ using Net;
 using Protocol;
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using UnityEngine;
 
 public class MinerUpgradeModel : BaseModel
@@ -18,9 +19,10 @@ public class MinerUpgradeModel : BaseModel
 			handler = new TocHandler(delegate(object data)
 			{
 				MinerUpgradeResp minerUpgradeResp = data as MinerUpgradeResp;
-				if (action != null)
+				Action<MinerUpgradeResp> next = pending.Count > 0 ? pending.Dequeue() : action;
+				if (next != null)
 				{
-					action.Invoke(minerUpgradeResp);
+					next.Invoke(minerUpgradeResp);
 				}
 			});
 		}
@@ -30,6 +32,7 @@ public class MinerUpgradeModel : BaseModel
 	public static void Do(int _minerID, int _level, Action<MinerUpgradeResp> a)
 	{
 		action = a;
+		pending.Enqueue(a);
 		MinerUpgradeReq minerUpgradeReq = new MinerUpgradeReq();
 		minerUpgradeReq.UpgradeLevel = _level;
 		minerUpgradeReq.MinerId = _minerID;
@@ -64,4 +67,6 @@ public class MinerUpgradeModel : BaseModel
 	private static Action<MinerUpgradeResp> action;
 
 	private static TocHandler handler;
+
+	private static readonly Queue<Action<MinerUpgradeResp>> pending = new Queue<Action<MinerUpgradeResp>>();
 }
