@@ -988,7 +988,7 @@ public class PointInfo
 		}
 		else
 		{
-			g.transform.DOPunchPosition(Quaternion.Euler(0, 0, GlobalGame.getAngleFrom(position(), new Vector2(GlobalData.playerAttack.x, GlobalData.playerAttack.y))) * (new Vector3(0, 0, 0.2f)), 0.1f, 4, 0.1f, false);
+			g.transform.DOPunchPosition(Quaternion.Euler(0, 0, GlobalGame.getAngleFrom(position(), new Vector2(GlobalData.playerAttack.x, GlobalData.playerAttack.y))) * (new Vector3(0.2f, 0, 0)), 0.1f, 4, 0.1f, false);
 			g.transform.DOPunchScale(new Vector3(0.3f, 0f, 0), 0.2f, 20, 1);
 		}
 	}
