@@ -167,17 +167,23 @@ public class RoomManager
                     if (y > 0)
                     {
                         p.aroundAllList.Add(GlobalConfig.DirectType.LeftDown, roomData[x - 1, y - 1]);
-                        p.aroundAllList.Add(GlobalConfig.DirectType.Down, roomData[x, y - 1]);
-
-                        p.aroundList.Add(GlobalConfig.DirectType.Down, roomData[x, y - 1]);
                     }
                     if (y < randomRoom.Y - 1)
                     {
                         p.aroundAllList.Add(GlobalConfig.DirectType.LeftUp, roomData[x - 1, y + 1]);
-                        p.aroundAllList.Add(GlobalConfig.DirectType.Up, roomData[x, y + 1]);
-
-                        p.aroundList.Add(GlobalConfig.DirectType.Up, roomData[x, y + 1]);
                     }
+                }
+                if (y > 0)
+                {
+                    p.aroundAllList.Add(GlobalConfig.DirectType.Down, roomData[x, y - 1]);
+
+                    p.aroundList.Add(GlobalConfig.DirectType.Down, roomData[x, y - 1]);
+                }
+                if (y < randomRoom.Y - 1)
+                {
+                    p.aroundAllList.Add(GlobalConfig.DirectType.Up, roomData[x, y + 1]);
+
+                    p.aroundList.Add(GlobalConfig.DirectType.Up, roomData[x, y + 1]);
                 }
                 if (x < randomRoom.X - 1)
                 {
@@ -588,6 +594,7 @@ public class RoomManager
         // If start never got a parent, end could not reach it and there is no route.
         if (start.parent == null)
         {
+            ClearParent();
             return null;
         }
 
