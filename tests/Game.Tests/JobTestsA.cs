@@ -5,7 +5,7 @@ using UnityEngine.UI;
 using Xunit;
 using static JobTestsB;
 
-// Floor and miner jobs from the start, through the screens' own buttons (JOBS.md 8-23).
+// Floor and miner jobs from the start, through the screens' own buttons.
 [Collection("engine")]
 public class JobTestsA
 {
@@ -22,7 +22,7 @@ public class JobTestsA
         }, seconds);
     }
 
-    // Jobs 9-12 as a new player meets them: the guide's dialogs tapped on, the leader upgraded and the skill used
+    // The first floors as a new player meets them: the guide's dialogs tapped on, the leader upgraded and the skill used
     // from their buttons now and then. The trapped miner is rescued, joins the found ones and talks; the pieces are
     // collected over the floors; the boss is fought from the battle button (given up when lost) until floor 2.
     [Fact]

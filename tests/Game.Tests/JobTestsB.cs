@@ -7,7 +7,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Jobs 24-38 from the start, through the screens' own buttons.
+// Settings, auto-sell, chests, the daily reward, cores, the shop and sharing from the start, through the screens' own buttons.
 [Collection("engine")]
 public class JobTestsB
 {

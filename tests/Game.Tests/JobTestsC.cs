@@ -8,7 +8,7 @@ using UnityEngine.UI;
 using Xunit;
 using static JobTestsB;
 
-// Jobs 26-38 from the start, through the screens' own buttons.
+// Items, weapons, skills, the offline reward and the guide from the start, through the screens' own buttons.
 [Collection("engine")]
 public class JobTestsC
 {

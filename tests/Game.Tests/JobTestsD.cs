@@ -3,7 +3,7 @@ using EngineHost;
 using Protocol;
 using Xunit;
 
-// Miner and team jobs from the bags' leader and miner pages (JOBS.md 15, 19-23), through the screens' own buttons.
+// Miner and team jobs from the bags' leader and miner pages, through the screens' own buttons.
 [Collection("engine")]
 public class JobTestsD
 {

@@ -3,7 +3,7 @@ using EngineHost;
 using Xunit;
 using static JobTestsB;
 
-// The boss, the magic cave and the account switch from the start, through the screens' own buttons (JOBS.md 12, 13, 7).
+// The boss, the magic cave and the account switch from the start, through the screens' own buttons.
 [Collection("engine")]
 public class JobTestsE
 {

@@ -5,7 +5,7 @@ using UnityEngine;
 using Xunit;
 using Q = GlobalConfig.QualityType;
 
-// The plain slips of issue 10, each through the path a job takes.
+// The plain slips, each through the path a job takes.
 [Collection("engine")]
 public class SlipTests
 {
