@@ -32,8 +32,7 @@ public class LoginModel : BaseModel
 		LoginReq loginReq = new LoginReq();
 		loginReq.UserId = _userID;
 		loginReq.Token = _token;
-		LoginReq msg = loginReq;
-		SendTos(msg);
+		SendTos(loginReq);
 	}
 
 	public static IEnumerator Request(uint _account, string _token, Action<LoginResp> _callBack)
@@ -49,8 +48,7 @@ public class LoginModel : BaseModel
 		});
 		if (GameConfig.NetTestDuration > 0f)
 		{
-			string text = "模拟网络等待" + GameConfig.NetTestDuration + "秒";
-			UnityEngine.Debug.Log(text);
+			UnityEngine.Debug.Log("模拟网络等待" + GameConfig.NetTestDuration + "秒");
 			yield return new UnityEngine.WaitForSeconds(GameConfig.NetTestDuration);
 		}
 		while (loginResp == null)

@@ -46,8 +46,7 @@ public class LoginRewardListModel : BaseModel
 		});
 		if (GameConfig.NetTestDuration > 0f)
 		{
-			string text = "模拟网络等待" + GameConfig.NetTestDuration + "秒";
-			UnityEngine.Debug.Log(text);
+			UnityEngine.Debug.Log("模拟网络等待" + GameConfig.NetTestDuration + "秒");
 			yield return new UnityEngine.WaitForSeconds(GameConfig.NetTestDuration);
 		}
 		while (loginRewardListResp == null)

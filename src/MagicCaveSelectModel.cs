@@ -32,8 +32,7 @@ public class MagicCaveSelectModel : BaseModel
 		action = a;
 		MagicCaveSelectReq magicCaveSelectReq = new MagicCaveSelectReq();
 		magicCaveSelectReq.SelectIndex = _select;
-		MagicCaveSelectReq msg = magicCaveSelectReq;
-		SendTos(msg);
+		SendTos(magicCaveSelectReq);
 	}
 
 	public static IEnumerator Request(int _select, Action<MagicCaveSelectResp> _callBack)
@@ -49,8 +48,7 @@ public class MagicCaveSelectModel : BaseModel
 		});
 		if (GameConfig.NetTestDuration > 0f)
 		{
-			string text = "模拟网络等待" + GameConfig.NetTestDuration + "秒";
-			Debug.Log(text);
+			Debug.Log("模拟网络等待" + GameConfig.NetTestDuration + "秒");
 			yield return new WaitForSeconds(GameConfig.NetTestDuration);
 		}
 		while (magicCaveSelectResp == null)

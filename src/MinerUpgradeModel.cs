@@ -36,8 +36,7 @@ public class MinerUpgradeModel : BaseModel
 		MinerUpgradeReq minerUpgradeReq = new MinerUpgradeReq();
 		minerUpgradeReq.UpgradeLevel = _level;
 		minerUpgradeReq.MinerId = _minerID;
-		MinerUpgradeReq msg = minerUpgradeReq;
-		SendTos(msg);
+		SendTos(minerUpgradeReq);
 	}
 
 	public static IEnumerator Request(int _minerID, int _level, Action<MinerUpgradeResp> _callBack)
@@ -53,8 +52,7 @@ public class MinerUpgradeModel : BaseModel
 		});
 		if (GameConfig.NetTestDuration > 0f)
 		{
-			string text = "模拟网络等待" + GameConfig.NetTestDuration + "秒";
-			Debug.Log(text);
+			Debug.Log("模拟网络等待" + GameConfig.NetTestDuration + "秒");
 			yield return new WaitForSeconds(GameConfig.NetTestDuration);
 		}
 		while (minerUpgradeResp == null)

@@ -47,8 +47,7 @@ public class OfflineRewardModel : BaseModel
 		});
 		if (GameConfig.NetTestDuration > 0f)
 		{
-			string text = "模拟网络等待" + GameConfig.NetTestDuration + "秒";
-			UnityEngine.Debug.Log(text);
+			UnityEngine.Debug.Log("模拟网络等待" + GameConfig.NetTestDuration + "秒");
 			yield return new UnityEngine.WaitForSeconds(GameConfig.NetTestDuration);
 		}
 		while (offlineRewardResp == null)

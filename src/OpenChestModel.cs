@@ -33,8 +33,7 @@ public class OpenChestModel : BaseModel
 		action = a;
 		OpenChestReq openChestReq = new OpenChestReq();
 		openChestReq.ChestIds.AddRange(_chestIDs);
-		OpenChestReq msg = openChestReq;
-		SendTos(msg);
+		SendTos(openChestReq);
 	}
 
 	public static IEnumerator Request(List<int> _chestIDs, Action<OpenChestResp> _callback)
@@ -50,8 +49,7 @@ public class OpenChestModel : BaseModel
 		});
 		if (GameConfig.NetTestDuration > 0f)
 		{
-			string text = "模拟网络等待" + GameConfig.NetTestDuration + "秒";
-			Debug.Log(text);
+			Debug.Log("模拟网络等待" + GameConfig.NetTestDuration + "秒");
 			yield return new WaitForSeconds(GameConfig.NetTestDuration);
 		}
 		while (openChestResp == null)

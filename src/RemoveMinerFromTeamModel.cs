@@ -33,8 +33,7 @@ public class RemoveMinerFromTeamModel : BaseModel
 		RemoveMinerFromTeamReq removeMinerFromTeamReq = new RemoveMinerFromTeamReq();
 		removeMinerFromTeamReq.MinerId = _minerID;
 		removeMinerFromTeamReq.TeamId = _teamID;
-		RemoveMinerFromTeamReq msg = removeMinerFromTeamReq;
-		SendTos(msg);
+		SendTos(removeMinerFromTeamReq);
 	}
 
 	public static IEnumerator Request(int _minerID, int _teamID, Action<RemoveMinerFromTeamResp> _callBack)
@@ -50,8 +49,7 @@ public class RemoveMinerFromTeamModel : BaseModel
 		});
 		if (GameConfig.NetTestDuration > 0f)
 		{
-			string text = "模拟网络等待" + GameConfig.NetTestDuration + "秒";
-			Debug.Log(text);
+			Debug.Log("模拟网络等待" + GameConfig.NetTestDuration + "秒");
 			yield return new WaitForSeconds(GameConfig.NetTestDuration);
 		}
 		while (removeMinerFromTeamResp == null)

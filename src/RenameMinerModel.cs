@@ -33,8 +33,7 @@ public class RenameMinerModel : BaseModel
 		RenameMinerReq renameMinerReq = new RenameMinerReq();
 		renameMinerReq.MinerId = _minerID;
 		renameMinerReq.NewName = _name;
-		RenameMinerReq msg = renameMinerReq;
-		SendTos(msg);
+		SendTos(renameMinerReq);
 	}
 
 	public static IEnumerator Request(int _minerID, string _newName, Action<RenameMinerResp> _callBack)
@@ -50,8 +49,7 @@ public class RenameMinerModel : BaseModel
 		});
 		if (GameConfig.NetTestDuration > 0f)
 		{
-			string text = "模拟网络等待" + GameConfig.NetTestDuration + "秒";
-			Debug.Log(text);
+			Debug.Log("模拟网络等待" + GameConfig.NetTestDuration + "秒");
 			yield return new WaitForSeconds(GameConfig.NetTestDuration);
 		}
 		while (renameMinerResp == null)

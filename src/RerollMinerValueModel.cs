@@ -32,8 +32,7 @@ public class RerollMinerValueModel : BaseModel
 		action = a;
 		RerollMinerValueReq rerollMinerValueReq = new RerollMinerValueReq();
 		rerollMinerValueReq.MinerId = _minerID;
-		RerollMinerValueReq msg = rerollMinerValueReq;
-		SendTos(msg);
+		SendTos(rerollMinerValueReq);
 	}
 
 	public static IEnumerator Request(int _minerID, Action<RerollMinerValueResp> _callBack)
@@ -49,8 +48,7 @@ public class RerollMinerValueModel : BaseModel
 		});
 		if (GameConfig.NetTestDuration > 0f)
 		{
-			string text = "模拟网络等待" + GameConfig.NetTestDuration + "秒";
-			Debug.Log(text);
+			Debug.Log("模拟网络等待" + GameConfig.NetTestDuration + "秒");
 			yield return new WaitForSeconds(GameConfig.NetTestDuration);
 		}
 		while (rerollMinerValueResp == null)

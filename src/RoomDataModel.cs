@@ -32,8 +32,7 @@ public class RoomDataModel : BaseModel
 		action = a;
 		RoomDataReq roomDataReq = new RoomDataReq();
 		roomDataReq.MapType = (int)_mapType;
-		RoomDataReq msg = roomDataReq;
-		SendTos(msg);
+		SendTos(roomDataReq);
 	}
 
 	public static IEnumerator Request(GlobalConfig.MapType _mapType, Action<RoomDataResp> _callBack)
@@ -49,8 +48,7 @@ public class RoomDataModel : BaseModel
 		});
 		if (GameConfig.NetTestDuration > 0f)
 		{
-			string text = "模拟网络等待" + GameConfig.NetTestDuration + "秒";
-			Debug.Log(text);
+			Debug.Log("模拟网络等待" + GameConfig.NetTestDuration + "秒");
 			yield return new WaitForSeconds(GameConfig.NetTestDuration);
 		}
 		while (roomDataResp == null)

@@ -35,8 +35,7 @@ public class RoomSettleModel : BaseModel
 		roomSettleReq.GoldValue = goldAdd.value;
 		roomSettleReq.GoldPower = goldAdd.power;
 		roomSettleReq.HasCave = hasCave;
-		RoomSettleReq msg = roomSettleReq;
-		SendTos(msg);
+		SendTos(roomSettleReq);
 	}
 
 	public static IEnumerator Request(long diamondAdd, ValuePower goldAdd, bool hasCave, Action<RoomSettleResp> _callBack)
@@ -52,8 +51,7 @@ public class RoomSettleModel : BaseModel
 		});
 		if (GameConfig.NetTestDuration > 0f)
 		{
-			string text = "模拟网络等待" + GameConfig.NetTestDuration + "秒";
-			Debug.Log(text);
+			Debug.Log("模拟网络等待" + GameConfig.NetTestDuration + "秒");
 			yield return new WaitForSeconds(GameConfig.NetTestDuration);
 		}
 		while (roomSettleResp == null)

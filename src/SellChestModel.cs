@@ -33,8 +33,7 @@ public class SellChestModel : BaseModel
 		action = a;
 		SellChestReq sellChestReq = new SellChestReq();
 		sellChestReq.ChestIds.AddRange(_chestID);
-		SellChestReq msg = sellChestReq;
-		SendTos(msg);
+		SendTos(sellChestReq);
 	}
 
 	public static IEnumerator Request(List<int> _chestID, Action<SellChestResp> _callBack)
@@ -50,8 +49,7 @@ public class SellChestModel : BaseModel
 		});
 		if (GameConfig.NetTestDuration > 0f)
 		{
-			string text = "模拟网络等待" + GameConfig.NetTestDuration + "秒";
-			Debug.Log(text);
+			Debug.Log("模拟网络等待" + GameConfig.NetTestDuration + "秒");
 			yield return new WaitForSeconds(GameConfig.NetTestDuration);
 		}
 		while (sellChestResp == null)

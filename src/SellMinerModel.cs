@@ -33,8 +33,7 @@ public class SellMinerModel : BaseModel
 		action = a;
 		SellMinerReq sellMinerReq = new SellMinerReq();
 		sellMinerReq.MinerIds.AddRange(_minerID);
-		SellMinerReq msg = sellMinerReq;
-		SendTos(msg);
+		SendTos(sellMinerReq);
 	}
 
 	public static IEnumerator Request(List<int> _minerID, Action<SellMinerResp> _callBack)
@@ -50,8 +49,7 @@ public class SellMinerModel : BaseModel
 		});
 		if (GameConfig.NetTestDuration > 0f)
 		{
-			string text = "模拟网络等待" + GameConfig.NetTestDuration + "秒";
-			Debug.Log(text);
+			Debug.Log("模拟网络等待" + GameConfig.NetTestDuration + "秒");
 			yield return new WaitForSeconds(GameConfig.NetTestDuration);
 		}
 		while (sellMinerResp == null)
