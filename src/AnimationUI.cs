@@ -36,7 +36,7 @@ public class AnimationUI : MonoBehaviour
                     }
                     else
                     {
-                        GameObject gold = GameObject.Instantiate((GlobalResources.resourceForKey("Prefabs/diamond") as GameObject)) as GameObject;
+                        GameObject gold = GameObject.Instantiate((GlobalResources.resourceForKey("Prefabs/diamond") as GameObject));
                         GlobalController.exchangeSpriteToUI(gold);
                         gold.GetComponent<RectTransform>().anchoredPosition3D = posUI;
                         gold.GetComponent<RectTransform>().anchoredPosition += GlobalMath.randomPointInCircle(gold.GetComponent<RectTransform>().sizeDelta.x / 2, 1);
