@@ -1169,7 +1169,7 @@ public partial class GlobalGame : MonoBehaviour
             }
         }
 
-        if (RoomManager.randomRoom.Type != 0) {
+        if (RoomManager.randomRoom.Type != (int)GlobalConfig.MapType.Normal) {
             _boss = false;
         }
 
@@ -1388,7 +1388,7 @@ public partial class GlobalGame : MonoBehaviour
                 return false;
             }
         }
-        if (RoomManager.randomRoom.Type == 2) {
+        if (RoomManager.randomRoom.Type == (int)GlobalConfig.MapType.Boss) {
             if (_skill == GlobalConfig.SkillType.FastTime) {
                 return false;
             }
@@ -2855,7 +2855,7 @@ public partial class GlobalGame : MonoBehaviour
             _callBack(false);
             return;
         }
-        if (RoomManager.randomRoom.Type == 2) {
+        if (RoomManager.randomRoom.Type == (int)GlobalConfig.MapType.Boss) {
             _callBack(false);
             return;
         }
@@ -3157,14 +3157,14 @@ public partial class GlobalGame : MonoBehaviour
             levelIndex = 1;
         }
         switch (core.CoreType) {
-            case 0:
+            case (int)GlobalConfig.CoreType.WeaponNone:
                 return GlobalCSV.Translate(str + "Info");
-            case 3:
+            case (int)GlobalConfig.CoreType.CoreGiant:
                 return string.Format(GlobalCSV.Translate(str + "Info"), (GameConfig.coreConfigDic[(GlobalConfig.CoreType)core.CoreType].valueBase * GameConfig.countScaleOfCoreByQuality[(GlobalConfig.QualityType)levelIndex]) + "%", (GameConfig.coreConfigDic[(GlobalConfig.CoreType)core.CoreType].value * GameConfig.countScaleOfCoreByQuality[(GlobalConfig.QualityType)levelIndex]) + "%", (GameConfig.coreConfigDic[(GlobalConfig.CoreType)core.CoreType].valueSub * GameConfig.countScaleOfCoreByQuality[(GlobalConfig.QualityType)levelIndex]) + "%");
-            case 102:
-            case 104:
+            case (int)GlobalConfig.CoreType.CoreContract:
+            case (int)GlobalConfig.CoreType.CoreKey:
                 return string.Format(GlobalCSV.Translate(str + "Info"), GlobalCSV.Translate(((GlobalConfig.QualityType)((int)(GameConfig.coreConfigDic[(GlobalConfig.CoreType)core.CoreType].value * GameConfig.countScaleOfCoreByQuality[(GlobalConfig.QualityType)levelIndex]))).ToString()));
-            case 106:
+            case (int)GlobalConfig.CoreType.CoreStone:
                 return string.Format(GlobalCSV.Translate(str + "Info"), GameConfig.coreConfigDic[(GlobalConfig.CoreType)core.CoreType].value * GameConfig.countScaleOfCoreByQuality[(GlobalConfig.QualityType)levelIndex]);
             default:
                 if (isCoreWeapon(core.CoreType)) {

@@ -228,7 +228,7 @@ public class RoomManager
             }
         }
         
-        if (randomRoom.Type == 2)
+        if (randomRoom.Type == (int)GlobalConfig.MapType.Boss)
         {
             bossPoint = RoomManager.pointInfoWithXY(
                 (int)randomRoom.BossPoint.X, (int)randomRoom.BossPoint.Y);

@@ -71,7 +71,7 @@ public class SkillUI : MonoBehaviour
                 isDoSkillAble = false;
             }
         }
-        if(RoomManager.randomRoom != null && RoomManager.randomRoom.Type != 0)
+        if(RoomManager.randomRoom != null && RoomManager.randomRoom.Type != (int)GlobalConfig.MapType.Normal)
         {
             if (type == GlobalConfig.SkillType.FastTime)
             {
@@ -131,7 +131,7 @@ public class SkillUI : MonoBehaviour
         if (GlobalGame.skill != GlobalConfig.SkillType.All)
             return;
 
-        if (RoomManager.randomRoom.Type == 2 && type == GlobalConfig.SkillType.FastTime)
+        if (RoomManager.randomRoom.Type == (int)GlobalConfig.MapType.Boss && type == GlobalConfig.SkillType.FastTime)
             return;
 
         StartCoroutine(DoSkill());
