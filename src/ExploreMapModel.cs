@@ -15,11 +15,6 @@ using UnityEngine;
 public class ExploreMapModel : BaseModel
 {
     /// <summary>
-    /// Callback passed to the latest Do.
-    /// </summary>
-    static Action<Protocol.ExploreMapResp> action;
-
-    /// <summary>
     /// Callbacks of sent requests, in send order; each reply goes to the oldest one.
     /// </summary>
     static readonly Queue<Action<Protocol.ExploreMapResp>> pending = new Queue<Action<Protocol.ExploreMapResp>>();
@@ -46,7 +41,6 @@ public class ExploreMapModel : BaseModel
     /// </summary>
     public static void Do(int _x, int _y, Action<Protocol.ExploreMapResp> a)
     {
-        action = a;
         pending.Enqueue(a);
         Protocol.ExploreMapReq dt = new Protocol.ExploreMapReq();
         dt.X = _x;
