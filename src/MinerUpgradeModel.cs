@@ -19,7 +19,7 @@ public class MinerUpgradeModel : BaseModel
 			handler = new TocHandler(delegate(object data)
 			{
 				MinerUpgradeResp minerUpgradeResp = data as MinerUpgradeResp;
-				Action<MinerUpgradeResp> next = pending.Count > 0 ? pending.Dequeue() : action;
+				Action<MinerUpgradeResp> next = pending.Count > 0 ? pending.Dequeue() : null;
 				if (next != null)
 				{
 					next.Invoke(minerUpgradeResp);
@@ -31,7 +31,6 @@ public class MinerUpgradeModel : BaseModel
 
 	public static void Do(int _minerID, int _level, Action<MinerUpgradeResp> a)
 	{
-		action = a;
 		pending.Enqueue(a);
 		MinerUpgradeReq minerUpgradeReq = new MinerUpgradeReq();
 		minerUpgradeReq.UpgradeLevel = _level;
@@ -61,8 +60,6 @@ public class MinerUpgradeModel : BaseModel
 		}
 		_callBack(minerUpgradeResp);
 	}
-
-	private static Action<MinerUpgradeResp> action;
 
 	private static TocHandler handler;
 
