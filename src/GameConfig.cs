@@ -20,7 +20,7 @@ public class GameConfig
     public static string HttpURL = "http://update-server.example:30001/";
 #else
     //服务器版本及更新地址
-    public static string HttpURL = "http://update-server.example:30001/";
+    public static string HttpURL = "https://update-server.example:30001/";
 #endif
     public static readonly string ModuleName = "minelost";
     public static string HttpVersionURL = HttpURL + "update/" + ModuleName + "/version.json";
