@@ -57,7 +57,7 @@ public partial class MinerInfo
     PointInfo               trollAttackLast;        // 捣蛋着攻击过的目标
     #endregion
 
-    public MinerInfo(PointInfo p, MinerDataNew d = null)
+    public MinerInfo(PointInfo p, MinerDataNew d)
     {
         // 构建矿工对象
         GameObject mine = null;
