@@ -944,7 +944,10 @@ public class RandomRoom2 {
 
 			if(l1.Contains(start)) break;
 		}
-		if(start.parent == null) return null;
+		if(start.parent == null) {
+			ClearParent();
+			return null;
+		}
 
 		List<PointInfo> r = new List<PointInfo>();
 		for (PointInfo t = start; t != null; t = t.parent) {
